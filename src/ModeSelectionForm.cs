@@ -1,0 +1,219 @@
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+
+/// <summary>
+/// Dialog prompting the user to choose a search mode.
+/// </summary>
+public sealed class ModeSelectionForm : Form
+{
+    /// <summary>Type of transformation to perform.</summary>
+    public SearchMode SelectedMode;
+
+    /// <summary>Variable needed by the Windows Forms Designer.</summary>
+    private IContainer components;
+
+    /// <summary>Mode group box.</summary>
+    private GroupBox modeGroupBox;
+
+    private RadioButton selectionRadioButton;
+
+    private RadioButton allFilesRadioButton;
+
+    private RadioButton openFilesRadioButton;
+
+    private RadioButton currentFileRadioButton;
+
+    /// <summary>The Cancel button.</summary>
+    private Button cancelButton;
+
+    /// <summary>The Ok button.</summary>
+    private Button okButton;
+
+    public ModeSelectionForm()
+    {
+        this.InitializeComponent();
+    }
+
+    /// <summary>Sets the default radio button as checked.</summary>
+    private void ModeSelectionForm_Load(Object sender, System.EventArgs e)
+    {
+        // Open files is the default on every load, whatever was chosen before.
+        openFilesRadioButton.Checked = true;
+    }
+
+    /// <summary>Sets checked behavior accordingly.</summary>
+    private void OkButton_Click(Object sender, EventArgs e)
+    {
+        // The first checked button wins. If none is checked, SelectedMode keeps its previous
+        // value.
+        if (selectionRadioButton.Checked)
+        {
+            SelectedMode = SearchMode.Selection;
+            return;
+        }
+
+        if (currentFileRadioButton.Checked)
+        {
+            SelectedMode = SearchMode.CurrentFile;
+            return;
+        }
+
+        if (openFilesRadioButton.Checked)
+        {
+            SelectedMode = SearchMode.OpenFiles;
+            return;
+        }
+
+        if (allFilesRadioButton.Checked)
+        {
+            SelectedMode = SearchMode.AllFiles;
+            return;
+        }
+    }
+
+    /// <summary>
+    /// Closes this dialog box.
+    /// </summary>
+    /// <param name="disposing">
+    /// Value indicating whether to release managed resources.
+    /// </param>
+    protected override void Dispose(bool disposing)
+    {
+        if (disposing && components != null)
+        {
+            components.Dispose();
+        }
+
+        base.Dispose(disposing);
+    }
+
+    /// <summary>
+    /// Initializes this dialog.
+    /// </summary>
+    private void InitializeComponent()
+    {
+        modeGroupBox = new GroupBox();
+        allFilesRadioButton = new RadioButton();
+        openFilesRadioButton = new RadioButton();
+        currentFileRadioButton = new RadioButton();
+        selectionRadioButton = new RadioButton();
+        cancelButton = new Button();
+        okButton = new Button();
+        modeGroupBox.SuspendLayout();
+        SuspendLayout();
+
+        // 
+        // groupbox1
+        // 
+        modeGroupBox.Controls.Add(allFilesRadioButton);
+        modeGroupBox.Controls.Add(openFilesRadioButton);
+        modeGroupBox.Controls.Add(currentFileRadioButton);
+        modeGroupBox.Controls.Add(selectionRadioButton);
+        modeGroupBox.Location = new Point(12, 12);
+        modeGroupBox.Name = Strings.DecodeString(-90808640);
+        modeGroupBox.Size = new Size(227, 135);
+        modeGroupBox.TabIndex = 0;
+        modeGroupBox.TabStop = false;
+        modeGroupBox.Text = Strings.DecodeString(-90809482);
+
+        // 
+        // radiobutton4
+        // 
+        allFilesRadioButton.AutoSize = true;
+        allFilesRadioButton.Location = new Point(23, 92);
+        allFilesRadioButton.Name = Strings.DecodeString(-90809572);
+        allFilesRadioButton.Size = new Size(163, 17);
+        allFilesRadioButton.TabIndex = 3;
+        allFilesRadioButton.TabStop = true;
+        allFilesRadioButton.Text = Strings.DecodeString(-90809562);
+        allFilesRadioButton.UseVisualStyleBackColor = true;
+
+        // 
+        // radiobutton3
+        // 
+        openFilesRadioButton.AutoSize = true;
+        openFilesRadioButton.Location = new Point(23, 70);
+        openFilesRadioButton.Name = Strings.DecodeString(-90809378);
+        openFilesRadioButton.Size = new Size(127, 17);
+        openFilesRadioButton.TabIndex = 2;
+        openFilesRadioButton.TabStop = true;
+        openFilesRadioButton.Text = Strings.DecodeString(-90809372);
+        openFilesRadioButton.UseVisualStyleBackColor = true;
+
+        // 
+        // radiobutton2
+        // 
+        currentFileRadioButton.AutoSize = true;
+        currentFileRadioButton.Location = new Point(23, 47);
+        currentFileRadioButton.Name = Strings.DecodeString(-90809469);
+        currentFileRadioButton.Size = new Size(73, 17);
+        currentFileRadioButton.TabIndex = 1;
+        currentFileRadioButton.TabStop = true;
+        currentFileRadioButton.Text = Strings.DecodeString(-90809449);
+        currentFileRadioButton.UseVisualStyleBackColor = true;
+
+        // 
+        // radiobutton1
+        // 
+        selectionRadioButton.AutoSize = true;
+        selectionRadioButton.Location = new Point(23, 24);
+        selectionRadioButton.Name = Strings.DecodeString(-90809433);
+        selectionRadioButton.Size = new Size(90, 17);
+        selectionRadioButton.TabIndex = 0;
+        selectionRadioButton.TabStop = true;
+        selectionRadioButton.Text = Strings.DecodeString(-90809781);
+        selectionRadioButton.UseVisualStyleBackColor = true;
+
+        // 
+        // cancelbutton
+        // 
+        cancelButton.Anchor = AnchorStyles.Top | AnchorStyles.Right;
+        cancelButton.DialogResult = DialogResult.Cancel;
+        cancelButton.Location = new Point(263, 124);
+        cancelButton.Name = Strings.DecodeString(-90808352);
+        cancelButton.Size = new Size(75, 23);
+        cancelButton.TabIndex = 1;
+        cancelButton.Text = Strings.DecodeString(-90809236);
+        cancelButton.UseVisualStyleBackColor = true;
+
+        // 
+        // okbutton
+        // 
+        okButton.Anchor = AnchorStyles.Top | AnchorStyles.Right;
+        okButton.DialogResult = DialogResult.OK;
+        okButton.Location = new Point(263, 95);
+        okButton.Name = Strings.DecodeString(-90808436);
+        okButton.Size = new Size(75, 23);
+        okButton.TabIndex = 2;
+        okButton.Text = Strings.DecodeString(-90809223);
+        okButton.UseVisualStyleBackColor = true;
+        okButton.Click += new EventHandler(OkButton_Click);
+
+        // 
+        // replacement
+        // 
+        AcceptButton = okButton;
+        AutoScaleDimensions = new SizeF(6f, 13f);
+        AutoScaleMode = AutoScaleMode.Font;
+        CancelButton = cancelButton;
+        ClientSize = new Size(350, 161);
+        Controls.Add(okButton);
+        Controls.Add(cancelButton);
+        Controls.Add(modeGroupBox);
+        FormBorderStyle = FormBorderStyle.FixedToolWindow;
+        MaximizeBox = false;
+        this.Name = Strings.DecodeString(-90809765);
+        Opacity = .9;
+        ShowInTaskbar = false;
+        StartPosition = FormStartPosition.CenterScreen;
+        this.Text = Strings.DecodeString(-90809748);
+        TopMost = true;
+        Load += new EventHandler(ModeSelectionForm_Load);
+
+        modeGroupBox.ResumeLayout(false);
+        modeGroupBox.PerformLayout();
+        this.ResumeLayout(false);
+    }
+}
