@@ -713,7 +713,7 @@ internal sealed class HtmlLinkUtil
     public static void ProcessDirectory(string root_path, bool add_flag, bool is_root_search)
     {
         PathFilter dic = new PathFilter(root_path, @"*.hhk", false);//HHK検索
-        IEnumerable<FileInfo> hhk_files = dic.bh();
+        IEnumerable<FileInfo> hhk_files = dic.GetMatchingFiles();
         foreach (FileInfo fi in hhk_files)
         {
             FilterHtmlFile(fi.FullName, true);

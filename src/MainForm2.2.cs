@@ -2122,7 +2122,7 @@ public sealed partial class MainForm2: Form
         this.Name = Strings.DecodeString(-90805247);
         this.Text = Strings.DecodeString(-90805230);
         this.WindowState = System.Windows.Forms.FormWindowState.Maximized;
-        this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.UpdateMenuState);
+        this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.OnClosing);
         this.Load += new System.EventHandler(this.HandleFormLoad);
         this.statusStrip.ResumeLayout(false);
         this.statusStrip.PerformLayout();

@@ -103,9 +103,9 @@ public sealed partial class MainForm2 : Form
     	this.LoadFirstEntry();
 
     	// Preparo el panel de opciones de configuración
-    	this.PrepareOptionsPanel();
+    	this.RestoreWindowRectangle();
         OptionsPanel.Owner = this;
-        // The options panel is reset only after PrepareOptionsPanel has filled it.
+        // The options panel is reset only after RestoreWindowRectangle has run.
         OptionsPanel.OnResetClick( this, EventArgs.Empty );
 
     	WindowStatePersistence = new ExternalProcess();
@@ -116,7 +116,7 @@ public sealed partial class MainForm2 : Form
 
         // Asigno el comando del Shell al activarme
         if( commandLineArgs.Length > 0 )
-            OpenProject( commandLineArgs[ 0 ] );
+            LoadTextFile( commandLineArgs[ 0 ] );
     }
     private void PopulateRecentFiles()
     {
@@ -131,10 +131,10 @@ public sealed partial class MainForm2 : Form
             ToolStripLabel clickedItem = ( ToolStripLabel ) sender;
 
             // If the user does not confirm discarding the current project, nothing is reset.
-            if( !ConfirmDiscard() ) return;
+            if( !HelpIfDirtyAndCancel() ) return;
 
             this.ResetDocument();
-            OpenProject( clickedItem.Text );
+            LoadTextFile( clickedItem.Text );
         }
     }
     private void ConfirmClearRecentFiles( object sender, EventArgs e )
@@ -164,7 +164,7 @@ public sealed partial class MainForm2 : Form
     {
     	try
         {
-            string[] sf = SettingsStore.LoadValues( "Topics\\*.html" );
+            string[] sf = SettingsStore.LoadValues( Strings.DecodeString( -90805401 ) );
             // Only the first match is used. If nothing is found, the field keeps its text.
             if( sf.Length > 0 ) ExecutablePathText.Text = sf[ 0 ];
     	}
@@ -499,7 +499,7 @@ public sealed partial class MainForm2 : Form
         // CAMPOS OBLIGATORIOS: Para evitar en la medida de lo posible los errores
     	string fn = Path.GetFileNameWithoutExtension( fileName );
     	if( IncludePathText.Text.Trim() == string.Empty ) IncludePathText.Text = fn + ".chm";
-    	if( ProjectNameText.Text.Trim() == string.Empty ) ProjectNameText.Text = fn + ".hhp";
+    	if( ProjectNameText.Text.Trim() == string.Empty ) ProjectNameText.Text = fn + ".chm";
     	if( ExtraPathText.Text.Trim() == string.Empty ) ExtraPathText.Text = fn + ".hhc";
     	if( OutputNameText.Text.Trim() == string.Empty ) OutputNameText.Text = fn + ".hhk";
 
@@ -523,9 +523,8 @@ public sealed partial class MainForm2 : Form
         FileStream fs = null;
         try
         {
-            // ExtraPathText supplies the file name here, although the default filled in
-            // SaveDocument gives it a .hhc extension while the error caption below names .hhk.
-            string file = Path.Combine( rootDir, ExtraPathText.Text );
+            // OutputNameText, the index file, supplies the file name here.
+            string file = Path.Combine( rootDir, OutputNameText.Text );
             fs = new FileStream( file, FileMode.Create, FileAccess.Write, FileShare.Read );
             sw = new StreamWriter( fs, System.Text.Encoding.Default, 10000 );
             sw.WriteLine( "<!DOCTYPE HTML PUBLIC \"-//IETF//DTD HTML//EN\">" );
@@ -573,8 +572,8 @@ public sealed partial class MainForm2 : Form
         FileStream fs = null;
         try
         {
-            // IncludePathText supplies the file name here.
-            string file = Path.Combine( rootDir, IncludePathText.Text );
+            // ExtraPathText, the contents file, supplies the file name here.
+            string file = Path.Combine( rootDir, ExtraPathText.Text );
             fs = new FileStream( file, FileMode.Create, FileAccess.Write, FileShare.Read );
             sw = new StreamWriter( fs, System.Text.Encoding.Default, 10000 );
             sw.WriteLine( "<!DOCTYPE HTML PUBLIC \"-//IETF//DTD HTML//EN\">" );

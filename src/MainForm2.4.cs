@@ -591,19 +591,19 @@ public sealed partial class MainForm2 : Form
 
                 // Both trees are loaded only when their file names are set. Their errors are
                 // reported inside each parser and do not stop the other one.
-                if (IncludePathText.Text != string.Empty)
+                if (ExtraPathText.Text != string.Empty)
                 {
                     this.ParseTreeBuildConfigFile(
                                Path.Combine(
-                                    Path.GetDirectoryName(FilePath()), IncludePathText.Text),
+                                    Path.GetDirectoryName(FilePath()), ExtraPathText.Text),
                               ref strc);
                 }
 
-                if (ExtraPathText.Text != string.Empty)
+                if (OutputNameText.Text != string.Empty)
                 {
                     this.ParseFullTextSearchBuildConfigFile(
                              Path.Combine(
-                                 Path.GetDirectoryName(FilePath()), ExtraPathText.Text),
+                                 Path.GetDirectoryName(FilePath()), OutputNameText.Text),
                             ref strc);
                 }
             }

@@ -412,7 +412,7 @@ public sealed partial class MainForm2 : Form {
   }
 
   private void ResetProfile(object sender, EventArgs e) {
-    WindowStatePersistence.Reset();
+    WindowStatePersistence.Launch();
   }
 
   protected string GetExecutablePath() {
@@ -872,7 +872,7 @@ public sealed partial class MainForm2 : Form {
           process.StartInfo.EnvironmentVariables.ContainsKey(Strings.DecodeString(-90826894))) {
         string folder = process.StartInfo.EnvironmentVariables[Strings.DecodeString(-90826894)];
         PathFilter filter = new PathFilter(folder, Strings.DecodeString(-90826962), false);
-        IEnumerable<FileInfo> files = filter.GetFiles();
+        IEnumerable<FileInfo> files = filter.GetMatchingFiles();
 
         // The follow-up prompt appears only when the folder has no file matching the first
         // pattern.
@@ -888,7 +888,7 @@ public sealed partial class MainForm2 : Form {
             string firstFullName = string.Empty;
 
             filter = new PathFilter(folder, Strings.DecodeString(-90826850), false);
-            files = filter.GetFiles();
+            files = filter.GetMatchingFiles();
             FileInfo fileInfo;
             if (files.Count() > 0) {
               fileInfo = files.ElementAt(0);
@@ -897,7 +897,7 @@ public sealed partial class MainForm2 : Form {
             }
 
             filter = new PathFilter(folder, Strings.DecodeString(-90826838), false);
-            files = filter.GetFiles();
+            files = filter.GetMatchingFiles();
             if (files.Count() > 0) {
               fileInfo = files.ElementAt(0);
               secondName = fileInfo.Name;
@@ -963,7 +963,7 @@ public sealed partial class MainForm2 : Form {
   }
 
   private void ClearRecentList(object sender, EventArgs e) {
-    WindowStatePersistence.RemoveKey(Strings.DecodeString(-90827071));
+    WindowStatePersistence.LaunchWithArguments(Strings.DecodeString(-90827071));
   }
 
   private void SaveAndNotify(object sender, EventArgs e) {

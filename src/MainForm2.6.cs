@@ -751,7 +751,7 @@ public sealed partial class MainForm2 : Form
             SaveDocument(true);
             string filenamebeforenew = InitialDirectory;
             ResetDocument();
-            LoadDocument(filenamebeforenew);
+            LoadTextFile(filenamebeforenew);
         }
     }
 

@@ -3,6 +3,9 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 
+/// <summary>Case change applied to the selected node texts, one per radio button.</summary>
+public enum SearchMode { UpperCase, LowerCase, EachWord, FirstWord }
+
 /// <summary>
 /// Dialog prompting the user to choose a search mode.
 /// </summary>
@@ -50,25 +53,25 @@ public sealed class ModeSelectionForm : Form
         // value.
         if (selectionRadioButton.Checked)
         {
-            SelectedMode = SearchMode.Selection;
+            SelectedMode = SearchMode.UpperCase;
             return;
         }
 
         if (currentFileRadioButton.Checked)
         {
-            SelectedMode = SearchMode.CurrentFile;
+            SelectedMode = SearchMode.LowerCase;
             return;
         }
 
         if (openFilesRadioButton.Checked)
         {
-            SelectedMode = SearchMode.OpenFiles;
+            SelectedMode = SearchMode.EachWord;
             return;
         }
 
         if (allFilesRadioButton.Checked)
         {
-            SelectedMode = SearchMode.AllFiles;
+            SelectedMode = SearchMode.FirstWord;
             return;
         }
     }

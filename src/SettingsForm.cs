@@ -3,6 +3,10 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 
+// What the import reads, and at which level.
+public enum Mode { Page, Content }
+public enum Level { File, Folder }
+
 // Options form.
 public sealed class SettingsForm : Form
 {

@@ -63,6 +63,25 @@ public sealed class PathFilter : IDisposable
     }
 
     /// <summary>
+    /// Lists the files of every folder, and of their subfolders when asked, whose name matches
+    /// any of the patterns.
+    /// </summary>
+    public IEnumerable<FileInfo> GetMatchingFiles()
+    {
+        SearchOption scope = this.includeSubfolders ? SearchOption.AllDirectories : SearchOption.TopDirectoryOnly;
+        foreach (string folder in this.searchPaths)
+        {
+            foreach (FileInfo file in new DirectoryInfo(folder).EnumerateFiles("*", scope))
+            {
+                if (this.fileFilters.Exists(filter => filter.IsMatch(file.Name)))
+                {
+                    yield return file;
+                }
+            }
+        }
+    }
+
+    /// <summary>
     /// Closes all open directory enumerators.
     /// </summary>
     public void Dispose()
@@ -146,4 +165,14 @@ internal sealed class SafeFindHandle : SafeHandleMinusOneIsInvalid
     {
         return NativeMethods.FindClose(base.handle);
     }
+}
+
+/// <summary>Unmanaged Win API Dll Imports for directory enumeration.</summary>
+internal static class NativeMethods
+{
+    /// <summary>Win API function which closes a directory enumeration handle.</summary>
+    [DllImport("kernel32.dll", SetLastError = true)]
+    [ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
+    [return: MarshalAs(UnmanagedType.Bool)]
+    public static extern bool FindClose(IntPtr handle);
 }
