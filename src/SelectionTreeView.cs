@@ -147,6 +147,8 @@ public class SelectionTreeView : TreeView
     {
         try
         {
+            // Raises MouseDown, through which Mono's tree handles the expander and starts drags.
+            base.OnMouseDown(e);
             Point pt = e.Location;
             TreeNode node = GetNodeAtPoint(pt);
             this.SelectedNode = null;
