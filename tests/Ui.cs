@@ -13,7 +13,22 @@ internal static class Ui
 {
     public static MainForm2 Start(params string[] args)
     {
+        // Closes a dialog that no test answers, so a broken job fails its test instead of hanging.
+        Timer watchdog = new Timer { Interval = 3000 };
+        watchdog.Tick += delegate
+        {
+            foreach (Form open in Application.OpenForms)
+            {
+                if (open.Modal)
+                {
+                    open.DialogResult = DialogResult.Cancel;
+                    return;
+                }
+            }
+        };
+        watchdog.Start();
         MainForm2 form = new MainForm2(args);
+        form.Disposed += delegate { watchdog.Dispose(); };
         form.Show();
         Application.DoEvents();
         return form;
@@ -47,7 +62,7 @@ internal static class Ui
         {
             foreach (Form form in Application.OpenForms)
             {
-                if (!form.Modal || form == last)
+                if (!form.Modal || !form.Visible || form == last)
                     continue;
                 last = form;
                 seen.Add(Texts(form));
