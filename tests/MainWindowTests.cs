@@ -6,7 +6,7 @@ using Xunit;
 public class MainWindowTests
 {
     [Fact]
-    public void StartsLoadsTheProjectNamedOnTheCommandLineAndCloses()
+    public void StartsLoadsTheProjectNamedOnTheCommandLineAndExits()
     {
         string missing = Path.Combine(Ui.NewFolder(), "missing.electron-chm");
         List<string> answered = Ui.Answer(Ui.Press("OK"));
@@ -17,7 +17,7 @@ public class MainWindowTests
         Assert.Contains("missing.electron-chm", answered[0]);
         Assert.StartsWith("CHM Creator", form.Text);
         Assert.True(form.Visible);
-        form.Close();
+        Ui.Click(form, "editMenu");
         Assert.True(form.IsDisposed);
     }
 

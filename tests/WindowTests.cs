@@ -1,0 +1,114 @@
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+public class WindowTests
+{
+    [Fact]
+    public void TheViewMenuShowsAndHidesThePanelAndTheLogWindow()
+    {
+        MainForm2 form = Ui.Start();
+        SplitContainer panels = Ui.Get<SplitContainer>(form, "secondaryStore");
+        LogForm log = Ui.Get<LogForm>(form, "OutputForm");
+
+        Ui.Click(form, "windowMenu");
+        Assert.True(panels.Panel2Collapsed);
+        Ui.Click(form, "windowMenu");
+        Assert.False(panels.Panel2Collapsed);
+
+        Ui.Click(form, "exportMenuItem");
+        Assert.True(log.Visible);
+        Ui.Click(form, "exportMenuItem");
+        Assert.False(log.Visible);
+        Ui.Close(form);
+    }
+
+    [Fact]
+    public void TheOptionsButtonShowsAndHidesTheFlagsWindow()
+    {
+        MainForm2 form = Ui.Start();
+        Ui.Get<TabControl>(form, "MainTabs").SelectedTab = Ui.Get<TabPage>(form, "processTab");
+        FlagOptionsForm flags = Ui.Get<FlagOptionsForm>(form, "OptionsPanel");
+
+        Ui.Click(form, "filterApplyButton");
+        Assert.True(flags.Visible);
+        Ui.Click(form, "filterApplyButton");
+        Assert.False(flags.Visible);
+        Ui.Close(form);
+    }
+
+    [Fact]
+    public void ExpandingCollapsingAndSortingTheIndex()
+    {
+        string path;
+        MainForm2 form = Ui.StartWithProject(out path);
+        ReorderableTreeView index = Ui.Get<ReorderableTreeView>(form, "OutlineTree");
+        TreeNode second = index.Nodes.Add("b");
+        second.Nodes.Add("child");
+        index.Nodes.Add("a");
+
+        Ui.Click(form, "browserStopMenuItem");
+        Assert.True(second.IsExpanded);
+        Ui.Click(form, "browserRefreshMenuItem");
+        Assert.False(second.IsExpanded);
+        Ui.Click(form, "browserSourceMenuItem");
+        Assert.Equal("a", index.Nodes[0].Text);
+        Assert.EndsWith("(editado*)", form.Text);
+        Ui.Close(form);
+    }
+
+    [Fact]
+    public void SelectAllPicksEveryTopNodeAndHomeGoesBackToTheFirstAlone()
+    {
+        MainForm2 form = Ui.Start();
+        ReorderableTreeView contents = Ui.Get<ReorderableTreeView>(form, "ProjectTree");
+        TreeNode first = contents.Nodes.Add("first");
+        first.Nodes.Add("child");
+        contents.Nodes.Add("second");
+        MethodInfo keyDown = typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic);
+
+        keyDown.Invoke(contents, new object[] { new KeyEventArgs(Keys.Control | Keys.A) });
+        Assert.Equal(new[] { "first", "second" }, contents.GetSelectedNodes().ConvertAll(n => n.Text).ToArray());
+
+        keyDown.Invoke(contents, new object[] { new KeyEventArgs(Keys.Home) });
+        Assert.Equal(new[] { first }, contents.GetSelectedNodes().ToArray());
+        Assert.Same(first, contents.GetFocusedNode());
+        Ui.Close(form);
+    }
+}
+
+public class FileListTests
+{
+    [Fact]
+    public void RebuildingTheListColoursMissingFilesAndRemovingRowsMarksTheProject()
+    {
+        string path;
+        MainForm2 form = Ui.StartWithProject(out path);
+        File.WriteAllText(Path.Combine(Path.GetDirectoryName(path), "there.html"), string.Empty);
+        Ui.Get<ReorderableTreeView>(form, "ProjectTree").Nodes.Add("there.html", "There");
+        Ui.Get<ReorderableTreeView>(form, "OutlineTree").Nodes.Add("missing.html", "Missing");
+        Ui.Get<TabControl>(form, "MainTabs").SelectedTab = Ui.Get<TabPage>(form, "listTab");
+        ListView list = Ui.Get<ListView>(form, "FileList");
+
+        Ui.Click(form, "processListMenuItem");
+
+        Dictionary<string, Color> colours = new Dictionary<string, Color>();
+        foreach (ListViewItem item in list.Items)
+            colours[item.SubItems[1].Text] = item.BackColor;
+        Assert.Equal(list.BackColor, colours["there.html"]);
+        Assert.Equal(Color.FromArgb(255, 140, 140), colours["missing.html"]);
+
+        int rows = list.Items.Count;
+        list.Items[0].Selected = true;
+        List<string> answered = Ui.Answer(Ui.Press("Yes"));
+        Ui.Click(form, "browserPasteMenuItem");
+
+        Assert.Single(answered);
+        Assert.Equal(rows - 1, list.Items.Count);
+        Assert.EndsWith("(editado*)", form.Text);
+        Ui.Close(form);
+    }
+}
