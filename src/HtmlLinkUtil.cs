@@ -138,7 +138,7 @@ internal sealed class HtmlLinkUtil
                     Match m = regex_jpeg.Match(tmp_s);
                     if (m.Success == true)
                     {
-                        string tmp_value = HtmlLinkUtil.UnmaskSeparators(m.Groups[1].Value);
+                        string tmp_value = HtmlLinkUtil.UnmaskSeparators(m.Groups[2].Value);
                         tmp_value = Path.Combine(file_dir, tmp_value);
 
                         // If the link as written does not exist, a second attempt looks for just
