@@ -11,6 +11,27 @@ public class ContentsTreeTests
     }
 
     [Fact]
+    public void PagesFromTheDialogGoUnderTheFocusedNodeOrToTheTop()
+    {
+        string path;
+        MainForm2 form = Ui.StartWithProject(out path);
+        string page = Path.Combine(Path.GetDirectoryName(path), "page.html");
+        File.WriteAllText(page, "<html></html>");
+        ReorderableTreeView contents = Contents(form);
+
+        Ui.Answer(Ui.PickFile(page, "Open"));
+        Ui.Click(form, "newButton");
+        Ui.Answer(Ui.PickFile(page, "Open"));
+        Ui.Click(form, "newButton");
+
+        Assert.Equal(1, contents.Nodes.Count);
+        Assert.Equal("page.html", contents.Nodes[0].Name);
+        Assert.Equal("page.html", contents.Nodes[0].Nodes[0].Name);
+        Assert.EndsWith("(editado*)", form.Text);
+        Ui.Close(form);
+    }
+
+    [Fact]
     public void NamesComeFromTheFileNameWithoutExtensionOrAsPlainAscii()
     {
         string path;

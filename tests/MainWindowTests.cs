@@ -22,6 +22,24 @@ public class MainWindowTests
     }
 
     [Fact]
+    public void ANewProjectIsPickedResetAndSaved()
+    {
+        string path = Path.Combine(Ui.NewFolder(), "fresh.electron-chm");
+        MainForm2 form = Ui.Start();
+        Ui.Get<TreeView>(form, "ProjectTree").Nodes.Add("left over");
+        Ui.Answer(Ui.PickFile(path, "Save"));
+
+        Ui.Click(form, "refreshButton");
+
+        Assert.Equal(path, form.FilePath());
+        Assert.Empty(Ui.Get<TreeView>(form, "ProjectTree").Nodes);
+        Assert.True(File.Exists(path));
+        Assert.True(File.Exists(Path.ChangeExtension(path, ".hhc")));
+        Assert.True(File.Exists(Path.ChangeExtension(path, ".hhk")));
+        Ui.Close(form);
+    }
+
+    [Fact]
     public void SavingWritesTheContentsTreeToTheHhcAndTheIndexTreeToTheHhk()
     {
         string path;

@@ -98,6 +98,18 @@ internal static class Ui
         };
     }
 
+    /// <summary>Types the path into a file dialog's name box and presses its button.</summary>
+    public static Action<Form> PickFile(string path, string button)
+    {
+        return dialog =>
+        {
+            foreach (Control control in All(dialog))
+                if (control is ComboBox && ((ComboBox)control).DropDownStyle == ComboBoxStyle.DropDown)
+                    control.Text = path;
+            Press(button)(dialog);
+        };
+    }
+
     public static IEnumerable<Control> All(Control parent)
     {
         foreach (Control child in parent.Controls)

@@ -112,3 +112,38 @@ public class FileListTests
         Ui.Close(form);
     }
 }
+
+public class ProjectTests
+{
+    [Fact]
+    public void ReloadingAfterTheNoticeSavesTheProjectAndReadsItAgain()
+    {
+        string path;
+        MainForm2 form = Ui.StartWithProject(out path);
+        Ui.Get<ReorderableTreeView>(form, "ProjectTree").Nodes.Add("page.html", "Page");
+        File.Delete(path);
+        Ui.Get<TabControl>(form, "MainTabs").SelectedTab = Ui.Get<TabPage>(form, "PathTab");
+        List<string> answered = Ui.Answer(Ui.Press("Yes"), Ui.Press("OK"));
+
+        Ui.Click(form, "processStartButton");
+
+        Assert.Equal(2, answered.Count);
+        Assert.True(File.Exists(path));
+        Assert.Empty(Ui.Get<ReorderableTreeView>(form, "ProjectTree").Nodes);
+        Ui.Close(form);
+    }
+
+    [Fact]
+    public void AChosenColourMarksTheProjectChanged()
+    {
+        string path;
+        MainForm2 form = Ui.StartWithProject(out path);
+        Ui.Get<TabControl>(form, "MainTabs").SelectedTab = Ui.Get<TabPage>(form, "processTab");
+        Ui.Answer(Ui.Press("OK"));
+
+        Ui.Click(form, "BackgroundColorButton");
+
+        Assert.EndsWith("(editado*)", form.Text);
+        Ui.Close(form);
+    }
+}
