@@ -74,6 +74,26 @@ public class ContentsTreeTests
     }
 
     [Fact]
+    public void RenamingInPlaceChangesTheLabelAndTheDetailBox()
+    {
+        string path;
+        MainForm2 form = Ui.StartWithProject(out path);
+        ReorderableTreeView contents = Contents(form);
+        TreeNode node = contents.Nodes.Add("page.html", "Old");
+        contents.SetSelectedNode(node);
+
+        Ui.Click(form, "pasteEntryMenuItem");
+        foreach (Control editor in contents.Controls)
+            editor.Text = "New";
+        node.EndEdit(false);
+
+        Assert.Equal("New", node.Text);
+        Assert.Equal("New", Ui.Get<TextBox>(form, "secondInputTextBox").Text);
+        Assert.EndsWith("(editado*)", form.Text);
+        Ui.Close(form);
+    }
+
+    [Fact]
     public void CopyingSelectedNodesAddsThemToTheIndexTree()
     {
         string path;
