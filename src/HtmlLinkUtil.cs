@@ -153,9 +153,9 @@ internal sealed class HtmlLinkUtil
                             if (File.Exists(tmp_value) == false)
                             {
                                 // An unresolved link is counted, and the tag keeps its original
-                                // matched text.
+                                // matched text; its quotes come back with the replacement below.
                                 err_cnt++;
-                                tmp_value = m.Groups[0].Value;
+                                tmp_value = m.Groups[0].Value.Trim('"');
                             }
                             else
                             {
@@ -275,8 +275,8 @@ internal sealed class HtmlLinkUtil
         int err_cnt = 0;
         string wfile_name = string.Empty;
 
-        // Group 1 spans from the optional opening quote through the trailing "es:" part. The whole
-        // span is replaced by the resolved path in quotes.
+        // Group 1 spans from the optional opening quote through the trailing "es:" part; group 2 is
+        // the page path alone. The whole span is replaced by the resolved path in quotes.
         Regex regex_htm = new Regex(@"(""?([^:""?]+\.html?)#?[""\S]+?es:[\S]+\.\S+?[""]?)");
 
 
@@ -337,7 +337,7 @@ internal sealed class HtmlLinkUtil
                     Match m = regex_htm.Match(tmp_s);
                     if (m.Success == true)
                     {
-                        string tmp_value = HtmlLinkUtil.UnmaskSeparators(m.Groups[1].Value);
+                        string tmp_value = HtmlLinkUtil.UnmaskSeparators(m.Groups[2].Value);
                         // An anchor is removed only when it is purely letters or digits (see
                         // StripAnchor). A link that becomes empty is left as it is.
                         tmp_value = HtmlLinkUtil.StripAnchor(tmp_value).Trim();
@@ -354,8 +354,8 @@ internal sealed class HtmlLinkUtil
                                 {
                                     err_cnt++;
                                     // An unresolved link keeps its original matched text and is
-                                    // added to the error count.
-                                    tmp_value = m.Groups[0].Value;
+                                    // added to the error count; the replacement adds its quotes.
+                                    tmp_value = m.Groups[0].Value.Trim('"');
                                 }
                             }
 
