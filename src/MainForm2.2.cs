@@ -488,6 +488,7 @@ public sealed partial class MainForm2: Form
         this.debugMenuItem.Name = Strings.DecodeString(-90812193);
         this.debugMenuItem.Size = new System.Drawing.Size(245, 22);
         this.debugMenuItem.Text = Strings.DecodeString(-90812285);
+        this.debugMenuItem.Visible = false;
         this.debugMenuItem.Click += new System.EventHandler(this.RemoveSelectedSources);
         // 
         // copyEntryMenuItem
