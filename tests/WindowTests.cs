@@ -41,6 +41,19 @@ public class WindowTests
     }
 
     [Fact]
+    public void TheAboutWindowShowsAndAClickHidesIt()
+    {
+        MainForm2 form = Ui.Start();
+        SplashForm about = Ui.Get<SplashForm>(form, "pageLoader");
+
+        Ui.Click(form, "helpMenu");
+        Assert.True(Ui.PumpUntil(() => about.Visible, 2000));
+        typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(about, new object[] { System.EventArgs.Empty });
+        Assert.False(about.Visible);
+        Ui.Close(form);
+    }
+
+    [Fact]
     public void ExpandingCollapsingAndSortingTheIndex()
     {
         string path;
