@@ -44,7 +44,7 @@ internal sealed class HtmlLinkUtil
     {
         // The ampersand is replaced first, so the "&amp;" it produces is not escaped again by the
         // later replacements.
-        return text.Replace(@"&", @"&amp;").Replace(@"<", @"&lt;").Replace(@">", @"gt;");
+        return text.Replace(@"&", @"&amp;").Replace(@"<", @"&lt;").Replace(@">", @"&gt;");
     }
 
     /// <summary>
@@ -55,7 +55,7 @@ internal sealed class HtmlLinkUtil
     public static string MaskSeparators(string text)
     {
         // This is the reverse of UnmaskSeparators, with the same order of replacements.
-        return text.Replace(@"&amp;", @"&").Replace(@"&lt;", @"<").Replace(@"gt;", @">");
+        return text.Replace(@"&amp;", @"&").Replace(@"&lt;", @"<").Replace(@"&gt;", @">");
     }
     /// <summary>
     /// hhcファイルの置き換え
@@ -115,6 +115,8 @@ internal sealed class HtmlLinkUtil
                 //EOFチェック
                 if (read_char == -1) //EOF
                 {
+                    // Text after the last tag is written too.
+                    sw.Write(read_text_buffer.ToString());
                     break;
                 }
 
@@ -146,7 +148,7 @@ internal sealed class HtmlLinkUtil
                         // becomes "<file_dir>\a.jpg".
                         if (File.Exists(tmp_value) == false) //省略されたファイルパスからの絶対パスの場合
                         {
-                            MessageBox.Show(tmp_value);
+                            System.Diagnostics.Debug.WriteLine(tmp_value);
 
                             tmp_value = Path.Combine(file_dir, Path.GetFileName(tmp_value));
 
@@ -218,10 +220,12 @@ internal sealed class HtmlLinkUtil
                 }
             }
         }
-        catch (System.Exception)
+        catch (System.Exception ex)
         {
-            Console.Beep();
+            // The error is shown and -1 returned, as for a missing path; the original is kept.
+            ShowError(ex);
             result = false;
+            err_cnt = -1;
         }
         finally
         {
@@ -316,6 +320,7 @@ internal sealed class HtmlLinkUtil
                 //EOFチェック
                 if (read_char == -1) //EOF
                 {
+                    sw.Write(read_text_buffer.ToString());
                     break;
                 }
 
@@ -384,10 +389,11 @@ internal sealed class HtmlLinkUtil
                 }
             }
         }
-        catch (Exception)
+        catch (Exception ex)
         {
-            Console.Beep();
+            ShowError(ex);
             result = false;
+            err_cnt = -1;
         }
         finally
         {
@@ -765,7 +771,7 @@ internal sealed class HtmlLinkUtil
             bool read_out_mode = true;
             StringBuilder read_tag_buffer = new StringBuilder(100);
             StringBuilder read_text_buffer = new StringBuilder(10000);
-            string sitemap_tag = "</ALINK>";
+            string sitemap_tag = "/ALINK";
 
             while (true)
             {
@@ -775,6 +781,7 @@ internal sealed class HtmlLinkUtil
                 //EOFチェック
                 if (read_char == -1) //EOF
                 {
+                    sw.Write(read_text_buffer.ToString());
                     break;
                 }
 
@@ -1058,11 +1065,11 @@ internal sealed class HtmlLinkUtil
                     string tmp_s = tag_sb.ToString().Trim().ToUpper();
                     var values = tmp_s.Split(seps2, StringSplitOptions.RemoveEmptyEntries);
                     tmp_s = values.Length > 0 ? values[0] : string.Empty;
-                    // Every "A" in the tag name becomes "</A". This form is what the closing-tag
-                    // test on the next line compares against.
-                    tmp_s = tmp_s.Replace("A", @"</A");
+                    // The leading "/" of a closing tag becomes "</". This form is what the
+                    // closing-tag test on the next line compares against.
+                    tmp_s = tmp_s.Replace("/", @"</");
 
-                    if (tmp_s == @"</A" + tag_name_wk)
+                    if (tmp_s == @"</" + tag_name_wk)
                     {
                         string ret_string = NormalizeLinkText(sb.ToString());
                         return ret_string;
@@ -1180,9 +1187,9 @@ internal sealed class HtmlLinkUtil
 
                     if (gc_cnt >= 4)
                     {
-                        string level = gc[1].Value;
+                        string level = gc[2].Value;
                         string param = gc[3].Value;
-                        string text2 = gc[5].Value;
+                        string text2 = gc[4].Value;
 
                         temp_list.Add(level + @":" + param + @":" + HtmlLinkUtil.NormalizeLinkText(text2));
                     }
@@ -1258,10 +1265,11 @@ internal sealed class HtmlLinkUtil
                     GroupCollection gc = m.Groups;
                     int gc_cnt = gc.Count;
 
-                    if (gc_cnt >= 3)
+                    // The keyword value, the pattern's one group, is both name and text.
+                    if (gc_cnt >= 2)
                     {
-                        string level = gc[2].Value;
-                        string text2 = gc[4].Value;
+                        string level = gc[1].Value;
+                        string text2 = gc[1].Value;
                         temp_list.Add(level + @":" + HtmlLinkUtil.NormalizeLinkText(text2));
                     }
                 }
@@ -1296,10 +1304,11 @@ internal sealed class HtmlLinkUtil
                     GroupCollection gc = m.Groups;
                     int gc_cnt = gc.Count;
 
-                    if (gc_cnt >= 3)
+                    // The keyword value, the pattern's one group, is both name and text.
+                    if (gc_cnt >= 2)
                     {
-                        string level = gc[2].Value;
-                        string text2 = gc[4].Value;
+                        string level = gc[1].Value;
+                        string text2 = gc[1].Value;
                         temp_list.Add(level + @":" + HtmlLinkUtil.NormalizeLinkText(text2));
                     }
                 }
@@ -1326,7 +1335,7 @@ internal sealed class HtmlLinkUtil
         try
         {
             string text1 = string.Empty;
-            if (one_line_flag == true)
+            if (one_line_flag == false)
             {
                 text1 = HtmlLinkUtil.ReadFileText(html_path);
             }

@@ -24,7 +24,7 @@ internal sealed class ReportExporter
             writer.WriteLine(string.Empty);
             writer.WriteLine("<head>");
             writer.WriteLine("<title>Overview</title>");
-            writer.WriteLine("<meta http-equiv=\"Content-Type\" content=\"text/html; charset=windows-1251\">");
+            writer.WriteLine("<meta http-equiv=\"Content-Type\" content=\"text/html; charset=utf-8\">");
             writer.WriteLine("</head>");
             writer.WriteLine("<body bgcolor=\"white\"><pre>");
             writer.WriteLine("CHM document: " + cName + ".chm");

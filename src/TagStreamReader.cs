@@ -40,7 +40,8 @@ sealed class TagStreamReader : StreamReader
         // Copy unprocessed text into the new string.
         Line = LeftOver;
 
-        isMeta = false;
+        // A '<' left over from the last call starts a tag.
+        isMeta = LeftOver != string.Empty;
         bool isPlain = false;
         int x = 0;
 
@@ -49,6 +50,7 @@ sealed class TagStreamReader : StreamReader
             int i = Read();															// read
             if (i == -1)
             {
+                LeftOver = string.Empty;
                 if (Line != string.Empty)
                 {
                     return Line.Trim();
