@@ -26,7 +26,7 @@ public sealed class GripSplitContainer : SplitContainer
         if (m.Msg == 0xf)
         {
             base.WndProc(ref m);
-            // The Graphics, brush and pen are created on every paint and never disposed.
+            // The Graphics, brush and pen are created on every paint and disposed after it.
             Graphics gfx = CreateGraphics();
             SolidBrush sb = new SolidBrush(this.BackColor);
             Pen pn = new Pen(Color.FromArgb(255, 255, 255));
@@ -57,6 +57,9 @@ public sealed class GripSplitContainer : SplitContainer
             }
 
             gfx.Flush(System.Drawing.Drawing2D.FlushIntention.Flush);
+            pn.Dispose();
+            sb.Dispose();
+            gfx.Dispose();
         }
         else
             base.WndProc(ref m);

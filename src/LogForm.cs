@@ -170,13 +170,16 @@ public sealed class LogForm : Form
         Hide();
     }
 
-    protected override void OnClosing(CancelEventArgs e)
+    protected override void OnFormClosing(FormClosingEventArgs e)
     {
-        // Closing is always cancelled and the form only hidden, so one instance is reused and its
-        // owner must dispose it.
-        e.Cancel = true;
-        Hide();
-        base.OnClosing(e);
+        // A close by the user is cancelled and the form only hidden, so one instance is reused and
+        // its owner must dispose it; a close by the owner or the application goes ahead.
+        if (e.CloseReason == CloseReason.UserClosing)
+        {
+            e.Cancel = true;
+            Hide();
+        }
+        base.OnFormClosing(e);
     }
 
     private void btShowChm_Click(object sender, EventArgs e)
@@ -196,6 +199,7 @@ public sealed class LogForm : Form
             proc.StartInfo.UseShellExecute = true;
             proc.StartInfo.WindowStyle = ProcessWindowStyle.Maximized;
             proc.Start();
+            proc.Dispose();
             WindowState = FormWindowState.Normal;
         }
         catch (Exception ex)

@@ -227,14 +227,16 @@ public sealed class OptionsForm : Form
             fbDlg.SelectedPath = initialPath;
         if (fbDlg.ShowDialog() == DialogResult.OK)
             pathBox.Text = fbDlg.SelectedPath;
+        fbDlg.Dispose();
     }
 
     private void textBoxOutPath_TextChanged(object sender, EventArgs e)
     {
         string dir = pathBox.Text;
-        // A path is accepted only if it exists and lies under initialPath; the check is
-        // case-sensitive and a null initialPath throws.
-        if (Directory.Exists(dir) && dir.StartsWith(initialPath))
+        // A path is accepted only if it exists and is initialPath or a folder inside it; the check
+        // is case-sensitive and a null initialPath throws.
+        char sep = Path.DirectorySeparatorChar;
+        if (Directory.Exists(dir) && (dir + sep).StartsWith(initialPath.TrimEnd(sep) + sep))
         {
             pathBox.BackColor = Color.White;
             btOK.Enabled = true;

@@ -51,7 +51,10 @@ internal sealed class RecentFiles
             index = subKeyName.IndexOf('\\');
             subKeyName = subKeyName.Substring(index + 1);
 
+            // The versioned key is closed once the shared key replaces it.
+            RegistryKey versionKey = cachedKey;
             cachedKey = Registry.CurrentUser.OpenSubKey(subKeyName, true);
+            versionKey.Close();
         }
 
         catch (System.Exception exception)
@@ -111,6 +114,8 @@ internal sealed class RecentFiles
         path = path.Trim();
 
         StringCollection mru = LoadList();
+        // LoadList has already shown its error; the list is left as it is.
+        if (mru == null) return;
         int index = mru.IndexOf(path);
 
         // A new path goes to the front. A path already first causes no registry write at all.
@@ -237,7 +242,7 @@ internal sealed class RecentFiles
     {
         // Removes only items whose exact type is ToolStripLabel. Menu items, separators and
         // subclasses stay in place.
-        if (mru != null)
+        if (mru != null && paths != null)
         {
             System.Collections.Generic.List<ToolStripItem> labelsToDelete;
             labelsToDelete = new System.Collections.Generic.List<ToolStripItem>(20);

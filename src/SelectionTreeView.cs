@@ -318,14 +318,14 @@ public class SelectionTreeView : TreeView
                             if ( Nodes.Count <= 0 || wrapped )
                                 return;
                             node = Nodes[0];
-                            if (node.Text.StartsWith(st))
+                            if (node.Text.StartsWith(st, StringComparison.CurrentCultureIgnoreCase))
                             {
                                 ShiftSelect(node);
                                 return;
                             }
                             wrapped = true;
                         }
-                        else if ( node.Text.StartsWith(st) )
+                        else if ( node.Text.StartsWith(st, StringComparison.CurrentCultureIgnoreCase) )
                         {
                             ShiftSelect(node);
                             return;
@@ -524,10 +524,7 @@ public class SelectionTreeView : TreeView
                     return;
                 }
 
-                else
-                {
-                    base.OnKeyDown(e);
-                }
+                // Other keys were already handed to the base class at the start.
             }
             catch(Exception ex)
             {

@@ -36,7 +36,10 @@ internal sealed class SettingsStore
             subKey = subKey.Substring(0, ls);       //  "HKEY_CURRENT_USER\Software\VendorName\ProductName"
             ls = subKey.IndexOf('\\');
             subKey = subKey.Substring(ls + 1);      //  "Software\VendorName\ProductName"
+            // The versioned key is closed once the shared key replaces it.
+            RegistryKey versionKey = _UserKey;
             _UserKey = Registry.CurrentUser.OpenSubKey(subKey, true);
+            versionKey.Close();
         }
         catch (Exception ex)
         {

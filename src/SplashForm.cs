@@ -50,7 +50,7 @@ public sealed class SplashForm : Form
         Rectangle rw = Screen.GetWorkingArea(this);
         // Only the location is applied, so the 7x7 size is ignored; the form is centred in the
         // working area of its screen.
-        this.SetBounds((rw.Right - this.Bounds.Width) / 2, (rw.Bottom - this.Bounds.Height) / 2, 7, 7, BoundsSpecified.Location);
+        this.SetBounds(rw.X + (rw.Width - this.Bounds.Width) / 2, rw.Y + (rw.Height - this.Bounds.Height) / 2, 7, 7, BoundsSpecified.Location);
         base.OnVisibleChanged(e);
     }
 
@@ -92,6 +92,10 @@ public sealed class SplashForm : Form
         rectangle.Height -= 6;
         Pen rn = new Pen(Color.Yellow);
         nGraph.DrawRectangle(rn, rectangle);
+        rn.Dispose();
+        pn.Dispose();
+        nSolidBrush.Dispose();
+        nFont.Dispose();
 
         base.OnPaint(e);
     }

@@ -23,7 +23,13 @@ public class WindowTests
         Assert.True(log.Visible);
         Ui.Click(form, "exportMenuItem");
         Assert.False(log.Visible);
-        Ui.Close(form);
+
+        // The shown log window lets the application exit.
+        Ui.Click(form, "exportMenuItem");
+        System.ComponentModel.CancelEventArgs exit = new System.ComponentModel.CancelEventArgs();
+        Application.Exit(exit);
+        Assert.False(exit.Cancel);
+        Assert.True(form.IsDisposed);
     }
 
     [Fact]
@@ -89,6 +95,26 @@ public class WindowTests
         keyDown.Invoke(contents, new object[] { new KeyEventArgs(Keys.Home) });
         Assert.Equal(new[] { first }, contents.GetSelectedNodes().ToArray());
         Assert.Same(first, contents.GetFocusedNode());
+        Ui.Close(form);
+    }
+
+    [Fact]
+    public void ATypedLetterPicksTheNextNodeInEitherCaseAndOtherKeysReachSubscribersOnce()
+    {
+        MainForm2 form = Ui.Start();
+        ReorderableTreeView contents = Ui.Get<ReorderableTreeView>(form, "ProjectTree");
+        contents.Nodes.Add("alpha");
+        TreeNode beta = contents.Nodes.Add("beta");
+        MethodInfo keyDown = typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic);
+        int keyDowns = 0;
+        contents.KeyDown += delegate { keyDowns++; };
+
+        keyDown.Invoke(contents, new object[] { new KeyEventArgs(Keys.B) });
+        Assert.Same(beta, contents.GetFocusedNode());
+
+        keyDowns = 0;
+        keyDown.Invoke(contents, new object[] { new KeyEventArgs(Keys.Tab) });
+        Assert.Equal(1, keyDowns);
         Ui.Close(form);
     }
 }
