@@ -92,15 +92,19 @@ internal sealed class ExternalProcess
             // The previous console is asked to close before a new one starts.
             if (_Proc != null && !_Proc.HasExited)
                 _Proc.CloseMainWindow();
-            // The path and arguments are joined unquoted, so a path with spaces splits into
-            // separate words.
-            string args = _console + " " + value;
+            // The path is quoted, so a path with spaces stays one word; the whole command is
+            // quoted once more, as cmd drops the outer pair of quotes.
+            string args = "\"" + _console + "\" " + value;
             ProcessStartInfo pro = new ProcessStartInfo("cmd");
             pro.WindowStyle = windowStyle;
             // /k keeps the console open after the tool finishes, so its output stays visible.
-            pro.Arguments = "/k " + args;
+            pro.Arguments = "/k \"" + args + "\"";
 
+            // The process object of the previous console is released once it is replaced.
+            Process previous = _Proc;
             _Proc = Process.Start(pro);
+            if (previous != null)
+                previous.Dispose();
         }
         catch (Exception ex)
         {

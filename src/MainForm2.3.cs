@@ -210,7 +210,7 @@ public sealed partial class MainForm2 : Form
         ofd.RestoreDirectory = false;
         // Opens the dialog in the project's folder. When there is no project, the initial
         // directory passed is empty.
-        ofd.InitialDirectory = Path.GetDirectoryName( InitialDirectory );
+        ofd.InitialDirectory = ( InitialDirectory == string.Empty ) ? string.Empty : Path.GetDirectoryName( InitialDirectory );
 
         if( ofd.ShowDialog() == DialogResult.OK )
         {
@@ -507,15 +507,16 @@ public sealed partial class MainForm2 : Form
 		string rootDir = Path.GetDirectoryName( fileName );
 
 		// Llamo a las funciones generadoras
-		WriteSettingsFile( fileName );
+		bool written = WriteSettingsFile( fileName );
 		// With saveas set, only the project file is written and the contents and index files are
 		// skipped.
 		if( !saveas ) this.WriteIndexFile( rootDir );
 		if( !saveas ) this.WriteReportFile( rootDir );
         // The path and clean state are set only after the writes. The writers catch their own
-        // errors, so this runs even when one of them failed.
+        // errors, so the path is set even when one of them failed; the project stays changed
+        // when its own file could not be written.
         this.SetFilePath( fileName );
-        this.SetDirty( false );
+        if( written ) this.SetDirty( false );
     }
     private void WriteReportFile( string rootDir )
     {
@@ -591,8 +592,8 @@ public sealed partial class MainForm2 : Form
             sw.WriteLine( Strings.DecodeString( -90806782 ) + LanguageCombo.SelectedItem.ToString() + "\">" );
             // The color params are emitted only when they differ from the defaults black and
             // white, so unchanged projects leave them out.
-            if( ForegroundColorButton.BackColor != Color.Black ) sw.WriteLine( "    <param name=\"Background color\" value=\"" + this.ToHexColor( ForegroundColorButton.BackColor ) + "\">" );
-            if( BackgroundColorButton.BackColor != Color.White ) sw.WriteLine( "    <param name=\"Text color\" value=\"" + this.ToHexColor( BackgroundColorButton.BackColor ) + "\">" );
+            if( ForegroundColorButton.BackColor != Color.Black ) sw.WriteLine( "    <param name=\"Text color\" value=\"" + this.ToHexColor( ForegroundColorButton.BackColor ) + "\">" );
+            if( BackgroundColorButton.BackColor != Color.White ) sw.WriteLine( "    <param name=\"Background color\" value=\"" + this.ToHexColor( BackgroundColorButton.BackColor ) + "\">" );
 
             // ORs together the values of every checked option. Each LabeledValue is expected to
             // carry a single bit, and the result is written as eight lowercase hex digits, for
@@ -648,10 +649,9 @@ public sealed partial class MainForm2 : Form
     }
     /// <summary>
     /// Writes the project file at file. Any exception is shown and switches to the Error tab
-    /// instead of propagating, so SaveDocument goes on and clears the dirty flag even when this
-    /// write fails.
+    /// instead of propagating; false then tells SaveDocument that the write failed.
     /// </summary>
-    private void WriteSettingsFile( string file )
+    private bool WriteSettingsFile( string file )
     {
         StreamWriter sw = null;
         FileStream fs = null;
@@ -671,7 +671,6 @@ public sealed partial class MainForm2 : Form
             sw.WriteLine( "Auto Index="      + this.ToSettingText( EnableOptionECheck.Checked ) );
             sw.WriteLine( "Binary Index="    + this.ToSettingText( EnableOptionBCheck.Checked ) );
             sw.WriteLine( "Full-text search="+ this.ToSettingText( EnableOptionCCheck.Checked ) );
-            sw.WriteLine( "[FILES]" );
 
             sw.WriteLine( @"Title=" + ProjectNameText.Text );
             sw.WriteLine( @"Compiled file=" + IncludePathText.Text );
@@ -744,7 +743,7 @@ public sealed partial class MainForm2 : Form
             	}
             }
         }
-        catch( Exception ex ){ MessageBox.Show( ex.Message, "Excepción durante la generación del archivo .hhp", MessageBoxButtons.OK, MessageBoxIcon.Warning ); MainTabs.SelectTab( "Error" ); }
+        catch( Exception ex ){ MessageBox.Show( ex.Message, "Excepción durante la generación del archivo .hhp", MessageBoxButtons.OK, MessageBoxIcon.Warning ); MainTabs.SelectTab( "Error" ); return false; }
         finally
         {
             if( sw != null )
@@ -761,6 +760,7 @@ public sealed partial class MainForm2 : Form
             // failure.
             GC.Collect();
         }
+        return true;
     }
     /// <summary>
     /// Walks a node and all its descendants depth-first. Each distinct non-empty relative path,

@@ -62,7 +62,8 @@ public sealed partial class MainForm2 : Form
         // Shell execute must be off for the stream redirection below to be allowed.
         process.StartInfo.UseShellExecute = false;
         process.StartInfo.RedirectStandardOutput = true;
-        process.StartInfo.RedirectStandardError = true;
+        // Standard error is left to the process, as nothing here reads it.
+        process.StartInfo.RedirectStandardError = false;
         process.StartInfo.CreateNoWindow = true;
         process.StartInfo.WindowStyle = ProcessWindowStyle.Hidden;
         // Without this the Exited event is never raised, and OnProcessExited would not run.
@@ -97,12 +98,17 @@ public sealed partial class MainForm2 : Form
             // finish, so OutputText is complete before it is used to scroll below.
             process.WaitForExit();
 
-            this.OutputForm.SetRunning(true);
+            // The controls are updated on the UI thread.
+            this.Invoke(new MethodInvoker(delegate
+            {
+                this.OutputForm.SetRunning(true);
 
-            //Scroll Textbox to last
-            this.OutputForm.outputBox.Select(
-                this.OutputText.Length, 0);
-            this.OutputForm.outputBox.ScrollToCaret();
+                //Scroll Textbox to last
+                this.OutputForm.outputBox.Select(
+                    this.OutputText.Length, 0);
+                this.OutputForm.outputBox.ScrollToCaret();
+            }));
+            process.Dispose();
         }
         catch (Exception exc)
         {
@@ -119,10 +125,10 @@ public sealed partial class MainForm2 : Form
     {
         string line = args.Data;
         this.OutputBuilder.Append(line);
-        // Non-empty lines are appended with no separator and are shown only when an empty line
-        // arrives. For example, "a", "b", "" gives "ab" plus one newline. A null Data at end of
-        // stream appends nothing and is not equal to string.Empty, so it never triggers a flush.
-        if (line == string.Empty) {
+        // Every line, an empty one included, is shown at once, followed by a newline. For example,
+        // "a", "b" gives "a" and "b" on lines of their own. A null Data at end of stream appends
+        // nothing and triggers no flush.
+        if (line != null) {
             TextBox consoleTextBox =
                 this.OutputForm.outputBox;
             OutputBuilder.Append(Environment.NewLine);
@@ -135,7 +141,7 @@ public sealed partial class MainForm2 : Form
                 new NativeMethods2.IntPtrCallback(NativeMethods2.LockWindowUpdate),
                 new object[] { this.OutputForm.outputBox.Handle });
             this.OutputText = OutputBuilder.ToString();
-            consoleTextBox.Text = this.OutputText;
+            consoleTextBox.Invoke(new MethodInvoker(delegate { consoleTextBox.Text = this.OutputText; }));
 
             // The caret is moved to the end of the new text while redraw is still frozen, so the
             // box is already scrolled down when painting resumes.
@@ -145,10 +151,10 @@ public sealed partial class MainForm2 : Form
             this.OutputForm.outputBox.Invoke(
                 new NativeMethods2.IntPtrCallback(NativeMethods2.LockWindowUpdate),
                 new object[] { IntPtr.Zero });
-            // Runs after the unlock and puts the caret back at position 0.
+            // Runs after the unlock and scrolls to the end again, now that the box repaints.
             this.OutputForm.outputBox.Invoke(
                 new NativeMethods2.IntPtrCallback(SetLastPosition),
-                new object[] { IntPtr.Zero });
+                new object[] { (IntPtr)this.OutputText.Length });
         }
     }
 
@@ -1263,6 +1269,9 @@ public sealed partial class MainForm2 : Form
             if (result == DialogResult.Yes)
             {
                 HandleSave((object)this, EventArgs.Empty);
+                // A save that failed leaves the changes unsaved, and the window open.
+                e.Cancel = HasUnsavedChanges();
+                if (e.Cancel) return;
             }
             else if (result == DialogResult.Cancel)
             {

@@ -563,6 +563,7 @@ public sealed partial class MainForm2 : Form {
       if (search == string.Empty) {
         MessageBox.Show(Strings.DecodeString(-90826217), Strings.DecodeString(-90810349),
                         MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+        renameDialog.Dispose();
         return;
       }
 
@@ -616,6 +617,7 @@ public sealed partial class MainForm2 : Form {
       // Marked changed even when no node text was altered.
       SetDirty(true);
     }
+    renameDialog.Dispose();
   }
 
   private void OpenNodeFile(object sender, EventArgs e) {
@@ -841,8 +843,6 @@ public sealed partial class MainForm2 : Form {
           arguments = arguments + " " + shortPath.ToString();
 
           Process process = new Process();
-          // The process is kept in RunningProcesses until its Exited handler removes it.
-          RunningProcesses.Add(process);
           process.StartInfo.WindowStyle = ProcessWindowStyle.Hidden;
           process.StartInfo.UseShellExecute = false;
           process.StartInfo.FileName = Strings.DecodeString(-90826907);
@@ -851,10 +851,14 @@ public sealed partial class MainForm2 : Form {
           // back from StartInfo without any other shared state.
           process.StartInfo.EnvironmentVariables.Add(Strings.DecodeString(-90826894),
                                                      folderDialog.SelectedPath);
-          // Exited is raised only when EnableRaisingEvents is set before the process starts.
+          // Exited is raised only when EnableRaisingEvents is set before the process starts, and on
+          // the UI thread through the synchronizing object.
           process.EnableRaisingEvents = true;
+          process.SynchronizingObject = this;
           process.Exited += OnFolderProcessExited;
           process.Start();
+          // The process is kept in RunningProcesses until its Exited handler removes it.
+          RunningProcesses.Add(process);
           statusLabel.Text = Strings.DecodeString(-90826993);
         }
         catch (Exception ex) {
@@ -912,6 +916,7 @@ public sealed partial class MainForm2 : Form {
           }
         }
       }
+      process.Dispose();
     }
     catch (Exception ex) {
       ShowErrorBox(ex);

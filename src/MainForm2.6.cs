@@ -138,6 +138,7 @@ public sealed partial class MainForm2 : Form
                 OutlineTree.EndUpdate();
             }
         }
+        dcm.Dispose();
     }
 
     /// <summary>
@@ -690,6 +691,7 @@ public sealed partial class MainForm2 : Form
 
             SetDirty(true);
         }
+        fe.Dispose();
     }
 
     /// <summary>
@@ -729,6 +731,7 @@ public sealed partial class MainForm2 : Form
 
             SetDirty(true);
         }
+        fe.Dispose();
     }
 
     private void RefreshMenuLayout(object sender, EventArgs e)
@@ -952,9 +955,9 @@ public sealed partial class MainForm2 : Form
                 Dictionary<string, StringCollection> m2castsFilteredOnPathMatch = new Dictionary<string, StringCollection>(400);
                 Regex re = new Regex(rtnf.PatternTextBox.Text, rtnf.GetRegexOptions());
                 bool useTimeout = rtnf.UseTimeoutCheckBox.Checked;
-                // int.Parse throws on non-numeric input, even when the timeout is not used. The
-                // error box then reports it.
-                int timeout = int.Parse(rtnf.TimeoutTextBox.Text);
+                // The timeout box is read only when the timeout is used; int.Parse throws on
+                // non-numeric input, and the error box then reports it.
+                int timeout = useTimeout ? int.Parse(rtnf.TimeoutTextBox.Text) : 0;
 
                 foreach (string filepath in sc)
                 {

@@ -35,6 +35,15 @@ public class CompileTests
         Assert.True(Ui.PumpUntil(() => log.outputBox.Text.Contains("Project file not found."), 5000));
         Assert.Contains("Compiling: ", log.outputBox.Text);
         Assert.Contains(path, log.outputBox.Text);
+
+        // A compiler that prints lines with no blank one after them, and much on standard error.
+        string chatty = Path.Combine(Ui.NewFolder(), "chatty");
+        File.WriteAllText(chatty, "#!/bin/sh\nhead -c 100000 /dev/zero >&2\necho first\necho last\n");
+        System.Diagnostics.Process.Start("chmod", "+x " + chatty).WaitForExit();
+        Ui.Get<TextBox>(form, "ExecutablePathText").Text = chatty;
+        Ui.Click(form, "stopButton");
+        Assert.True(Ui.PumpUntil(() => !stop.Enabled, 10000));
+        Assert.Equal("first" + Environment.NewLine + "last" + Environment.NewLine, log.outputBox.Text);
         log.Hide();
         Ui.Close(form);
     }

@@ -48,6 +48,7 @@ public class MainWindowTests
         TreeView index = Ui.Get<TreeView>(form, "OutlineTree");
         contents.Nodes.Add("intro.html", "Intro").Nodes.Add("details.html", "Details");
         index.Nodes.Add("details.html", "Keyword");
+        Ui.Get<Button>(form, "ForegroundColorButton").BackColor = System.Drawing.Color.Red;
 
         Ui.Click(form, "browserForwardButton");
 
@@ -60,7 +61,10 @@ public class MainWindowTests
         Assert.DoesNotContain("Keyword", hhc);
         Assert.Contains("value=\"Keyword\"", hhk);
         Assert.DoesNotContain("Intro", hhk);
+        Assert.Contains("<param name=\"Text color\" value=\"000000FF\">", hhc);
+        Assert.DoesNotContain("Background color", hhc);
         Assert.Contains("Index file=demo.hhk", project);
+        Assert.True(project.IndexOf("Title=") < project.IndexOf("[FILES]"));
         Assert.Contains("intro.html", project);
         Assert.Contains("details.html", project);
         Assert.False(File.Exists(Path.Combine(folder, "demo.chm")));
