@@ -11,7 +11,7 @@ using System.Text;
 using System.Windows.Forms;
 
 public sealed partial class MainForm2 : Form {
-  private void PickFirstColor(object sender, EventArgs e) {
+  private void PickBackgroundColor(object sender, EventArgs e) {
     ColorDialog colorDialog = new ColorDialog();
     colorDialog.Color = BackgroundColorButton.BackColor;
     colorDialog.FullOpen = true;
@@ -24,7 +24,7 @@ public sealed partial class MainForm2 : Form {
     }
   }
 
-  private void PickSecondColor(object sender, EventArgs e) {
+  private void PickForegroundColor(object sender, EventArgs e) {
     ColorDialog colorDialog = new ColorDialog();
     colorDialog.Color = ForegroundColorButton.BackColor;
     colorDialog.FullOpen = true;
@@ -37,7 +37,7 @@ public sealed partial class MainForm2 : Form {
     }
   }
 
-  private void OpenSelectedFile(object sender, EventArgs e) {
+  private void OpenCompiledFile(object sender, EventArgs e) {
     try {
       string projectDir = Path.GetDirectoryName(InitialDirectory);
       if (FilePath() == string.Empty) {
@@ -61,7 +61,7 @@ public sealed partial class MainForm2 : Form {
     }
   }
 
-  private void UpdateMenuState(object sender, CancelEventArgs e) {
+  private void UpdateContentsMenuState(object sender, CancelEventArgs e) {
     int count = ProjectTree.GetSelectedNodes().Count;
     string filePath = FilePath();
 
@@ -93,7 +93,7 @@ public sealed partial class MainForm2 : Form {
     browserFindMenuItem.Enabled = any;
   }
 
-  private void RefreshTree(object sender, EventArgs e) {
+  private void HandleTreeChangedFromMenu(object sender, EventArgs e) {
     HandleTreeChanged(this, EventArgs.Empty);
   }
 
@@ -104,12 +104,12 @@ public sealed partial class MainForm2 : Form {
     }
   }
 
-  private void RunSelectedAction(object sender, EventArgs e) {
+  private void AddFilesFromMenu(object sender, EventArgs e) {
     AddFilesFromDialog(this, EventArgs.Empty);
   }
 
-  private void RunPrimaryAction(object sender, EventArgs e) {
-    HandleEditNodeClick(this, EventArgs.Empty);
+  private void SetHomePageFromMenu(object sender, EventArgs e) {
+    SetHomePage(this, EventArgs.Empty);
   }
 
   private void StripExtensionsFromNames(object sender, EventArgs e) {
@@ -139,7 +139,7 @@ public sealed partial class MainForm2 : Form {
     }
   }
 
-  private void ShowLogWindow(object sender, EventArgs e) {
+  private void ShowAboutWindow(object sender, EventArgs e) {
     pageLoader.Show();
   }
 
@@ -147,15 +147,15 @@ public sealed partial class MainForm2 : Form {
     Close();
   }
 
-  private void ReloadSettings(object sender, EventArgs e) {
-    SaveAs(this, EventArgs.Empty);
+  private void NewProjectFromMenu(object sender, EventArgs e) {
+    NewProject(this, EventArgs.Empty);
   }
 
-  private void ReloadLayout(object sender, EventArgs e) {
-    OnBrowseClicked(this, EventArgs.Empty);
+  private void OpenProjectFromMenu(object sender, EventArgs e) {
+    OpenProject(this, EventArgs.Empty);
   }
 
-  private void OpenNodeTarget(object sender, EventArgs e) {
+  private void ShowNodeFileInFolder(object sender, EventArgs e) {
     string projectDir = Path.GetDirectoryName(InitialDirectory);
     TreeNode node = ProjectTree.GetSelectedNode();
     if (node != null && node.Name != string.Empty) {
@@ -211,7 +211,7 @@ public sealed partial class MainForm2 : Form {
                     Strings.DecodeString(-90805055));
   }
 
-  private void ApplyTextFormatOne(object sender, EventArgs e) {
+  private void NameNodesFromFirstSection(object sender, EventArgs e) {
     string projectDir = Path.GetDirectoryName(InitialDirectory);
     string fileName, label;
     foreach (TreeNode node in ProjectTree.GetSelectedNodes()) {
@@ -231,7 +231,7 @@ public sealed partial class MainForm2 : Form {
     }
   }
 
-  private void ApplyTextFormatTwo(object sender, EventArgs e) {
+  private void NameNodesFromSecondSection(object sender, EventArgs e) {
     string projectDir = Path.GetDirectoryName(InitialDirectory);
     string fileName, label;
     foreach (TreeNode node in ProjectTree.GetSelectedNodes()) {
@@ -249,7 +249,7 @@ public sealed partial class MainForm2 : Form {
     }
   }
 
-  private void ApplyTextFormatThree(object sender, EventArgs e) {
+  private void NameNodesFromThirdSection(object sender, EventArgs e) {
     string projectDir = Path.GetDirectoryName(InitialDirectory);
     string fileName, label;
     foreach (TreeNode node in ProjectTree.GetSelectedNodes()) {
@@ -267,7 +267,7 @@ public sealed partial class MainForm2 : Form {
     }
   }
 
-  private void CloneNodesToTarget(object sender, EventArgs e) {
+  private void CopyNodesToIndex(object sender, EventArgs e) {
     TreeNode newNode;
     foreach (TreeNode node in ProjectTree.GetSelectedNodes()) {
       newNode = new TreeNode();
@@ -285,7 +285,7 @@ public sealed partial class MainForm2 : Form {
     }
   }
 
-  private void AddFilesToTree(object sender, EventArgs e) {
+  private void AddFilesToList(object sender, EventArgs e) {
     OpenFileDialog openFileDialog = new OpenFileDialog();
     openFileDialog.CheckFileExists = true;
     openFileDialog.Filter = Strings.DecodeString(-90805494);
@@ -353,7 +353,7 @@ public sealed partial class MainForm2 : Form {
     return isNew;
   }
 
-  private void UpdateTreeButtons(object sender, CancelEventArgs e) {
+  private void UpdateIndexMenuState(object sender, CancelEventArgs e) {
     int count = OutlineTree.GetSelectedNodes().Count;
     bool single = count == 1;
     processDetailsMenuItem.Enabled = single;
@@ -362,18 +362,18 @@ public sealed partial class MainForm2 : Form {
     pageCloseMenuItem.Enabled = any;
   }
 
-  private void BeginEditTargetNode(object sender, EventArgs e) {
+  private void BeginRenameIndexNode(object sender, EventArgs e) {
     OutlineTree.GetSelectedNode().BeginEdit();
   }
 
-  private void SaveIfDirty(object sender, EventArgs e) {
+  private void DeleteSelectedIndexNodes(object sender, EventArgs e) {
     // The project becomes dirty only when at least one node was actually removed.
     if (OutlineTree.RemoveSelectedNodes() && !isDirty) {
       SetDirty(true);
     }
   }
 
-  private void OpenTargetPath(object sender, EventArgs e) {
+  private void ShowIndexNodeFileInFolder(object sender, EventArgs e) {
     TreeNode node = OutlineTree.GetSelectedNode();
     if (node == null) {
       return;
@@ -403,15 +403,15 @@ public sealed partial class MainForm2 : Form {
     detailTextBox.Text = node.Name;
   }
 
-  private void RunCleanup(object sender, EventArgs e) {
+  private void SaveFromMenu(object sender, EventArgs e) {
     HandleSave(this, EventArgs.Empty);
   }
 
-  private void ReloadCurrent(object sender, EventArgs e) {
-    ResetProfile(this, EventArgs.Empty);
+  private void StartConsoleToolFromMenu(object sender, EventArgs e) {
+    StartConsoleTool(this, EventArgs.Empty);
   }
 
-  private void ResetProfile(object sender, EventArgs e) {
+  private void StartConsoleTool(object sender, EventArgs e) {
     WindowStatePersistence.Launch();
   }
 
@@ -432,7 +432,7 @@ public sealed partial class MainForm2 : Form {
     SetDirty(true);
   }
 
-  private void ToggleLogVisibility(object sender, EventArgs e) {
+  private void ToggleFlagOptions(object sender, EventArgs e) {
     if (OptionsPanel.Visible) {
       OptionsPanel.Hide();
       return;
@@ -440,7 +440,7 @@ public sealed partial class MainForm2 : Form {
     OptionsPanel.Show();
   }
 
-  private void BrowseTargetFile(object sender, EventArgs e) {
+  private void BrowseCompilerPath(object sender, EventArgs e) {
     OpenFileDialog openFileDialog = new OpenFileDialog();
     openFileDialog.Filter = "Help files (*.chm)|*.chm|" +
                             "All files (*.*)|*.*";
@@ -522,7 +522,7 @@ public sealed partial class MainForm2 : Form {
     BrowseForFileInto(ref ExtraPathText, Strings.DecodeString(-90825830));
   }
 
-  private void DeleteSelectedFiles(object sender, EventArgs e) {
+  private void CleanIndexTagsOfSelectedPages(object sender, EventArgs e) {
     DialogResult result = MessageBox.Show(Strings.DecodeString(-90825798),
                                           Strings.DecodeString(-90805399),
                                           MessageBoxButtons.OKCancel,
@@ -532,7 +532,7 @@ public sealed partial class MainForm2 : Form {
     }
 
     // The browser is stopped before the selected files on disk are rewritten.
-    StopTimer();
+    StopBrowser();
     string projectDir = Path.GetDirectoryName(InitialDirectory);
     string fileName;
     foreach (TreeNode node in ProjectTree.GetSelectedNodes()) {
@@ -631,7 +631,7 @@ public sealed partial class MainForm2 : Form {
     }
   }
 
-  private void DetachSelectedFiles(object sender, EventArgs e) {
+  private void RewriteImageLinksOfSelectedPages(object sender, EventArgs e) {
     DialogResult result = MessageBox.Show(Strings.DecodeString(-90826112),
                                           Strings.DecodeString(-90805399),
                                           MessageBoxButtons.OKCancel,
@@ -640,7 +640,7 @@ public sealed partial class MainForm2 : Form {
       return;
     }
 
-    StopTimer();
+    StopBrowser();
     string fileName, projectDir;
     foreach (TreeNode node in ProjectTree.GetSelectedNodes()) {
       fileName = HtmlLinkUtil.StripAnchor(node.Name);
@@ -650,7 +650,7 @@ public sealed partial class MainForm2 : Form {
     }
   }
 
-  private void RemoveSelectedSources(object sender, EventArgs e) {
+  private void RewriteCrossReferencesOfSelectedPages(object sender, EventArgs e) {
     DialogResult result = MessageBox.Show(Strings.DecodeString(-90826493),
                                           Strings.DecodeString(-90805399),
                                           MessageBoxButtons.OKCancel,
@@ -659,7 +659,7 @@ public sealed partial class MainForm2 : Form {
       return;
     }
 
-    StopTimer();
+    StopBrowser();
     string fileName, projectDir;
     foreach (TreeNode node in ProjectTree.GetSelectedNodes()) {
       fileName = HtmlLinkUtil.StripAnchor(node.Name);
@@ -668,11 +668,11 @@ public sealed partial class MainForm2 : Form {
     }
   }
 
-  public void StopTimer() {
+  public void StopBrowser() {
     browser.Stop();
   }
 
-  private void PurgeSelectedSources(object sender, EventArgs e) {
+  private void ConfirmAndRewriteCrossReferences(object sender, EventArgs e) {
     DialogResult result = MessageBox.Show(Strings.DecodeString(-90826342),
                                           Strings.DecodeString(-90805399),
                                           MessageBoxButtons.OKCancel,
@@ -681,7 +681,7 @@ public sealed partial class MainForm2 : Form {
       return;
     }
 
-    StopTimer();
+    StopBrowser();
     string fileName, projectDir;
     foreach (TreeNode node in ProjectTree.GetSelectedNodes()) {
       fileName = HtmlLinkUtil.StripAnchor(node.Name);
@@ -806,12 +806,12 @@ public sealed partial class MainForm2 : Form {
                     MessageBoxIcon.Exclamation);
   }
 
-  private void RunStartupTask(object sender, EventArgs e) {
-    RunProgram(this, e);
+  private void CompileFromMenu(object sender, EventArgs e) {
+    CompileProject(this, e);
   }
 
-  private void OpenFromMenu(object sender, EventArgs e) {
-    OpenSelectedFile(this, e);
+  private void OpenCompiledFileFromMenu(object sender, EventArgs e) {
+    OpenCompiledFile(this, e);
   }
 
   private void RunFolderProcess(object sender, EventArgs e) {
@@ -947,7 +947,7 @@ public sealed partial class MainForm2 : Form {
            .Replace(Strings.DecodeString(-90827151), Strings.DecodeString(-90827161));
   }
 
-  private void ToggleLyWindow(object sender, EventArgs e) {
+  private void ToggleLogWindow(object sender, EventArgs e) {
     if (exportMenuItem.Checked) {
       OutputForm.Show();
       return;
@@ -955,7 +955,7 @@ public sealed partial class MainForm2 : Form {
     OutputForm.Hide();
   }
 
-  private void SyncLyVisibility(object sender, EventArgs e) {
+  private void SyncLogWindowCheck(object sender, EventArgs e) {
     exportMenuItem.Checked = OutputForm.Visible;
   }
 
@@ -967,11 +967,11 @@ public sealed partial class MainForm2 : Form {
     MainTabs.Refresh();
   }
 
-  private void ClearRecentList(object sender, EventArgs e) {
+  private void RunConsoleToolCommand(object sender, EventArgs e) {
     WindowStatePersistence.LaunchWithArguments(Strings.DecodeString(-90827071));
   }
 
-  private void SaveAndNotify(object sender, EventArgs e) {
+  private void SaveCompilerPath(object sender, EventArgs e) {
     try {
       string executablePath = ExecutablePathText.Text;
       if (File.Exists(executablePath)) {
@@ -988,8 +988,8 @@ public sealed partial class MainForm2 : Form {
     }
   }
 
-  private void OpenFilesAction(object sender, EventArgs e) {
-    AddFilesToTree(sender, e);
+  private void AddFilesToListFromMenu(object sender, EventArgs e) {
+    AddFilesToList(sender, e);
   }
 
   private void RemoveSelectedListItems(object sender, EventArgs e) {
@@ -1007,7 +1007,7 @@ public sealed partial class MainForm2 : Form {
     }
   }
 
-  private void UpdateListButtons(object sender, CancelEventArgs e) {
+  private void UpdateFileListMenuState(object sender, CancelEventArgs e) {
     if (FileList.SelectedIndices.Count > 0) {
       browserPasteMenuItem.Enabled = true;
     }
@@ -1019,7 +1019,7 @@ public sealed partial class MainForm2 : Form {
     processListMenuItem.Enabled = hasProject;
   }
 
-  private void ChooseFolderAndProcess(object sender, EventArgs e) {
+  private void CleanIndexFilesOfFolder(object sender, EventArgs e) {
     FolderBrowserDialog folderDialog = new FolderBrowserDialog();
     folderDialog.Description = Strings.DecodeString(-90827089);
     folderDialog.ShowNewFolderButton = true;
@@ -1029,7 +1029,7 @@ public sealed partial class MainForm2 : Form {
 
     if (folderDialog.ShowDialog() == DialogResult.OK) {
       try {
-        StopTimer();
+        StopBrowser();
         DialogResult result = MessageBox.Show(Strings.DecodeString(-90827468),
                                               Strings.DecodeString(-90806253),
                                               MessageBoxButtons.YesNoCancel,
@@ -1054,14 +1054,14 @@ public sealed partial class MainForm2 : Form {
   /// The two handlers keep each menu check, its group's visibility and its split panel in step, and
   /// each one also refreshes the other check from the current panel state.
   /// </summary>
-  private void ShowPanelsFromCheck(object sender, EventArgs e) {
+  private void ShowContentsPanelFromCheck(object sender, EventArgs e) {
     bool visible = browserUndoMenuItem.Checked;
     secondaryStore.Panel1Collapsed = !visible;
     detailGroup.Visible = visible;
     windowMenu.Checked = filterGroup.Visible = !secondaryStore.Panel2Collapsed;
   }
 
-  private void SyncPanelChecks(object sender, EventArgs e) {
+  private void ShowIndexPanelFromCheck(object sender, EventArgs e) {
     bool visible = windowMenu.Checked;
     secondaryStore.Panel2Collapsed = !visible;
     filterGroup.Visible = visible;

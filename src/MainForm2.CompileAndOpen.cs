@@ -11,9 +11,9 @@ using System.Collections.Generic;
 
 public sealed partial class MainForm2 : Form
 {
-    private void RunProgram(object sender, EventArgs e)
+    private void CompileProject(object sender, EventArgs e)
     {
-        if (!ValidateSourcePath())
+        if (!ValidateHomePage())
         {
             return;
         }
@@ -49,7 +49,7 @@ public sealed partial class MainForm2 : Form
 
         this.OutputForm.ClearOutput();
         this.OutputForm.SetRunning(false);
-        StopTimer();
+        StopBrowser();
         Process process = new Process();
         // The process is tracked before it starts; OnProcessExited removes it again.
         this.RunningProcesses.Add(process);
@@ -146,14 +146,14 @@ public sealed partial class MainForm2 : Form
             // The caret is moved to the end of the new text while redraw is still frozen, so the
             // box is already scrolled down when painting resumes.
             this.OutputForm.outputBox.Invoke(
-                new NativeMethods2.IntPtrCallback(SetLastPosition),
+                new NativeMethods2.IntPtrCallback(MoveOutputCaret),
                 new object[] { (IntPtr)this.OutputText.Length });
             this.OutputForm.outputBox.Invoke(
                 new NativeMethods2.IntPtrCallback(NativeMethods2.LockWindowUpdate),
                 new object[] { IntPtr.Zero });
             // Runs after the unlock and scrolls to the end again, now that the box repaints.
             this.OutputForm.outputBox.Invoke(
-                new NativeMethods2.IntPtrCallback(SetLastPosition),
+                new NativeMethods2.IntPtrCallback(MoveOutputCaret),
                 new object[] { (IntPtr)this.OutputText.Length });
         }
     }
@@ -162,7 +162,7 @@ public sealed partial class MainForm2 : Form
     /// Matches the IntPtrCallback signature so it can be passed to Invoke. The return value carries
     /// no meaning.
     /// </summary>
-    private int SetLastPosition(IntPtr position)
+    private int MoveOutputCaret(IntPtr position)
     {
         TextBox tmpTextBox = this.OutputForm.outputBox;
         tmpTextBox.Select((int) position, 0);
@@ -170,11 +170,11 @@ public sealed partial class MainForm2 : Form
         return 0;
     }
 
-    private void OnBrowseClicked(object sender, EventArgs e)
+    private void OpenProject(object sender, EventArgs e)
     {
         // Asks about unsaved changes before the dialog, so cancelling leaves the current document
         // untouched.
-        if (!HelpIfDirtyAndCancel())
+        if (!AskToSaveChanges())
         {
             return;
         }
@@ -201,7 +201,7 @@ public sealed partial class MainForm2 : Form
     /// Returns true when the caller may go on. Yes saves first, No drops the changes, and Cancel
     /// returns false. With no unsaved changes it always returns true.
     /// </summary>
-    protected bool HelpIfDirtyAndCancel()
+    protected bool AskToSaveChanges()
     {
         if (HasUnsavedChanges())
         {

@@ -263,7 +263,7 @@ public sealed partial class MainForm2: Form
         this.copyEntryMenuItem});
         this.entryContextMenu.Name = Strings.DecodeString(-90810221);
         this.entryContextMenu.Size = new System.Drawing.Size(188, 230);
-        this.entryContextMenu.Opening += new System.ComponentModel.CancelEventHandler(this.UpdateMenuState);
+        this.entryContextMenu.Opening += new System.ComponentModel.CancelEventHandler(this.UpdateContentsMenuState);
         // 
         // deleteEntryMenuItem
         // 
@@ -272,7 +272,7 @@ public sealed partial class MainForm2: Form
         this.deleteEntryMenuItem.Name = Strings.DecodeString(-90810543);
         this.deleteEntryMenuItem.Size = new System.Drawing.Size(187, 22);
         this.deleteEntryMenuItem.Text = Strings.DecodeString(-90810511);
-        this.deleteEntryMenuItem.Click += new System.EventHandler(this.RunSelectedAction);
+        this.deleteEntryMenuItem.Click += new System.EventHandler(this.AddFilesFromMenu);
         // 
         // bookmarkListMenuItem
         // 
@@ -296,7 +296,7 @@ public sealed partial class MainForm2: Form
         this.exitMenuItem.Name = Strings.DecodeString(-90810759);
         this.exitMenuItem.Size = new System.Drawing.Size(187, 22);
         this.exitMenuItem.Text = Strings.DecodeString(-90810836);
-        this.exitMenuItem.Click += new System.EventHandler(this.RunPrimaryAction);
+        this.exitMenuItem.Click += new System.EventHandler(this.SetHomePageFromMenu);
         // 
         // restartMenuItem
         // 
@@ -304,7 +304,7 @@ public sealed partial class MainForm2: Form
         this.restartMenuItem.Name = Strings.DecodeString(-90810643);
         this.restartMenuItem.Size = new System.Drawing.Size(187, 22);
         this.restartMenuItem.Text = Strings.DecodeString(-90810741);
-        this.restartMenuItem.Click += new System.EventHandler(this.OpenNodeTarget);
+        this.restartMenuItem.Click += new System.EventHandler(this.ShowNodeFileInFolder);
         // 
         // contextSeparatorThree
         // 
@@ -316,7 +316,7 @@ public sealed partial class MainForm2: Form
         this.moveDownMenuItem.Name = Strings.DecodeString(-90810717);
         this.moveDownMenuItem.Size = new System.Drawing.Size(187, 22);
         this.moveDownMenuItem.Text = Strings.DecodeString(-90811066);
-        this.moveDownMenuItem.Click += new System.EventHandler(this.CloneNodesToTarget);
+        this.moveDownMenuItem.Click += new System.EventHandler(this.CopyNodesToIndex);
         // 
         // browserFindMenuItem
         // 
@@ -334,28 +334,28 @@ public sealed partial class MainForm2: Form
         this.browserZoomInMenuItem.Name = Strings.DecodeString(-90811115);
         this.browserZoomInMenuItem.Size = new System.Drawing.Size(184, 22);
         this.browserZoomInMenuItem.Text = Strings.DecodeString(-90811085);
-        this.browserZoomInMenuItem.Click += new System.EventHandler(this.BuildSubtreesFromIndex);
+        this.browserZoomInMenuItem.Click += new System.EventHandler(this.BuildSubNodesFromHeadings);
         // 
         // processAffinityMenuItem
         // 
         this.processAffinityMenuItem.Name = Strings.DecodeString(-90810914);
         this.processAffinityMenuItem.Size = new System.Drawing.Size(184, 22);
         this.processAffinityMenuItem.Text = Strings.DecodeString(-90810889);
-        this.processAffinityMenuItem.Click += new System.EventHandler(this.BuildSubtreesFromCatalog);
+        this.processAffinityMenuItem.Click += new System.EventHandler(this.BuildSubNodesFromAnchors);
         // 
         // browserZoomOutMenuItem
         // 
         this.browserZoomOutMenuItem.Name = Strings.DecodeString(-90810990);
         this.browserZoomOutMenuItem.Size = new System.Drawing.Size(184, 22);
         this.browserZoomOutMenuItem.Text = Strings.DecodeString(-90810956);
-        this.browserZoomOutMenuItem.Click += new System.EventHandler(this.BuildFlatNodesFromIndex);
+        this.browserZoomOutMenuItem.Click += new System.EventHandler(this.BuildSubNodesFromParams);
         // 
         // processPriorityMenuItem
         // 
         this.processPriorityMenuItem.Name = Strings.DecodeString(-90811325);
         this.processPriorityMenuItem.Size = new System.Drawing.Size(184, 22);
         this.processPriorityMenuItem.Text = Strings.DecodeString(-90811296);
-        this.processPriorityMenuItem.Click += new System.EventHandler(this.BuildFlatNodesFromList);
+        this.processPriorityMenuItem.Click += new System.EventHandler(this.BuildSubNodesFromObjects);
         // 
         // renameEntryMenuItem
         // 
@@ -400,7 +400,7 @@ public sealed partial class MainForm2: Form
         this.saveFileMenuItem.Name = Strings.DecodeString(-90811547);
         this.saveFileMenuItem.Size = new System.Drawing.Size(222, 22);
         this.saveFileMenuItem.Text = Strings.DecodeString(-90811622);
-        this.saveFileMenuItem.Click += new System.EventHandler(this.ApplyTextFormatOne);
+        this.saveFileMenuItem.Click += new System.EventHandler(this.NameNodesFromFirstSection);
         // 
         // closeMenuItem
         // 
@@ -409,7 +409,7 @@ public sealed partial class MainForm2: Form
         this.closeMenuItem.Name = Strings.DecodeString(-90811427);
         this.closeMenuItem.Size = new System.Drawing.Size(222, 22);
         this.closeMenuItem.Text = Strings.DecodeString(-90811405);
-        this.closeMenuItem.Click += new System.EventHandler(this.ApplyTextFormatThree);
+        this.closeMenuItem.Click += new System.EventHandler(this.NameNodesFromThirdSection);
         // 
         // reloadMenuItem
         // 
@@ -418,7 +418,7 @@ public sealed partial class MainForm2: Form
         this.reloadMenuItem.Name = Strings.DecodeString(-90811832);
         this.reloadMenuItem.Size = new System.Drawing.Size(222, 22);
         this.reloadMenuItem.Text = Strings.DecodeString(-90811794);
-        this.reloadMenuItem.Click += new System.EventHandler(this.ApplyTextFormatTwo);
+        this.reloadMenuItem.Click += new System.EventHandler(this.NameNodesFromSecondSection);
         // 
         // fourthToolSeparator
         // 
@@ -474,14 +474,14 @@ public sealed partial class MainForm2: Form
         this.recentFileTwoMenuItem.Name = Strings.DecodeString(-90811973);
         this.recentFileTwoMenuItem.Size = new System.Drawing.Size(245, 22);
         this.recentFileTwoMenuItem.Text = Strings.DecodeString(-90812333);
-        this.recentFileTwoMenuItem.Click += new System.EventHandler(this.DeleteSelectedFiles);
+        this.recentFileTwoMenuItem.Click += new System.EventHandler(this.CleanIndexTagsOfSelectedPages);
         // 
         // recentFileFourMenuItem
         // 
         this.recentFileFourMenuItem.Name = Strings.DecodeString(-90812406);
         this.recentFileFourMenuItem.Size = new System.Drawing.Size(245, 22);
         this.recentFileFourMenuItem.Text = Strings.DecodeString(-90812357);
-        this.recentFileFourMenuItem.Click += new System.EventHandler(this.DetachSelectedFiles);
+        this.recentFileFourMenuItem.Click += new System.EventHandler(this.RewriteImageLinksOfSelectedPages);
         // 
         // debugMenuItem
         // 
@@ -489,7 +489,7 @@ public sealed partial class MainForm2: Form
         this.debugMenuItem.Size = new System.Drawing.Size(245, 22);
         this.debugMenuItem.Text = Strings.DecodeString(-90812285);
         this.debugMenuItem.Visible = false;
-        this.debugMenuItem.Click += new System.EventHandler(this.RemoveSelectedSources);
+        this.debugMenuItem.Click += new System.EventHandler(this.RewriteCrossReferencesOfSelectedPages);
         // 
         // copyEntryMenuItem
         // 
@@ -497,7 +497,7 @@ public sealed partial class MainForm2: Form
         this.copyEntryMenuItem.Name = Strings.DecodeString(-90812578);
         this.copyEntryMenuItem.Size = new System.Drawing.Size(187, 22);
         this.copyEntryMenuItem.Text = Strings.DecodeString(-90812548);
-        this.copyEntryMenuItem.Click += new System.EventHandler(this.RefreshTree);
+        this.copyEntryMenuItem.Click += new System.EventHandler(this.HandleTreeChangedFromMenu);
         // 
         // contextImages
         // 
@@ -518,7 +518,7 @@ public sealed partial class MainForm2: Form
         this.processRefreshMenuItem});
         this.pageContextMenu.Name = Strings.DecodeString(-90810221);
         this.pageContextMenu.Size = new System.Drawing.Size(274, 120);
-        this.pageContextMenu.Opening += new System.ComponentModel.CancelEventHandler(this.UpdateTreeButtons);
+        this.pageContextMenu.Opening += new System.ComponentModel.CancelEventHandler(this.UpdateIndexMenuState);
         // 
         // processDetailsMenuItem
         // 
@@ -526,7 +526,7 @@ public sealed partial class MainForm2: Form
         this.processDetailsMenuItem.Name = Strings.DecodeString(-90812456);
         this.processDetailsMenuItem.Size = new System.Drawing.Size(273, 22);
         this.processDetailsMenuItem.Text = Strings.DecodeString(-90810462);
-        this.processDetailsMenuItem.Click += new System.EventHandler(this.BeginEditTargetNode);
+        this.processDetailsMenuItem.Click += new System.EventHandler(this.BeginRenameIndexNode);
         // 
         // pageNewMenuItem
         // 
@@ -534,7 +534,7 @@ public sealed partial class MainForm2: Form
         this.pageNewMenuItem.Name = Strings.DecodeString(-90812422);
         this.pageNewMenuItem.Size = new System.Drawing.Size(273, 22);
         this.pageNewMenuItem.Text = Strings.DecodeString(-90810741);
-        this.pageNewMenuItem.Click += new System.EventHandler(this.OpenTargetPath);
+        this.pageNewMenuItem.Click += new System.EventHandler(this.ShowIndexNodeFileInFolder);
         // 
         // pageCloseMenuItem
         // 
@@ -542,7 +542,7 @@ public sealed partial class MainForm2: Form
         this.pageCloseMenuItem.Name = Strings.DecodeString(-90812516);
         this.pageCloseMenuItem.Size = new System.Drawing.Size(273, 22);
         this.pageCloseMenuItem.Text = Strings.DecodeString(-90812548);
-        this.pageCloseMenuItem.Click += new System.EventHandler(this.SaveIfDirty);
+        this.pageCloseMenuItem.Click += new System.EventHandler(this.DeleteSelectedIndexNodes);
         // 
         // pageSeparatorOne
         // 
@@ -555,7 +555,7 @@ public sealed partial class MainForm2: Form
         this.browserRedoMenuItem.Name = Strings.DecodeString(-90812803);
         this.browserRedoMenuItem.Size = new System.Drawing.Size(273, 22);
         this.browserRedoMenuItem.Text = Strings.DecodeString(-90812896);
-        this.browserRedoMenuItem.Click += new System.EventHandler(this.ImportDictionary);
+        this.browserRedoMenuItem.Click += new System.EventHandler(this.ImportKeywordIndex);
         // 
         // processRefreshMenuItem
         // 
@@ -573,7 +573,7 @@ public sealed partial class MainForm2: Form
         this.processListMenuItem});
         this.browserContextMenu.Name = Strings.DecodeString(-90812758);
         this.browserContextMenu.Size = new System.Drawing.Size(270, 76);
-        this.browserContextMenu.Opening += new System.ComponentModel.CancelEventHandler(this.UpdateListButtons);
+        this.browserContextMenu.Opening += new System.ComponentModel.CancelEventHandler(this.UpdateFileListMenuState);
         // 
         // browserCopyMenuItem
         // 
@@ -582,7 +582,7 @@ public sealed partial class MainForm2: Form
         this.browserCopyMenuItem.Name = Strings.DecodeString(-90813085);
         this.browserCopyMenuItem.Size = new System.Drawing.Size(269, 22);
         this.browserCopyMenuItem.Text = Strings.DecodeString(-90813154);
-        this.browserCopyMenuItem.Click += new System.EventHandler(this.OpenFilesAction);
+        this.browserCopyMenuItem.Click += new System.EventHandler(this.AddFilesToListFromMenu);
         // 
         // browserPasteMenuItem
         // 
@@ -605,7 +605,7 @@ public sealed partial class MainForm2: Form
         this.processListMenuItem.Name = Strings.DecodeString(-90813321);
         this.processListMenuItem.Size = new System.Drawing.Size(269, 22);
         this.processListMenuItem.Text = Strings.DecodeString(-90813399);
-        this.processListMenuItem.Click += new System.EventHandler(this.RefreshListView);
+        this.processListMenuItem.Click += new System.EventHandler(this.RebuildFileList);
         // 
         // toolStripContainer.ContentPanel
         // 
@@ -748,7 +748,7 @@ public sealed partial class MainForm2: Form
         this.closeUrlButton.TabIndex = 0;
         this.closeUrlButton.Text = Strings.DecodeString(-90813460);
         this.closeUrlButton.UseVisualStyleBackColor = true;
-        this.closeUrlButton.Click += new System.EventHandler(this.RenameSourceNode);
+        this.closeUrlButton.Click += new System.EventHandler(this.PickPageEntryForContentsNode);
         // 
         // secondInputLabel
         // 
@@ -810,7 +810,7 @@ public sealed partial class MainForm2: Form
         this.openUrlButton.TabIndex = 0;
         this.openUrlButton.Text = Strings.DecodeString(-90813460);
         this.openUrlButton.UseVisualStyleBackColor = true;
-        this.openUrlButton.Click += new System.EventHandler(this.RenameMainNode);
+        this.openUrlButton.Click += new System.EventHandler(this.PickPageEntryForIndexNode);
         // 
         // detailValueTextBox
         // 
@@ -1157,7 +1157,7 @@ public sealed partial class MainForm2: Form
         this.goButton.TabIndex = 6;
         this.goButton.Text = Strings.DecodeString(-90800832);
         this.goButton.UseVisualStyleBackColor = true;
-        this.goButton.Click += new System.EventHandler(this.HandleEditNodeClick);
+        this.goButton.Click += new System.EventHandler(this.SetHomePage);
         // 
         // processFilterLabel
         // 
@@ -1244,7 +1244,7 @@ public sealed partial class MainForm2: Form
         this.filterApplyButton.TabIndex = 3;
         this.filterApplyButton.Text = Strings.DecodeString(-90800763);
         this.filterApplyButton.UseVisualStyleBackColor = true;
-        this.filterApplyButton.Click += new System.EventHandler(this.ToggleLogVisibility);
+        this.filterApplyButton.Click += new System.EventHandler(this.ToggleFlagOptions);
         // 
         // LanguageCombo
         // 
@@ -1290,7 +1290,7 @@ public sealed partial class MainForm2: Form
         this.BackgroundColorButton.Size = new System.Drawing.Size(48, 23);
         this.BackgroundColorButton.TabIndex = 1;
         this.BackgroundColorButton.UseVisualStyleBackColor = false;
-        this.BackgroundColorButton.Click += new System.EventHandler(this.PickFirstColor);
+        this.BackgroundColorButton.Click += new System.EventHandler(this.PickBackgroundColor);
         // 
         // ForegroundColorButton
         // 
@@ -1301,7 +1301,7 @@ public sealed partial class MainForm2: Form
         this.ForegroundColorButton.Size = new System.Drawing.Size(48, 23);
         this.ForegroundColorButton.TabIndex = 2;
         this.ForegroundColorButton.UseVisualStyleBackColor = false;
-        this.ForegroundColorButton.Click += new System.EventHandler(this.PickSecondColor);
+        this.ForegroundColorButton.Click += new System.EventHandler(this.PickForegroundColor);
         // 
         // listAddLabel
         // 
@@ -1386,7 +1386,7 @@ public sealed partial class MainForm2: Form
         this.copyButton.TabIndex = 15;
         this.copyButton.Text = Strings.DecodeString(-90814155);
         this.copyButton.UseVisualStyleBackColor = true;
-        this.copyButton.Click += new System.EventHandler(this.BrowseTargetFile);
+        this.copyButton.Click += new System.EventHandler(this.BrowseCompilerPath);
         // 
         // ExecutablePathText
         // 
@@ -1396,7 +1396,7 @@ public sealed partial class MainForm2: Form
         this.ExecutablePathText.Size = new System.Drawing.Size(233, 20);
         this.ExecutablePathText.TabIndex = 14;
         this.ExecutablePathText.Text = Strings.DecodeString(-90801207);
-        this.ExecutablePathText.TextChanged += new System.EventHandler(this.SaveAndNotify);
+        this.ExecutablePathText.TextChanged += new System.EventHandler(this.SaveCompilerPath);
         // 
         // notesLabel
         // 
@@ -1608,7 +1608,7 @@ public sealed partial class MainForm2: Form
         this.saveButton.Name = Strings.DecodeString(-90801754);
         this.saveButton.Size = new System.Drawing.Size(22, 20);
         this.saveButton.Text = Strings.DecodeString(-90802099);
-        this.saveButton.Click += new System.EventHandler(this.AddFilesToTree);
+        this.saveButton.Click += new System.EventHandler(this.AddFilesToList);
         // 
         // firstToolSeparator
         // 
@@ -1684,7 +1684,7 @@ public sealed partial class MainForm2: Form
         this.aboutMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.N | System.Windows.Forms.Keys.Control)));
         this.aboutMenuItem.Size = new System.Drawing.Size(221, 22);
         this.aboutMenuItem.Text = Strings.DecodeString(-90802232);
-        this.aboutMenuItem.Click += new System.EventHandler(this.ReloadSettings);
+        this.aboutMenuItem.Click += new System.EventHandler(this.NewProjectFromMenu);
         // 
         // settingsMenuItem
         // 
@@ -1693,7 +1693,7 @@ public sealed partial class MainForm2: Form
         this.settingsMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.O | System.Windows.Forms.Keys.Control)));
         this.settingsMenuItem.Size = new System.Drawing.Size(221, 22);
         this.settingsMenuItem.Text = Strings.DecodeString(-90802258);
-        this.settingsMenuItem.Click += new System.EventHandler(this.ReloadLayout);
+        this.settingsMenuItem.Click += new System.EventHandler(this.OpenProjectFromMenu);
         // 
         // filterMenuItem
         // 
@@ -1702,7 +1702,7 @@ public sealed partial class MainForm2: Form
         this.filterMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.S | System.Windows.Forms.Keys.Control)));
         this.filterMenuItem.Size = new System.Drawing.Size(221, 22);
         this.filterMenuItem.Text = Strings.DecodeString(-90802687);
-        this.filterMenuItem.Click += new System.EventHandler(this.RunCleanup);
+        this.filterMenuItem.Click += new System.EventHandler(this.SaveFromMenu);
         // 
         // debugSeparatorTwo
         // 
@@ -1718,7 +1718,7 @@ public sealed partial class MainForm2: Form
         this.debugStartMenuItem.Name = Strings.DecodeString(-90802640);
         this.debugStartMenuItem.Size = new System.Drawing.Size(221, 22);
         this.debugStartMenuItem.Text = Strings.DecodeString(-90802474);
-        this.debugStartMenuItem.DropDownOpening += new System.EventHandler(this.RefreshMenuLayout);
+        this.debugStartMenuItem.DropDownOpening += new System.EventHandler(this.RefreshRecentMenu);
         // 
         // debugSeparatorOne
         // 
@@ -1730,7 +1730,7 @@ public sealed partial class MainForm2: Form
         this.processMenuItem.Name = Strings.DecodeString(-90802536);
         this.processMenuItem.Size = new System.Drawing.Size(206, 22);
         this.processMenuItem.Text = Strings.DecodeString(-90802499);
-        this.processMenuItem.Click += new System.EventHandler(this.ShowDiagnostics);
+        this.processMenuItem.Click += new System.EventHandler(this.DropMissingRecentFiles);
         // 
         // debugStopMenuItem
         // 
@@ -1765,7 +1765,7 @@ public sealed partial class MainForm2: Form
         this.viewMenu.Name = Strings.DecodeString(-90802697);
         this.viewMenu.Size = new System.Drawing.Size(44, 20);
         this.viewMenu.Text = Strings.DecodeString(-90802797);
-        this.viewMenu.DropDownOpening += new System.EventHandler(this.SyncLyVisibility);
+        this.viewMenu.DropDownOpening += new System.EventHandler(this.SyncLogWindowCheck);
         // 
         // browserResetZoomMenuItem
         // 
@@ -1783,14 +1783,14 @@ public sealed partial class MainForm2: Form
         this.browserPrintMenuItem.Name = Strings.DecodeString(-90803110);
         this.browserPrintMenuItem.Size = new System.Drawing.Size(136, 22);
         this.browserPrintMenuItem.Text = Strings.DecodeString(-90803077);
-        this.browserPrintMenuItem.Click += new System.EventHandler(this.ExpandSourceTree);
+        this.browserPrintMenuItem.Click += new System.EventHandler(this.ExpandContentsTree);
         // 
         // browserSaveMenuItem
         // 
         this.browserSaveMenuItem.Name = Strings.DecodeString(-90803187);
         this.browserSaveMenuItem.Size = new System.Drawing.Size(136, 22);
         this.browserSaveMenuItem.Text = Strings.DecodeString(-90803168);
-        this.browserSaveMenuItem.Click += new System.EventHandler(this.CollapseSourceTree);
+        this.browserSaveMenuItem.Click += new System.EventHandler(this.CollapseContentsTree);
         // 
         // browserSeparatorFour
         // 
@@ -1803,7 +1803,7 @@ public sealed partial class MainForm2: Form
         this.browserPropertiesMenuItem.Name = Strings.DecodeString(-90802954);
         this.browserPropertiesMenuItem.Size = new System.Drawing.Size(136, 22);
         this.browserPropertiesMenuItem.Text = Strings.DecodeString(-90803049);
-        this.browserPropertiesMenuItem.Click += new System.EventHandler(this.SortSourceTree);
+        this.browserPropertiesMenuItem.Click += new System.EventHandler(this.SortContentsTree);
         // 
         // browserHomeMenuItem
         // 
@@ -1821,14 +1821,14 @@ public sealed partial class MainForm2: Form
         this.browserStopMenuItem.Name = Strings.DecodeString(-90803347);
         this.browserStopMenuItem.Size = new System.Drawing.Size(136, 22);
         this.browserStopMenuItem.Text = Strings.DecodeString(-90803077);
-        this.browserStopMenuItem.Click += new System.EventHandler(this.ExpandMainTree);
+        this.browserStopMenuItem.Click += new System.EventHandler(this.ExpandIndexTree);
         // 
         // browserRefreshMenuItem
         // 
         this.browserRefreshMenuItem.Name = Strings.DecodeString(-90803441);
         this.browserRefreshMenuItem.Size = new System.Drawing.Size(136, 22);
         this.browserRefreshMenuItem.Text = Strings.DecodeString(-90803168);
-        this.browserRefreshMenuItem.Click += new System.EventHandler(this.CollapseMainTree);
+        this.browserRefreshMenuItem.Click += new System.EventHandler(this.CollapseIndexTree);
         // 
         // browserSeparatorThree
         // 
@@ -1841,7 +1841,7 @@ public sealed partial class MainForm2: Form
         this.browserSourceMenuItem.Name = Strings.DecodeString(-90803232);
         this.browserSourceMenuItem.Size = new System.Drawing.Size(136, 22);
         this.browserSourceMenuItem.Text = Strings.DecodeString(-90803049);
-        this.browserSourceMenuItem.Click += new System.EventHandler(this.SortMainTree);
+        this.browserSourceMenuItem.Click += new System.EventHandler(this.SortIndexTree);
         // 
         // browserSeparatorTwo
         // 
@@ -1859,7 +1859,7 @@ public sealed partial class MainForm2: Form
         | System.Windows.Forms.Keys.Alt)));
         this.browserUndoMenuItem.Size = new System.Drawing.Size(202, 22);
         this.browserUndoMenuItem.Text = Strings.DecodeString(-90803640);
-        this.browserUndoMenuItem.Click += new System.EventHandler(this.ShowPanelsFromCheck);
+        this.browserUndoMenuItem.Click += new System.EventHandler(this.ShowContentsPanelFromCheck);
         // 
         // windowMenu
         // 
@@ -1872,7 +1872,7 @@ public sealed partial class MainForm2: Form
         | System.Windows.Forms.Keys.Alt)));
         this.windowMenu.Size = new System.Drawing.Size(202, 22);
         this.windowMenu.Text = Strings.DecodeString(-90803587);
-        this.windowMenu.Click += new System.EventHandler(this.SyncPanelChecks);
+        this.windowMenu.Click += new System.EventHandler(this.ShowIndexPanelFromCheck);
         // 
         // browserSeparatorOne
         // 
@@ -1888,7 +1888,7 @@ public sealed partial class MainForm2: Form
         this.exportMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.C | System.Windows.Forms.Keys.Alt)));
         this.exportMenuItem.Size = new System.Drawing.Size(202, 22);
         this.exportMenuItem.Text = Strings.DecodeString(-90803459);
-        this.exportMenuItem.Click += new System.EventHandler(this.ToggleLyWindow);
+        this.exportMenuItem.Click += new System.EventHandler(this.ToggleLogWindow);
         // 
         // historyBackMenuItem
         // 
@@ -1907,7 +1907,7 @@ public sealed partial class MainForm2: Form
         this.historyForwardMenuItem.ShortcutKeys = System.Windows.Forms.Keys.F7;
         this.historyForwardMenuItem.Size = new System.Drawing.Size(172, 22);
         this.historyForwardMenuItem.Text = Strings.DecodeString(-90803968);
-        this.historyForwardMenuItem.Click += new System.EventHandler(this.RunStartupTask);
+        this.historyForwardMenuItem.Click += new System.EventHandler(this.CompileFromMenu);
         // 
         // bookmarksMenuItem
         // 
@@ -1917,7 +1917,7 @@ public sealed partial class MainForm2: Form
         this.bookmarksMenuItem.ShortcutKeys = System.Windows.Forms.Keys.F5;
         this.bookmarksMenuItem.Size = new System.Drawing.Size(172, 22);
         this.bookmarksMenuItem.Text = Strings.DecodeString(-90803742);
-        this.bookmarksMenuItem.Click += new System.EventHandler(this.OpenFromMenu);
+        this.bookmarksMenuItem.Click += new System.EventHandler(this.OpenCompiledFileFromMenu);
         // 
         // addBookmarkMenuItem
         // 
@@ -1942,7 +1942,7 @@ public sealed partial class MainForm2: Form
         this.browserCutMenuItem.Name = Strings.DecodeString(-90804206);
         this.browserCutMenuItem.Size = new System.Drawing.Size(244, 22);
         this.browserCutMenuItem.Text = Strings.DecodeString(-90804031);
-        this.browserCutMenuItem.Click += new System.EventHandler(this.ChooseFolderAndProcess);
+        this.browserCutMenuItem.Click += new System.EventHandler(this.CleanIndexFilesOfFolder);
         // 
         // processKillMenuItem
         // 
@@ -1970,14 +1970,14 @@ public sealed partial class MainForm2: Form
         this.moveUpMenuItem.ShortcutKeys = System.Windows.Forms.Keys.F1;
         this.moveUpMenuItem.Size = new System.Drawing.Size(189, 22);
         this.moveUpMenuItem.Text = Strings.DecodeString(-90804389);
-        this.moveUpMenuItem.Click += new System.EventHandler(this.ReloadCurrent);
+        this.moveUpMenuItem.Click += new System.EventHandler(this.StartConsoleToolFromMenu);
         // 
         // printMenuItem
         // 
         this.printMenuItem.Name = Strings.DecodeString(-90804457);
         this.printMenuItem.Size = new System.Drawing.Size(189, 22);
         this.printMenuItem.Text = Strings.DecodeString(-90804426);
-        this.printMenuItem.Click += new System.EventHandler(this.ClearRecentList);
+        this.printMenuItem.Click += new System.EventHandler(this.RunConsoleToolCommand);
         // 
         // processSuspendMenuItem
         // 
@@ -2002,7 +2002,7 @@ public sealed partial class MainForm2: Form
         this.helpMenu.Name = Strings.DecodeString(-90804710);
         this.helpMenu.Size = new System.Drawing.Size(189, 22);
         this.helpMenu.Text = Strings.DecodeString(-90804697);
-        this.helpMenu.Click += new System.EventHandler(this.ShowLogWindow);
+        this.helpMenu.Click += new System.EventHandler(this.ShowAboutWindow);
         // 
         // browserToolStrip
         // 
@@ -2032,7 +2032,7 @@ public sealed partial class MainForm2: Form
         this.refreshButton.Name = Strings.DecodeString(-90804504);
         this.refreshButton.Size = new System.Drawing.Size(23, 22);
         this.refreshButton.Text = Strings.DecodeString(-90804510);
-        this.refreshButton.Click += new System.EventHandler(this.SaveAs);
+        this.refreshButton.Click += new System.EventHandler(this.NewProject);
         // 
         // browserBackButton
         // 
@@ -2042,7 +2042,7 @@ public sealed partial class MainForm2: Form
         this.browserBackButton.Name = Strings.DecodeString(-90804603);
         this.browserBackButton.Size = new System.Drawing.Size(23, 22);
         this.browserBackButton.Text = Strings.DecodeString(-90804592);
-        this.browserBackButton.Click += new System.EventHandler(this.OnBrowseClicked);
+        this.browserBackButton.Click += new System.EventHandler(this.OpenProject);
         // 
         // browserForwardButton
         // 
@@ -2067,7 +2067,7 @@ public sealed partial class MainForm2: Form
         this.stopButton.Name = Strings.DecodeString(-90804978);
         this.stopButton.Size = new System.Drawing.Size(23, 22);
         this.stopButton.Text = Strings.DecodeString(-90804966);
-        this.stopButton.Click += new System.EventHandler(this.RunProgram);
+        this.stopButton.Click += new System.EventHandler(this.CompileProject);
         // 
         // logButton
         // 
@@ -2078,7 +2078,7 @@ public sealed partial class MainForm2: Form
         this.logButton.Name = Strings.DecodeString(-90804788);
         this.logButton.Size = new System.Drawing.Size(23, 22);
         this.logButton.Text = Strings.DecodeString(-90804781);
-        this.logButton.Click += new System.EventHandler(this.ResetProfile);
+        this.logButton.Click += new System.EventHandler(this.StartConsoleTool);
         // 
         // exportButton
         // 
@@ -2088,7 +2088,7 @@ public sealed partial class MainForm2: Form
         this.exportButton.Name = Strings.DecodeString(-90804750);
         this.exportButton.Size = new System.Drawing.Size(23, 22);
         this.exportButton.Text = Strings.DecodeString(-90804864);
-        this.exportButton.Click += new System.EventHandler(this.OpenSelectedFile);
+        this.exportButton.Click += new System.EventHandler(this.OpenCompiledFile);
         // 
         // thirdToolSeparator
         // 

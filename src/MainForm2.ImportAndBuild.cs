@@ -12,7 +12,7 @@ public sealed partial class MainForm2 : Form
     /// into top-level outline nodes. Each key becomes one node. A key with one file stores that
     /// path in the node's Name; a key with several files gets one child per file instead.
     /// </summary>
-    private void ImportDictionary(object sender, EventArgs e)
+    private void ImportKeywordIndex(object sender, EventArgs e)
     {
         SettingsForm dcm = new SettingsForm();
         DialogResult result = dcm.ShowDialog();
@@ -232,7 +232,7 @@ public sealed partial class MainForm2 : Form
     /// Each link string starts with a one-digit depth. Two chars later comes the path, a '█', then
     /// the label.
     /// </summary>
-    private void BuildSubtreesFromIndex(object sender, EventArgs e)
+    private void BuildSubNodesFromHeadings(object sender, EventArgs e)
     {
         try
         {
@@ -348,10 +348,10 @@ public sealed partial class MainForm2 : Form
     }
 
     /// <summary>
-    /// Same depth-driven nesting as BuildSubtreesFromIndex, but fed from the file's alternate
+    /// Same depth-driven nesting as BuildSubNodesFromHeadings, but fed from the file's alternate
     /// links.
     /// </summary>
-    private void BuildSubtreesFromCatalog(object sender, EventArgs e)
+    private void BuildSubNodesFromAnchors(object sender, EventArgs e)
     {
         try
         {
@@ -454,7 +454,7 @@ public sealed partial class MainForm2 : Form
     /// Adds the file's param entries as flat children of each selected node, with no depth
     /// handling. Each entry is "id█label".
     /// </summary>
-    private void BuildFlatNodesFromIndex(object sender, EventArgs e)
+    private void BuildSubNodesFromParams(object sender, EventArgs e)
     {
         try
         {
@@ -536,10 +536,10 @@ public sealed partial class MainForm2 : Form
     }
 
     /// <summary>
-    /// Like BuildFlatNodesFromIndex, but for object entries. The node Name is the bare member
+    /// Like BuildSubNodesFromParams, but for object entries. The node Name is the bare member
     /// number, without the source path prefix.
     /// </summary>
-    private void BuildFlatNodesFromList(object sender, EventArgs e)
+    private void BuildSubNodesFromObjects(object sender, EventArgs e)
     {
         try
         {
@@ -617,33 +617,33 @@ public sealed partial class MainForm2 : Form
         }
     }
 
-    private void ExpandSourceTree(object sender, EventArgs e)
+    private void ExpandContentsTree(object sender, EventArgs e)
     {
         ProjectTree.ExpandAll();
     }
 
-    private void CollapseSourceTree(object sender, EventArgs e)
+    private void CollapseContentsTree(object sender, EventArgs e)
     {
         ProjectTree.CollapseAll();
     }
 
-    private void ExpandMainTree(object sender, EventArgs e)
+    private void ExpandIndexTree(object sender, EventArgs e)
     {
         OutlineTree.ExpandAll();
     }
 
-    private void CollapseMainTree(object sender, EventArgs e)
+    private void CollapseIndexTree(object sender, EventArgs e)
     {
         OutlineTree.CollapseAll();
     }
 
-    private void SortMainTree(object sender, EventArgs e)
+    private void SortIndexTree(object sender, EventArgs e)
     {
         OutlineTree.Sort();
         SetDirty(true);
     }
 
-    private void SortSourceTree(object sender, EventArgs e)
+    private void SortContentsTree(object sender, EventArgs e)
     {
         ProjectTree.Sort();
         SetDirty(true);
@@ -654,7 +654,7 @@ public sealed partial class MainForm2 : Form
     /// match the detail boxes, which are refreshed first, so the edit cannot go to a stale
     /// selection.
     /// </summary>
-    private void RenameMainNode(object sender, EventArgs e)
+    private void PickPageEntryForIndexNode(object sender, EventArgs e)
     {
         RefreshSelectionDetails();
         
@@ -695,9 +695,9 @@ public sealed partial class MainForm2 : Form
     }
 
     /// <summary>
-    /// Mirror of RenameMainNode for the project tree and its own pair of input boxes.
+    /// Mirror of PickPageEntryForIndexNode for the project tree and its own pair of input boxes.
     /// </summary>
-    private void RenameSourceNode(object sender, EventArgs e)
+    private void PickPageEntryForContentsNode(object sender, EventArgs e)
     {
         RefreshNodeDetails();
 
@@ -734,7 +734,7 @@ public sealed partial class MainForm2 : Form
         fe.Dispose();
     }
 
-    private void RefreshMenuLayout(object sender, EventArgs e)
+    private void RefreshRecentMenu(object sender, EventArgs e)
     {
         PopulateRecentFiles();
         // Switching AutoSize off and on forces the dropdown to re-measure after the recent-file
@@ -758,7 +758,7 @@ public sealed partial class MainForm2 : Form
         }
     }
 
-    private void ShowDiagnostics(object sender, EventArgs e)
+    private void DropMissingRecentFiles(object sender, EventArgs e)
     {
         RecentFiles.RemoveMissingEntries();
     }
@@ -768,7 +768,7 @@ public sealed partial class MainForm2 : Form
     /// added first, in order. Existing paths that occur only in the file list get FoundRowColor and
     /// are appended last. Missing files get DefaultRowColor.
     /// </summary>
-    private void RefreshListView(object sender, EventArgs e)
+    private void RebuildFileList(object sender, EventArgs e)
     {
         try
         {
@@ -831,7 +831,7 @@ public sealed partial class MainForm2 : Form
             try
             {
                 // The timer is stopped before the tree is changed. Nothing shown here restarts it.
-                StopTimer();
+                StopBrowser();
                 if (!addf.pathBox.Text.StartsWith(addf.initialPath))
                 {
                     throw new Exception("The tag must be behind the directory you started searching in, otherwise the synchronization of the paths in the cast and renrinex file might be broken.");
@@ -939,7 +939,7 @@ public sealed partial class MainForm2 : Form
 
     /// <summary>
     /// Groups the known files by regex match value, with diacritics removed from the key, and adds
-    /// one outline node per key. Unlike ImportDictionary, it does not remove existing nodes first.
+    /// one outline node per key. Unlike ImportKeywordIndex, it does not remove existing nodes first.
     /// </summary>
     private void ImportByPattern(object sender, EventArgs e)
     {

@@ -76,7 +76,7 @@ public sealed partial class MainForm2 : Form
     	// Eventos del árbol de contenidos
     	ProjectTree.AfterLabelEdit += new NodeLabelEditEventHandler( this.HandleLabelEdit );
         ProjectTree.AddSelectionChanged( this.HandleNodeSelected );
-        OutlineTree.AddSelectionChanged( this.HandleSaveAsClick );
+        OutlineTree.AddSelectionChanged( this.HandleIndexNodeSelected );
 
         // Drag&Drop
         FileList.AllowDrop = true;
@@ -100,7 +100,7 @@ public sealed partial class MainForm2 : Form
 
         // Inicializo el panel para seleccionar el tema de la ayuda
     	this.ResetDocument();
-    	this.LoadFirstEntry();
+    	this.LoadCompilerPath();
 
     	// Preparo el panel de opciones de configuración
     	this.RestoreWindowRectangle();
@@ -131,7 +131,7 @@ public sealed partial class MainForm2 : Form
             ToolStripLabel clickedItem = ( ToolStripLabel ) sender;
 
             // If the user does not confirm discarding the current project, nothing is reset.
-            if( !HelpIfDirtyAndCancel() ) return;
+            if( !AskToSaveChanges() ) return;
 
             this.ResetDocument();
             LoadTextFile( clickedItem.Text );
@@ -152,7 +152,7 @@ public sealed partial class MainForm2 : Form
         // The menu is rebuilt even when clearing failed or was declined.
         this.PopulateRecentFiles();
     }
-    private void HandleSaveAsClick( object sender, EventArgs e )
+    private void HandleIndexNodeSelected( object sender, EventArgs e )
     {
         this.RefreshSelectionDetails();
     }
@@ -160,7 +160,7 @@ public sealed partial class MainForm2 : Form
     {
         this.RefreshNodeDetails();
     }
-    private void LoadFirstEntry()
+    private void LoadCompilerPath()
     {
     	try
         {
@@ -397,7 +397,7 @@ public sealed partial class MainForm2 : Form
 			catch( Exception ) { }
     	}
     }
-    private void SaveAs( object sender, EventArgs e )
+    private void NewProject( object sender, EventArgs e )
     {
         DialogResult dr;
         // Offers to save pending changes before the project is reset. Cancel aborts the whole
@@ -510,15 +510,15 @@ public sealed partial class MainForm2 : Form
 		bool written = WriteSettingsFile( fileName );
 		// With saveas set, only the project file is written and the contents and index files are
 		// skipped.
+		if( !saveas ) this.WriteContentsFile( rootDir );
 		if( !saveas ) this.WriteIndexFile( rootDir );
-		if( !saveas ) this.WriteReportFile( rootDir );
         // The path and clean state are set only after the writes. The writers catch their own
         // errors, so the path is set even when one of them failed; the project stays changed
         // when its own file could not be written.
         this.SetFilePath( fileName );
         if( written ) this.SetDirty( false );
     }
-    private void WriteReportFile( string rootDir )
+    private void WriteIndexFile( string rootDir )
     {
         StreamWriter sw = null;
         FileStream fs = null;
@@ -567,7 +567,7 @@ public sealed partial class MainForm2 : Form
             GC.Collect();
         }
     }
-    private void WriteIndexFile( string rootDir )
+    private void WriteContentsFile( string rootDir )
     {
         StreamWriter sw = null;
         FileStream fs = null;
@@ -1009,7 +1009,7 @@ public sealed partial class MainForm2 : Form
         Debugger.Break();
         throw new Exception( "Probablemente el archivo .electron-chm está corrupto" );
     }
-    private void HandleEditNodeClick( object sender, EventArgs e )
+    private void SetHomePage( object sender, EventArgs e )
     {
         if( ProjectTree.GetFocusedNode() == null )
         {
@@ -1050,7 +1050,7 @@ public sealed partial class MainForm2 : Form
         	ParamText.Text = fd.Font.Name + "," + ( ( int ) fd.Font.Size ).ToString();
         }
     }
-    public bool ValidateSourcePath()
+    public bool ValidateHomePage()
     {
     	// The home page must be set and must exist, resolved against the project folder.
     	string fileName = IncludeNameText.Text.Trim();
