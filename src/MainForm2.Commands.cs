@@ -39,7 +39,7 @@ public sealed partial class MainForm2 : Form {
 
   private void OpenCompiledFile(object sender, EventArgs e) {
     try {
-      string projectDir = Path.GetDirectoryName(InitialDirectory);
+      string projectDir = Path.GetDirectoryName(ProjectFilePath);
       if (FilePath() == string.Empty) {
         return;
       }
@@ -71,26 +71,26 @@ public sealed partial class MainForm2 : Form {
     if (filePath == string.Empty) {
       noneOrOne = false;
     }
-    deleteEntryMenuItem.Enabled = noneOrOne;
+    addPagesMenuItem.Enabled = noneOrOne;
 
     bool single = count == 1;
     if (filePath == string.Empty) {
       single = false;
     }
-    pasteEntryMenuItem.Enabled = single;
-    exitMenuItem.Enabled = single;
-    restartMenuItem.Enabled = single;
-    recentFileThreeMenuItem.Enabled = single;
+    renameNodeMenuItem.Enabled = single;
+    setHomePageMenuItem.Enabled = single;
+    showInFolderMenuItem.Enabled = single;
+    openNodeFileMenuItem.Enabled = single;
 
     bool any = count > 0;
     if (filePath == string.Empty) {
       any = false;
     }
-    renameEntryMenuItem.Enabled = any;
-    moveDownMenuItem.Enabled = any;
-    copyEntryMenuItem.Enabled = any;
-    recentFileOneMenuItem.Enabled = any;
-    browserFindMenuItem.Enabled = any;
+    namesMenu.Enabled = any;
+    copyToIndexMenuItem.Enabled = any;
+    deleteNodesMenuItem.Enabled = any;
+    rewriteMenu.Enabled = any;
+    subNodesMenu.Enabled = any;
   }
 
   private void HandleTreeChangedFromMenu(object sender, EventArgs e) {
@@ -140,7 +140,7 @@ public sealed partial class MainForm2 : Form {
   }
 
   private void ShowAboutWindow(object sender, EventArgs e) {
-    pageLoader.Show();
+    aboutWindow.Show();
   }
 
   private void ExitApplication(object sender, EventArgs e) {
@@ -156,7 +156,7 @@ public sealed partial class MainForm2 : Form {
   }
 
   private void ShowNodeFileInFolder(object sender, EventArgs e) {
-    string projectDir = Path.GetDirectoryName(InitialDirectory);
+    string projectDir = Path.GetDirectoryName(ProjectFilePath);
     TreeNode node = ProjectTree.GetSelectedNode();
     if (node != null && node.Name != string.Empty) {
       string fileName = HtmlLinkUtil.StripAnchor(node.Name);
@@ -212,7 +212,7 @@ public sealed partial class MainForm2 : Form {
   }
 
   private void NameNodesFromFirstSection(object sender, EventArgs e) {
-    string projectDir = Path.GetDirectoryName(InitialDirectory);
+    string projectDir = Path.GetDirectoryName(ProjectFilePath);
     string fileName, label;
     foreach (TreeNode node in ProjectTree.GetSelectedNodes()) {
       // Node names may carry an anchor, which is removed first. Relative names resolve against the
@@ -232,7 +232,7 @@ public sealed partial class MainForm2 : Form {
   }
 
   private void NameNodesFromSecondSection(object sender, EventArgs e) {
-    string projectDir = Path.GetDirectoryName(InitialDirectory);
+    string projectDir = Path.GetDirectoryName(ProjectFilePath);
     string fileName, label;
     foreach (TreeNode node in ProjectTree.GetSelectedNodes()) {
       fileName = HtmlLinkUtil.StripAnchor(node.Name.Trim());
@@ -250,7 +250,7 @@ public sealed partial class MainForm2 : Form {
   }
 
   private void NameNodesFromThirdSection(object sender, EventArgs e) {
-    string projectDir = Path.GetDirectoryName(InitialDirectory);
+    string projectDir = Path.GetDirectoryName(ProjectFilePath);
     string fileName, label;
     foreach (TreeNode node in ProjectTree.GetSelectedNodes()) {
       fileName = HtmlLinkUtil.StripAnchor(node.Name.Trim());
@@ -292,7 +292,7 @@ public sealed partial class MainForm2 : Form {
     openFileDialog.FilterIndex = 0;
     openFileDialog.Multiselect = true;
     openFileDialog.RestoreDirectory = false;
-    openFileDialog.InitialDirectory = Path.GetDirectoryName(InitialDirectory);
+    openFileDialog.InitialDirectory = Path.GetDirectoryName(ProjectFilePath);
 
     // checkedPaths decides each new row's colour, and listedPaths holds what is already in the
     // list so duplicates are skipped. listedPaths is passed by ref and grows as files are added.
@@ -356,10 +356,10 @@ public sealed partial class MainForm2 : Form {
   private void UpdateIndexMenuState(object sender, CancelEventArgs e) {
     int count = OutlineTree.GetSelectedNodes().Count;
     bool single = count == 1;
-    processDetailsMenuItem.Enabled = single;
-    pageNewMenuItem.Enabled = single;
+    renameIndexNodeMenuItem.Enabled = single;
+    showIndexNodeInFolderMenuItem.Enabled = single;
     bool any = count > 0;
-    pageCloseMenuItem.Enabled = any;
+    deleteIndexNodesMenuItem.Enabled = any;
   }
 
   private void BeginRenameIndexNode(object sender, EventArgs e) {
@@ -392,7 +392,7 @@ public sealed partial class MainForm2 : Form {
 
   protected void RefreshSelectionDetails() {
     // The open button needs exactly one selected node; with none, both detail boxes are cleared.
-    openUrlButton.Enabled = OutlineTree.GetSelectedNodes().Count == 1;
+    indexPickEntryButton.Enabled = OutlineTree.GetSelectedNodes().Count == 1;
     TreeNode node = OutlineTree.GetSelectedNode();
     if (node == null) {
       detailValueTextBox.Text = string.Empty;
@@ -412,7 +412,7 @@ public sealed partial class MainForm2 : Form {
   }
 
   private void StartConsoleTool(object sender, EventArgs e) {
-    WindowStatePersistence.Launch();
+    ConsoleTool.Launch();
   }
 
   protected string GetExecutablePath() {
@@ -472,7 +472,7 @@ public sealed partial class MainForm2 : Form {
   private void BrowseForFileInto(ref TextBox textBox, string filter) {
     // Does nothing until a project path is known, because every pick is checked against the
     // project's directory.
-    if (InitialDirectory == string.Empty) {
+    if (ProjectFilePath == string.Empty) {
       return;
     }
 
@@ -488,14 +488,14 @@ public sealed partial class MainForm2 : Form {
       openFileDialog.RestoreDirectory = false;
       openFileDialog.CheckFileExists = false;
       openFileDialog.CheckPathExists = true;
-      openFileDialog.InitialDirectory = Path.GetDirectoryName(InitialDirectory);
+      openFileDialog.InitialDirectory = Path.GetDirectoryName(ProjectFilePath);
 
       if (openFileDialog.ShowDialog() != DialogResult.OK) {
         return;
       }
 
       if (Path.GetDirectoryName(openFileDialog.FileName) ==
-          Path.GetDirectoryName(InitialDirectory)) {
+          Path.GetDirectoryName(ProjectFilePath)) {
         break;
       }
 
@@ -511,7 +511,7 @@ public sealed partial class MainForm2 : Form {
   }
 
   private void BrowseIntoSecondaryPath(object sender, EventArgs e) {
-    BrowseForFileInto(ref OutputNameText, Strings.DecodeString(-90825763));
+    BrowseForFileInto(ref IndexFileText, Strings.DecodeString(-90825763));
   }
 
   private void BrowseIntoThirdPath(object sender, EventArgs e) {
@@ -519,7 +519,7 @@ public sealed partial class MainForm2 : Form {
   }
 
   private void BrowseIntoFourthPath(object sender, EventArgs e) {
-    BrowseForFileInto(ref ExtraPathText, Strings.DecodeString(-90825830));
+    BrowseForFileInto(ref ContentsFileText, Strings.DecodeString(-90825830));
   }
 
   private void CleanIndexTagsOfSelectedPages(object sender, EventArgs e) {
@@ -533,7 +533,7 @@ public sealed partial class MainForm2 : Form {
 
     // The browser is stopped before the selected files on disk are rewritten.
     StopBrowser();
-    string projectDir = Path.GetDirectoryName(InitialDirectory);
+    string projectDir = Path.GetDirectoryName(ProjectFilePath);
     string fileName;
     foreach (TreeNode node in ProjectTree.GetSelectedNodes()) {
       fileName = HtmlLinkUtil.StripAnchor(node.Name);
@@ -645,7 +645,7 @@ public sealed partial class MainForm2 : Form {
     foreach (TreeNode node in ProjectTree.GetSelectedNodes()) {
       fileName = HtmlLinkUtil.StripAnchor(node.Name);
       // Each selected node's file is rewritten with the project directory passed as the base.
-      projectDir = Path.GetDirectoryName(InitialDirectory);
+      projectDir = Path.GetDirectoryName(ProjectFilePath);
       HtmlLinkUtil.RewriteHyperlinks(fileName, projectDir);
     }
   }
@@ -663,7 +663,7 @@ public sealed partial class MainForm2 : Form {
     string fileName, projectDir;
     foreach (TreeNode node in ProjectTree.GetSelectedNodes()) {
       fileName = HtmlLinkUtil.StripAnchor(node.Name);
-      projectDir = Path.GetDirectoryName(InitialDirectory);
+      projectDir = Path.GetDirectoryName(ProjectFilePath);
       HtmlLinkUtil.RewriteCrossReferences(fileName, projectDir);
     }
   }
@@ -685,7 +685,7 @@ public sealed partial class MainForm2 : Form {
     string fileName, projectDir;
     foreach (TreeNode node in ProjectTree.GetSelectedNodes()) {
       fileName = HtmlLinkUtil.StripAnchor(node.Name);
-      projectDir = Path.GetDirectoryName(InitialDirectory);
+      projectDir = Path.GetDirectoryName(ProjectFilePath);
       HtmlLinkUtil.RewriteCrossReferences(fileName, projectDir);
     }
   }
@@ -821,7 +821,7 @@ public sealed partial class MainForm2 : Form {
     openFileDialog.FilterIndex = 0;
     openFileDialog.Multiselect = false;
     openFileDialog.RestoreDirectory = false;
-    openFileDialog.InitialDirectory = InitialDirectory;
+    openFileDialog.InitialDirectory = ProjectFilePath;
 
     if (openFileDialog.ShowDialog() == DialogResult.OK) {
       FolderBrowserDialog folderDialog = new FolderBrowserDialog();
@@ -948,7 +948,7 @@ public sealed partial class MainForm2 : Form {
   }
 
   private void ToggleLogWindow(object sender, EventArgs e) {
-    if (exportMenuItem.Checked) {
+    if (logWindowMenuItem.Checked) {
       OutputForm.Show();
       return;
     }
@@ -956,7 +956,7 @@ public sealed partial class MainForm2 : Form {
   }
 
   private void SyncLogWindowCheck(object sender, EventArgs e) {
-    exportMenuItem.Checked = OutputForm.Visible;
+    logWindowMenuItem.Checked = OutputForm.Visible;
   }
 
   private void OpenHelpUrl(object sender, EventArgs e) {
@@ -968,7 +968,7 @@ public sealed partial class MainForm2 : Form {
   }
 
   private void RunConsoleToolCommand(object sender, EventArgs e) {
-    WindowStatePersistence.LaunchWithArguments(Strings.DecodeString(-90827071));
+    ConsoleTool.LaunchWithArguments(Strings.DecodeString(-90827071));
   }
 
   private void SaveCompilerPath(object sender, EventArgs e) {
@@ -1014,7 +1014,7 @@ public sealed partial class MainForm2 : Form {
     else {
       browserPasteMenuItem.Enabled = false;
     }
-    bool hasProject = InitialDirectory != string.Empty;
+    bool hasProject = ProjectFilePath != string.Empty;
     browserCopyMenuItem.Enabled = hasProject;
     processListMenuItem.Enabled = hasProject;
   }
@@ -1023,8 +1023,8 @@ public sealed partial class MainForm2 : Form {
     FolderBrowserDialog folderDialog = new FolderBrowserDialog();
     folderDialog.Description = Strings.DecodeString(-90827089);
     folderDialog.ShowNewFolderButton = true;
-    if (!string.IsNullOrEmpty(InitialDirectory)) {
-      folderDialog.SelectedPath = Path.GetDirectoryName(InitialDirectory);
+    if (!string.IsNullOrEmpty(ProjectFilePath)) {
+      folderDialog.SelectedPath = Path.GetDirectoryName(ProjectFilePath);
     }
 
     if (folderDialog.ShowDialog() == DialogResult.OK) {
@@ -1055,16 +1055,16 @@ public sealed partial class MainForm2 : Form {
   /// each one also refreshes the other check from the current panel state.
   /// </summary>
   private void ShowContentsPanelFromCheck(object sender, EventArgs e) {
-    bool visible = browserUndoMenuItem.Checked;
+    bool visible = contentsPanelMenuItem.Checked;
     secondaryStore.Panel1Collapsed = !visible;
     detailGroup.Visible = visible;
-    windowMenu.Checked = filterGroup.Visible = !secondaryStore.Panel2Collapsed;
+    indexPanelMenuItem.Checked = filterGroup.Visible = !secondaryStore.Panel2Collapsed;
   }
 
   private void ShowIndexPanelFromCheck(object sender, EventArgs e) {
-    bool visible = windowMenu.Checked;
+    bool visible = indexPanelMenuItem.Checked;
     secondaryStore.Panel2Collapsed = !visible;
     filterGroup.Visible = visible;
-    browserUndoMenuItem.Checked = detailGroup.Visible = !secondaryStore.Panel1Collapsed;
+    contentsPanelMenuItem.Checked = detailGroup.Visible = !secondaryStore.Panel1Collapsed;
   }
 }

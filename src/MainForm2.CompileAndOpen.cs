@@ -186,7 +186,7 @@ public sealed partial class MainForm2 : Form
         openFileDialog.Multiselect = false;
         openFileDialog.RestoreDirectory = false;
 
-        openFileDialog.InitialDirectory = this.InitialDirectory;
+        openFileDialog.InitialDirectory = this.ProjectFilePath;
 
         if (openFileDialog.ShowDialog() == DialogResult.OK)
         {
@@ -345,11 +345,11 @@ public sealed partial class MainForm2 : Form
 
                 if (m.Success && m.Groups.Count > 1)
                 {
-                    IncludeNameText.Text = m.Groups[1].Value;
+                    HomePageText.Text = m.Groups[1].Value;
                 }
                 else
                 {
-                    IncludeNameText.Text = string.Empty;
+                    HomePageText.Text = string.Empty;
                 }
 
                 reComp = new Regex(Strings.DecodeString(-90808082), RegexOptions.IgnoreCase);
@@ -371,12 +371,12 @@ public sealed partial class MainForm2 : Form
                 // default can be told apart from an explicit one.
                 if (m.Success && m.Groups.Count > 1)
                 {
-                    ExtraPathText.Text = m.Groups[1].Value;
+                    ContentsFileText.Text = m.Groups[1].Value;
                     UseAltNameCheck.Checked = true;
                 }
                 else
                 {
-                    ExtraPathText.Text = Path.GetFileNameWithoutExtension(filename) + Strings.DecodeString(-90806085);
+                    ContentsFileText.Text = Path.GetFileNameWithoutExtension(filename) + Strings.DecodeString(-90806085);
                     UseAltNameCheck.Checked = false;
                 }
 
@@ -449,7 +449,7 @@ public sealed partial class MainForm2 : Form
                 {
                     // Up to three comma-separated values: a name, a number and a level. Split
                     // always returns at least one element, so ps[0] exists. Example: "X,12,3"
-                    // gives ParamText = "X" + separator + "12" and selects the level item whose
+                    // gives FontText = "X" + separator + "12" and selects the level item whose
                     // first token is 3. A blank first value keeps the default name.
                     string[] ps = m.Groups[1].Value.Split(',');
 
@@ -465,7 +465,7 @@ public sealed partial class MainForm2 : Form
                     if (n > 1) { UInt32.TryParse(ps[1], out inum1); }
                     if (n > 2) { UInt32.TryParse(ps[2], out inum2); }
 
-                    ParamText.Text = s1 + Strings.DecodeString(-90807201) + inum1.ToString();
+                    FontText.Text = s1 + Strings.DecodeString(-90807201) + inum1.ToString();
 
                     string s3f = inum2.ToString();
                     int outNum;
@@ -518,11 +518,11 @@ public sealed partial class MainForm2 : Form
 
                 if (m.Success && m.Groups.Count > 1)
                 {
-                    OutputNameText.Text = m.Groups[1].Value;
+                    IndexFileText.Text = m.Groups[1].Value;
                 }
                 else
                 {
-                    OutputNameText.Text = Path.GetFileNameWithoutExtension(filename) + Strings.DecodeString(-90810019);
+                    IndexFileText.Text = Path.GetFileNameWithoutExtension(filename) + Strings.DecodeString(-90810019);
                 }
 
                 // If the scan above stopped at the other marker or at end of file, this skips
@@ -597,19 +597,19 @@ public sealed partial class MainForm2 : Form
 
                 // Both trees are loaded only when their file names are set. Their errors are
                 // reported inside each parser and do not stop the other one.
-                if (ExtraPathText.Text != string.Empty)
+                if (ContentsFileText.Text != string.Empty)
                 {
                     this.ParseTreeBuildConfigFile(
                                Path.Combine(
-                                    Path.GetDirectoryName(FilePath()), ExtraPathText.Text),
+                                    Path.GetDirectoryName(FilePath()), ContentsFileText.Text),
                               ref strc);
                 }
 
-                if (OutputNameText.Text != string.Empty)
+                if (IndexFileText.Text != string.Empty)
                 {
                     this.ParseFullTextSearchBuildConfigFile(
                              Path.Combine(
-                                 Path.GetDirectoryName(FilePath()), OutputNameText.Text),
+                                 Path.GetDirectoryName(FilePath()), IndexFileText.Text),
                             ref strc);
                 }
             }
@@ -1281,7 +1281,7 @@ public sealed partial class MainForm2 : Form
         }
 
         // Placement is only saved when the close actually goes ahead.
-        WindowStatePersistence.CloseWindow();
+        ConsoleTool.CloseWindow();
         SaveWindowRectangle(true);
     }
 

@@ -17,19 +17,19 @@ public sealed partial class MainForm2: Form
         this.statusLabel = new System.Windows.Forms.ToolStripStatusLabel();
         this.toolImages = new System.Windows.Forms.ImageList(this.components);
         this.entryContextMenu = new System.Windows.Forms.ContextMenuStrip(this.components);
-        this.deleteEntryMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+        this.addPagesMenuItem = new System.Windows.Forms.ToolStripMenuItem();
         this.bookmarkListMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-        this.pasteEntryMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-        this.exitMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-        this.restartMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+        this.renameNodeMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+        this.setHomePageMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+        this.showInFolderMenuItem = new System.Windows.Forms.ToolStripMenuItem();
         this.contextSeparatorThree = new System.Windows.Forms.ToolStripSeparator();
-        this.moveDownMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-        this.browserFindMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+        this.copyToIndexMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+        this.subNodesMenu = new System.Windows.Forms.ToolStripMenuItem();
         this.browserZoomInMenuItem = new System.Windows.Forms.ToolStripMenuItem();
         this.processAffinityMenuItem = new System.Windows.Forms.ToolStripMenuItem();
         this.browserZoomOutMenuItem = new System.Windows.Forms.ToolStripMenuItem();
         this.processPriorityMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-        this.renameEntryMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+        this.namesMenu = new System.Windows.Forms.ToolStripMenuItem();
         this.selectAllMenuItem = new System.Windows.Forms.ToolStripMenuItem();
         this.openFileMenuItem = new System.Windows.Forms.ToolStripMenuItem();
         this.contextSeparatorOne = new System.Windows.Forms.ToolStripSeparator();
@@ -40,21 +40,21 @@ public sealed partial class MainForm2: Form
         this.recentMenuItem = new System.Windows.Forms.ToolStripMenuItem();
         this.historyMenuItem = new System.Windows.Forms.ToolStripMenuItem();
         this.processResumeMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-        this.recentFileOneMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-        this.recentFileThreeMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+        this.rewriteMenu = new System.Windows.Forms.ToolStripMenuItem();
+        this.openNodeFileMenuItem = new System.Windows.Forms.ToolStripMenuItem();
         this.recentFileTwoMenuItem = new System.Windows.Forms.ToolStripMenuItem();
         this.recentFileFourMenuItem = new System.Windows.Forms.ToolStripMenuItem();
         this.debugMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-        this.copyEntryMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+        this.deleteNodesMenuItem = new System.Windows.Forms.ToolStripMenuItem();
         this.contextImages = new System.Windows.Forms.ImageList(this.components);
-        this.pageContextMenu = new System.Windows.Forms.ContextMenuStrip(this.components);
-        this.processDetailsMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-        this.pageNewMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-        this.pageCloseMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+        this.indexContextMenu = new System.Windows.Forms.ContextMenuStrip(this.components);
+        this.renameIndexNodeMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+        this.showIndexNodeInFolderMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+        this.deleteIndexNodesMenuItem = new System.Windows.Forms.ToolStripMenuItem();
         this.pageSeparatorOne = new System.Windows.Forms.ToolStripSeparator();
         this.browserRedoMenuItem = new System.Windows.Forms.ToolStripMenuItem();
         this.processRefreshMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-        this.browserContextMenu = new System.Windows.Forms.ContextMenuStrip(this.components);
+        this.fileListContextMenu = new System.Windows.Forms.ContextMenuStrip(this.components);
         this.browserCopyMenuItem = new System.Windows.Forms.ToolStripMenuItem();
         this.browserPasteMenuItem = new System.Windows.Forms.ToolStripMenuItem();
         this.processSeparatorOne = new System.Windows.Forms.ToolStripSeparator();
@@ -67,13 +67,13 @@ public sealed partial class MainForm2: Form
         this.MainTabs = new System.Windows.Forms.TabControl();
         this.inputTab = new System.Windows.Forms.TabPage();
         this.detailGroup = new System.Windows.Forms.GroupBox();
-        this.closeUrlButton = new System.Windows.Forms.Button();
+        this.contentsPickEntryButton = new System.Windows.Forms.Button();
         this.secondInputLabel = new System.Windows.Forms.Label();
         this.secondInputTextBox = new System.Windows.Forms.TextBox();
         this.inputLabel = new System.Windows.Forms.Label();
         this.inputTextBox = new System.Windows.Forms.TextBox();
         this.filterGroup = new System.Windows.Forms.GroupBox();
-        this.openUrlButton = new System.Windows.Forms.Button();
+        this.indexPickEntryButton = new System.Windows.Forms.Button();
         this.detailValueTextBox = new System.Windows.Forms.TextBox();
         this.detailTextBox = new System.Windows.Forms.TextBox();
         this.detailValueLabel = new System.Windows.Forms.Label();
@@ -93,17 +93,17 @@ public sealed partial class MainForm2: Form
         this.processCountLabel = new System.Windows.Forms.Label();
         this.PresetCombo = new System.Windows.Forms.ComboBox();
         this.processSearchLabel = new System.Windows.Forms.Label();
-        this.ParamText = new System.Windows.Forms.TextBox();
+        this.FontText = new System.Windows.Forms.TextBox();
         this.LevelCombo = new System.Windows.Forms.ComboBox();
-        this.goButton = new System.Windows.Forms.Button();
+        this.setHomePageButton = new System.Windows.Forms.Button();
         this.processFilterLabel = new System.Windows.Forms.Label();
-        this.IncludeNameText = new System.Windows.Forms.TextBox();
+        this.HomePageText = new System.Windows.Forms.TextBox();
         this.processNameLabel = new System.Windows.Forms.Label();
         this.logLabel = new System.Windows.Forms.Label();
         this.NameText = new System.Windows.Forms.TextBox();
-        this.processKillButton = new System.Windows.Forms.Button();
+        this.chooseFontButton = new System.Windows.Forms.Button();
         this.generalGroup = new System.Windows.Forms.GroupBox();
-        this.filterApplyButton = new System.Windows.Forms.Button();
+        this.flagOptionsButton = new System.Windows.Forms.Button();
         this.LanguageCombo = new System.Windows.Forms.ComboBox();
         this.listFilterLabel = new System.Windows.Forms.Label();
         this.listStatusLabel = new System.Windows.Forms.Label();
@@ -113,14 +113,14 @@ public sealed partial class MainForm2: Form
         this.PathTab = new System.Windows.Forms.TabPage();
         this.UseAltNameCheck = new System.Windows.Forms.CheckBox();
         this.processStatusLabel = new System.Windows.Forms.Label();
-        this.processStartButton = new System.Windows.Forms.Button();
-        this.copyButton = new System.Windows.Forms.Button();
+        this.reloadProjectButton = new System.Windows.Forms.Button();
+        this.browseCompilerButton = new System.Windows.Forms.Button();
         this.ExecutablePathText = new System.Windows.Forms.TextBox();
         this.notesLabel = new System.Windows.Forms.Label();
-        this.runButton = new System.Windows.Forms.Button();
-        this.ExtraPathText = new System.Windows.Forms.TextBox();
+        this.browseContentsFileButton = new System.Windows.Forms.Button();
+        this.ContentsFileText = new System.Windows.Forms.TextBox();
         this.commandLabel = new System.Windows.Forms.Label();
-        this.clearButton = new System.Windows.Forms.Button();
+        this.browseThirdPathButton = new System.Windows.Forms.Button();
         this.IncludePathText = new System.Windows.Forms.TextBox();
         this.urlLabel = new System.Windows.Forms.Label();
         this.browsePathButton = new System.Windows.Forms.Button();
@@ -131,27 +131,27 @@ public sealed partial class MainForm2: Form
         this.EnableOptionBCheck = new System.Windows.Forms.CheckBox();
         this.EnableOptionCCheck = new System.Windows.Forms.CheckBox();
         this.EnableOptionDCheck = new System.Windows.Forms.CheckBox();
-        this.applyOptionsButton = new System.Windows.Forms.Button();
-        this.OutputNameText = new System.Windows.Forms.TextBox();
+        this.browseIndexFileButton = new System.Windows.Forms.Button();
+        this.IndexFileText = new System.Windows.Forms.TextBox();
         this.optionsPathLabel = new System.Windows.Forms.Label();
         this.mainToolStrip = new System.Windows.Forms.ToolStrip();
-        this.saveButton = new System.Windows.Forms.ToolStripButton();
+        this.addListFilesButton = new System.Windows.Forms.ToolStripButton();
         this.firstToolSeparator = new System.Windows.Forms.ToolStripSeparator();
-        this.newButton = new System.Windows.Forms.ToolStripButton();
-        this.quickStartButton = new System.Windows.Forms.ToolStripButton();
+        this.addPagesButton = new System.Windows.Forms.ToolStripButton();
+        this.addNodeButton = new System.Windows.Forms.ToolStripButton();
         this.openButton = new System.Windows.Forms.ToolStripButton();
         this.mainMenu = new System.Windows.Forms.MenuStrip();
         this.fileMenu = new System.Windows.Forms.ToolStripMenuItem();
-        this.aboutMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-        this.settingsMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-        this.filterMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+        this.newProjectMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+        this.openProjectMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+        this.saveMenuItem = new System.Windows.Forms.ToolStripMenuItem();
         this.debugSeparatorTwo = new System.Windows.Forms.ToolStripSeparator();
-        this.debugStartMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+        this.recentMenu = new System.Windows.Forms.ToolStripMenuItem();
         this.debugSeparatorOne = new System.Windows.Forms.ToolStripSeparator();
-        this.processMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-        this.debugStopMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+        this.dropMissingRecentMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+        this.clearRecentMenuItem = new System.Windows.Forms.ToolStripMenuItem();
         this.contextSeparatorTwo = new System.Windows.Forms.ToolStripSeparator();
-        this.editMenu = new System.Windows.Forms.ToolStripMenuItem();
+        this.exitMenuItem = new System.Windows.Forms.ToolStripMenuItem();
         this.viewMenu = new System.Windows.Forms.ToolStripMenuItem();
         this.browserResetZoomMenuItem = new System.Windows.Forms.ToolStripMenuItem();
         this.browserPrintMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -164,38 +164,38 @@ public sealed partial class MainForm2: Form
         this.browserSeparatorThree = new System.Windows.Forms.ToolStripSeparator();
         this.browserSourceMenuItem = new System.Windows.Forms.ToolStripMenuItem();
         this.browserSeparatorTwo = new System.Windows.Forms.ToolStripSeparator();
-        this.browserUndoMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-        this.windowMenu = new System.Windows.Forms.ToolStripMenuItem();
+        this.contentsPanelMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+        this.indexPanelMenuItem = new System.Windows.Forms.ToolStripMenuItem();
         this.browserSeparatorOne = new System.Windows.Forms.ToolStripSeparator();
-        this.exportMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+        this.logWindowMenuItem = new System.Windows.Forms.ToolStripMenuItem();
         this.historyBackMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-        this.historyForwardMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-        this.bookmarksMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+        this.compileMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+        this.openChmMenuItem = new System.Windows.Forms.ToolStripMenuItem();
         this.addBookmarkMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-        this.removeBookmarkMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-        this.browserCutMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-        this.processKillMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+        this.runFolderProcessMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+        this.cleanFolderIndexMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+        this.addFolderMenuItem = new System.Windows.Forms.ToolStripMenuItem();
         this.toolsMenu = new System.Windows.Forms.ToolStripMenuItem();
-        this.moveUpMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-        this.printMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-        this.processSuspendMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-        this.importMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-        this.helpMenu = new System.Windows.Forms.ToolStripMenuItem();
-        this.browserToolStrip = new System.Windows.Forms.ToolStrip();
-        this.refreshButton = new System.Windows.Forms.ToolStripButton();
-        this.browserBackButton = new System.Windows.Forms.ToolStripButton();
-        this.browserForwardButton = new System.Windows.Forms.ToolStripButton();
+        this.consoleToolMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+        this.consoleToolCommandMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+        this.documentationMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+        this.helpUrlMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+        this.aboutMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+        this.projectToolStrip = new System.Windows.Forms.ToolStrip();
+        this.newProjectButton = new System.Windows.Forms.ToolStripButton();
+        this.openProjectButton = new System.Windows.Forms.ToolStripButton();
+        this.saveProjectButton = new System.Windows.Forms.ToolStripButton();
         this.secondToolSeparator = new System.Windows.Forms.ToolStripSeparator();
-        this.stopButton = new System.Windows.Forms.ToolStripButton();
-        this.logButton = new System.Windows.Forms.ToolStripButton();
-        this.exportButton = new System.Windows.Forms.ToolStripButton();
+        this.compileButton = new System.Windows.Forms.ToolStripButton();
+        this.consoleToolButton = new System.Windows.Forms.ToolStripButton();
+        this.openChmButton = new System.Windows.Forms.ToolStripButton();
         this.thirdToolSeparator = new System.Windows.Forms.ToolStripSeparator();
         this.toolStripZoomLabel = new System.Windows.Forms.ToolStripLabel();
         this.toolStripZoomCombo = new System.Windows.Forms.ToolStripComboBox();
         this.statusStrip.SuspendLayout();
         this.entryContextMenu.SuspendLayout();
-        this.pageContextMenu.SuspendLayout();
-        this.browserContextMenu.SuspendLayout();
+        this.indexContextMenu.SuspendLayout();
+        this.fileListContextMenu.SuspendLayout();
         this.toolStripContainer.ContentPanel.SuspendLayout();
         this.toolStripContainer.LeftToolStripPanel.SuspendLayout();
         this.toolStripContainer.TopToolStripPanel.SuspendLayout();
@@ -219,7 +219,7 @@ public sealed partial class MainForm2: Form
         this.PathTab.SuspendLayout();
         this.mainToolStrip.SuspendLayout();
         this.mainMenu.SuspendLayout();
-        this.browserToolStrip.SuspendLayout();
+        this.projectToolStrip.SuspendLayout();
         this.SuspendLayout();
         // 
         // statusStrip
@@ -250,29 +250,29 @@ public sealed partial class MainForm2: Form
         // entryContextMenu
         // 
         this.entryContextMenu.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-        this.deleteEntryMenuItem,
+        this.addPagesMenuItem,
         this.bookmarkListMenuItem,
-        this.pasteEntryMenuItem,
-        this.exitMenuItem,
-        this.restartMenuItem,
+        this.renameNodeMenuItem,
+        this.setHomePageMenuItem,
+        this.showInFolderMenuItem,
         this.contextSeparatorThree,
-        this.moveDownMenuItem,
-        this.browserFindMenuItem,
-        this.renameEntryMenuItem,
-        this.recentFileOneMenuItem,
-        this.copyEntryMenuItem});
+        this.copyToIndexMenuItem,
+        this.subNodesMenu,
+        this.namesMenu,
+        this.rewriteMenu,
+        this.deleteNodesMenuItem});
         this.entryContextMenu.Name = Strings.DecodeString(-90810221);
         this.entryContextMenu.Size = new System.Drawing.Size(188, 230);
         this.entryContextMenu.Opening += new System.ComponentModel.CancelEventHandler(this.UpdateContentsMenuState);
         // 
-        // deleteEntryMenuItem
+        // addPagesMenuItem
         // 
-        this.deleteEntryMenuItem.Image = ((System.Drawing.Image)(resources.GetObject(Strings.DecodeString(-90810181))));
-        this.deleteEntryMenuItem.ImageTransparentColor = System.Drawing.Color.Fuchsia;
-        this.deleteEntryMenuItem.Name = Strings.DecodeString(-90810543);
-        this.deleteEntryMenuItem.Size = new System.Drawing.Size(187, 22);
-        this.deleteEntryMenuItem.Text = Strings.DecodeString(-90810511);
-        this.deleteEntryMenuItem.Click += new System.EventHandler(this.AddFilesFromMenu);
+        this.addPagesMenuItem.Image = ((System.Drawing.Image)(resources.GetObject(Strings.DecodeString(-90810181))));
+        this.addPagesMenuItem.ImageTransparentColor = System.Drawing.Color.Fuchsia;
+        this.addPagesMenuItem.Name = Strings.DecodeString(-90810543);
+        this.addPagesMenuItem.Size = new System.Drawing.Size(187, 22);
+        this.addPagesMenuItem.Text = Strings.DecodeString(-90810511);
+        this.addPagesMenuItem.Click += new System.EventHandler(this.AddFilesFromMenu);
         // 
         // bookmarkListMenuItem
         // 
@@ -282,52 +282,52 @@ public sealed partial class MainForm2: Form
         this.bookmarkListMenuItem.Text = Strings.DecodeString(-90810413);
         this.bookmarkListMenuItem.Click += new System.EventHandler(this.AddNodeFromMenu);
         // 
-        // pasteEntryMenuItem
+        // renameNodeMenuItem
         // 
-        this.pasteEntryMenuItem.Image = ((System.Drawing.Image)(resources.GetObject(Strings.DecodeString(-90810376))));
-        this.pasteEntryMenuItem.Name = Strings.DecodeString(-90810472);
-        this.pasteEntryMenuItem.Size = new System.Drawing.Size(187, 22);
-        this.pasteEntryMenuItem.Text = Strings.DecodeString(-90810462);
-        this.pasteEntryMenuItem.Click += new System.EventHandler(this.BeginRenameSelected);
+        this.renameNodeMenuItem.Image = ((System.Drawing.Image)(resources.GetObject(Strings.DecodeString(-90810376))));
+        this.renameNodeMenuItem.Name = Strings.DecodeString(-90810472);
+        this.renameNodeMenuItem.Size = new System.Drawing.Size(187, 22);
+        this.renameNodeMenuItem.Text = Strings.DecodeString(-90810462);
+        this.renameNodeMenuItem.Click += new System.EventHandler(this.BeginRenameSelected);
         // 
-        // exitMenuItem
+        // setHomePageMenuItem
         // 
-        this.exitMenuItem.Image = ((System.Drawing.Image)(resources.GetObject(Strings.DecodeString(-90810448))));
-        this.exitMenuItem.Name = Strings.DecodeString(-90810759);
-        this.exitMenuItem.Size = new System.Drawing.Size(187, 22);
-        this.exitMenuItem.Text = Strings.DecodeString(-90810836);
-        this.exitMenuItem.Click += new System.EventHandler(this.SetHomePageFromMenu);
+        this.setHomePageMenuItem.Image = ((System.Drawing.Image)(resources.GetObject(Strings.DecodeString(-90810448))));
+        this.setHomePageMenuItem.Name = Strings.DecodeString(-90810759);
+        this.setHomePageMenuItem.Size = new System.Drawing.Size(187, 22);
+        this.setHomePageMenuItem.Text = Strings.DecodeString(-90810836);
+        this.setHomePageMenuItem.Click += new System.EventHandler(this.SetHomePageFromMenu);
         // 
-        // restartMenuItem
+        // showInFolderMenuItem
         // 
-        this.restartMenuItem.Image = ((System.Drawing.Image)(resources.GetObject(Strings.DecodeString(-90810679))));
-        this.restartMenuItem.Name = Strings.DecodeString(-90810643);
-        this.restartMenuItem.Size = new System.Drawing.Size(187, 22);
-        this.restartMenuItem.Text = Strings.DecodeString(-90810741);
-        this.restartMenuItem.Click += new System.EventHandler(this.ShowNodeFileInFolder);
+        this.showInFolderMenuItem.Image = ((System.Drawing.Image)(resources.GetObject(Strings.DecodeString(-90810679))));
+        this.showInFolderMenuItem.Name = Strings.DecodeString(-90810643);
+        this.showInFolderMenuItem.Size = new System.Drawing.Size(187, 22);
+        this.showInFolderMenuItem.Text = Strings.DecodeString(-90810741);
+        this.showInFolderMenuItem.Click += new System.EventHandler(this.ShowNodeFileInFolder);
         // 
         // contextSeparatorThree
         // 
         this.contextSeparatorThree.Name = Strings.DecodeString(-90810727);
         this.contextSeparatorThree.Size = new System.Drawing.Size(184, 6);
         // 
-        // moveDownMenuItem
+        // copyToIndexMenuItem
         // 
-        this.moveDownMenuItem.Name = Strings.DecodeString(-90810717);
-        this.moveDownMenuItem.Size = new System.Drawing.Size(187, 22);
-        this.moveDownMenuItem.Text = Strings.DecodeString(-90811066);
-        this.moveDownMenuItem.Click += new System.EventHandler(this.CopyNodesToIndex);
+        this.copyToIndexMenuItem.Name = Strings.DecodeString(-90810717);
+        this.copyToIndexMenuItem.Size = new System.Drawing.Size(187, 22);
+        this.copyToIndexMenuItem.Text = Strings.DecodeString(-90811066);
+        this.copyToIndexMenuItem.Click += new System.EventHandler(this.CopyNodesToIndex);
         // 
-        // browserFindMenuItem
+        // subNodesMenu
         // 
-        this.browserFindMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+        this.subNodesMenu.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
         this.browserZoomInMenuItem,
         this.processAffinityMenuItem,
         this.browserZoomOutMenuItem,
         this.processPriorityMenuItem});
-        this.browserFindMenuItem.Name = Strings.DecodeString(-90811029);
-        this.browserFindMenuItem.Size = new System.Drawing.Size(187, 22);
-        this.browserFindMenuItem.Text = Strings.DecodeString(-90811135);
+        this.subNodesMenu.Name = Strings.DecodeString(-90811029);
+        this.subNodesMenu.Size = new System.Drawing.Size(187, 22);
+        this.subNodesMenu.Text = Strings.DecodeString(-90811135);
         // 
         // browserZoomInMenuItem
         // 
@@ -357,9 +357,9 @@ public sealed partial class MainForm2: Form
         this.processPriorityMenuItem.Text = Strings.DecodeString(-90811296);
         this.processPriorityMenuItem.Click += new System.EventHandler(this.BuildSubNodesFromObjects);
         // 
-        // renameEntryMenuItem
+        // namesMenu
         // 
-        this.renameEntryMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+        this.namesMenu.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
         this.selectAllMenuItem,
         this.openFileMenuItem,
         this.contextSeparatorOne,
@@ -370,9 +370,9 @@ public sealed partial class MainForm2: Form
         this.recentMenuItem,
         this.historyMenuItem,
         this.processResumeMenuItem});
-        this.renameEntryMenuItem.Name = Strings.DecodeString(-90811267);
-        this.renameEntryMenuItem.Size = new System.Drawing.Size(187, 22);
-        this.renameEntryMenuItem.Text = Strings.DecodeString(-90811361);
+        this.namesMenu.Name = Strings.DecodeString(-90811267);
+        this.namesMenu.Size = new System.Drawing.Size(187, 22);
+        this.namesMenu.Text = Strings.DecodeString(-90811361);
         // 
         // selectAllMenuItem
         // 
@@ -448,25 +448,25 @@ public sealed partial class MainForm2: Form
         this.processResumeMenuItem.Text = Strings.DecodeString(-90812082);
         this.processResumeMenuItem.Click += new System.EventHandler(this.ConvertTextToAscii);
         // 
-        // recentFileOneMenuItem
+        // rewriteMenu
         // 
-        this.recentFileOneMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-        this.recentFileThreeMenuItem,
+        this.rewriteMenu.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+        this.openNodeFileMenuItem,
         this.recentFileTwoMenuItem,
         this.recentFileFourMenuItem,
         this.debugMenuItem});
-        this.recentFileOneMenuItem.Name = Strings.DecodeString(-90812063);
-        this.recentFileOneMenuItem.Size = new System.Drawing.Size(187, 22);
-        this.recentFileOneMenuItem.Text = Strings.DecodeString(-90812155);
+        this.rewriteMenu.Name = Strings.DecodeString(-90812063);
+        this.rewriteMenu.Size = new System.Drawing.Size(187, 22);
+        this.rewriteMenu.Text = Strings.DecodeString(-90812155);
         // 
-        // recentFileThreeMenuItem
+        // openNodeFileMenuItem
         // 
-        this.recentFileThreeMenuItem.Image = ((System.Drawing.Image)(resources.GetObject(Strings.DecodeString(-90812128))));
-        this.recentFileThreeMenuItem.ImageTransparentColor = System.Drawing.Color.Fuchsia;
-        this.recentFileThreeMenuItem.Name = Strings.DecodeString(-90811944);
-        this.recentFileThreeMenuItem.Size = new System.Drawing.Size(245, 22);
-        this.recentFileThreeMenuItem.Text = Strings.DecodeString(-90811910);
-        this.recentFileThreeMenuItem.Click += new System.EventHandler(this.OpenNodeFile);
+        this.openNodeFileMenuItem.Image = ((System.Drawing.Image)(resources.GetObject(Strings.DecodeString(-90812128))));
+        this.openNodeFileMenuItem.ImageTransparentColor = System.Drawing.Color.Fuchsia;
+        this.openNodeFileMenuItem.Name = Strings.DecodeString(-90811944);
+        this.openNodeFileMenuItem.Size = new System.Drawing.Size(245, 22);
+        this.openNodeFileMenuItem.Text = Strings.DecodeString(-90811910);
+        this.openNodeFileMenuItem.Click += new System.EventHandler(this.OpenNodeFile);
         // 
         // recentFileTwoMenuItem
         // 
@@ -491,13 +491,13 @@ public sealed partial class MainForm2: Form
         this.debugMenuItem.Visible = false;
         this.debugMenuItem.Click += new System.EventHandler(this.RewriteCrossReferencesOfSelectedPages);
         // 
-        // copyEntryMenuItem
+        // deleteNodesMenuItem
         // 
-        this.copyEntryMenuItem.Image = ((System.Drawing.Image)(resources.GetObject(Strings.DecodeString(-90812230))));
-        this.copyEntryMenuItem.Name = Strings.DecodeString(-90812578);
-        this.copyEntryMenuItem.Size = new System.Drawing.Size(187, 22);
-        this.copyEntryMenuItem.Text = Strings.DecodeString(-90812548);
-        this.copyEntryMenuItem.Click += new System.EventHandler(this.HandleTreeChangedFromMenu);
+        this.deleteNodesMenuItem.Image = ((System.Drawing.Image)(resources.GetObject(Strings.DecodeString(-90812230))));
+        this.deleteNodesMenuItem.Name = Strings.DecodeString(-90812578);
+        this.deleteNodesMenuItem.Size = new System.Drawing.Size(187, 22);
+        this.deleteNodesMenuItem.Text = Strings.DecodeString(-90812548);
+        this.deleteNodesMenuItem.Click += new System.EventHandler(this.HandleTreeChangedFromMenu);
         // 
         // contextImages
         // 
@@ -507,42 +507,42 @@ public sealed partial class MainForm2: Form
         this.contextImages.Images.SetKeyName(1, Strings.DecodeString(-90812640));
         this.contextImages.Images.SetKeyName(2, Strings.DecodeString(-90812640));
         // 
-        // pageContextMenu
+        // indexContextMenu
         // 
-        this.pageContextMenu.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-        this.processDetailsMenuItem,
-        this.pageNewMenuItem,
-        this.pageCloseMenuItem,
+        this.indexContextMenu.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+        this.renameIndexNodeMenuItem,
+        this.showIndexNodeInFolderMenuItem,
+        this.deleteIndexNodesMenuItem,
         this.pageSeparatorOne,
         this.browserRedoMenuItem,
         this.processRefreshMenuItem});
-        this.pageContextMenu.Name = Strings.DecodeString(-90810221);
-        this.pageContextMenu.Size = new System.Drawing.Size(274, 120);
-        this.pageContextMenu.Opening += new System.ComponentModel.CancelEventHandler(this.UpdateIndexMenuState);
+        this.indexContextMenu.Name = Strings.DecodeString(-90810221);
+        this.indexContextMenu.Size = new System.Drawing.Size(274, 120);
+        this.indexContextMenu.Opening += new System.ComponentModel.CancelEventHandler(this.UpdateIndexMenuState);
         // 
-        // processDetailsMenuItem
+        // renameIndexNodeMenuItem
         // 
-        this.processDetailsMenuItem.Image = ((System.Drawing.Image)(resources.GetObject(Strings.DecodeString(-90812620))));
-        this.processDetailsMenuItem.Name = Strings.DecodeString(-90812456);
-        this.processDetailsMenuItem.Size = new System.Drawing.Size(273, 22);
-        this.processDetailsMenuItem.Text = Strings.DecodeString(-90810462);
-        this.processDetailsMenuItem.Click += new System.EventHandler(this.BeginRenameIndexNode);
+        this.renameIndexNodeMenuItem.Image = ((System.Drawing.Image)(resources.GetObject(Strings.DecodeString(-90812620))));
+        this.renameIndexNodeMenuItem.Name = Strings.DecodeString(-90812456);
+        this.renameIndexNodeMenuItem.Size = new System.Drawing.Size(273, 22);
+        this.renameIndexNodeMenuItem.Text = Strings.DecodeString(-90810462);
+        this.renameIndexNodeMenuItem.Click += new System.EventHandler(this.BeginRenameIndexNode);
         // 
-        // pageNewMenuItem
+        // showIndexNodeInFolderMenuItem
         // 
-        this.pageNewMenuItem.Image = ((System.Drawing.Image)(resources.GetObject(Strings.DecodeString(-90812458))));
-        this.pageNewMenuItem.Name = Strings.DecodeString(-90812422);
-        this.pageNewMenuItem.Size = new System.Drawing.Size(273, 22);
-        this.pageNewMenuItem.Text = Strings.DecodeString(-90810741);
-        this.pageNewMenuItem.Click += new System.EventHandler(this.ShowIndexNodeFileInFolder);
+        this.showIndexNodeInFolderMenuItem.Image = ((System.Drawing.Image)(resources.GetObject(Strings.DecodeString(-90812458))));
+        this.showIndexNodeInFolderMenuItem.Name = Strings.DecodeString(-90812422);
+        this.showIndexNodeInFolderMenuItem.Size = new System.Drawing.Size(273, 22);
+        this.showIndexNodeInFolderMenuItem.Text = Strings.DecodeString(-90810741);
+        this.showIndexNodeInFolderMenuItem.Click += new System.EventHandler(this.ShowIndexNodeFileInFolder);
         // 
-        // pageCloseMenuItem
+        // deleteIndexNodesMenuItem
         // 
-        this.pageCloseMenuItem.Image = ((System.Drawing.Image)(resources.GetObject(Strings.DecodeString(-90812536))));
-        this.pageCloseMenuItem.Name = Strings.DecodeString(-90812516);
-        this.pageCloseMenuItem.Size = new System.Drawing.Size(273, 22);
-        this.pageCloseMenuItem.Text = Strings.DecodeString(-90812548);
-        this.pageCloseMenuItem.Click += new System.EventHandler(this.DeleteSelectedIndexNodes);
+        this.deleteIndexNodesMenuItem.Image = ((System.Drawing.Image)(resources.GetObject(Strings.DecodeString(-90812536))));
+        this.deleteIndexNodesMenuItem.Name = Strings.DecodeString(-90812516);
+        this.deleteIndexNodesMenuItem.Size = new System.Drawing.Size(273, 22);
+        this.deleteIndexNodesMenuItem.Text = Strings.DecodeString(-90812548);
+        this.deleteIndexNodesMenuItem.Click += new System.EventHandler(this.DeleteSelectedIndexNodes);
         // 
         // pageSeparatorOne
         // 
@@ -564,16 +564,16 @@ public sealed partial class MainForm2: Form
         this.processRefreshMenuItem.Text = Strings.DecodeString(-90812681);
         this.processRefreshMenuItem.Click += new System.EventHandler(this.ImportByPattern);
         // 
-        // browserContextMenu
+        // fileListContextMenu
         // 
-        this.browserContextMenu.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+        this.fileListContextMenu.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
         this.browserCopyMenuItem,
         this.browserPasteMenuItem,
         this.processSeparatorOne,
         this.processListMenuItem});
-        this.browserContextMenu.Name = Strings.DecodeString(-90812758);
-        this.browserContextMenu.Size = new System.Drawing.Size(270, 76);
-        this.browserContextMenu.Opening += new System.ComponentModel.CancelEventHandler(this.UpdateFileListMenuState);
+        this.fileListContextMenu.Name = Strings.DecodeString(-90812758);
+        this.fileListContextMenu.Size = new System.Drawing.Size(270, 76);
+        this.fileListContextMenu.Opening += new System.ComponentModel.CancelEventHandler(this.UpdateFileListMenuState);
         // 
         // browserCopyMenuItem
         // 
@@ -625,7 +625,7 @@ public sealed partial class MainForm2: Form
         // toolStripContainer.TopToolStripPanel
         // 
         this.toolStripContainer.TopToolStripPanel.Controls.Add(this.mainMenu);
-        this.toolStripContainer.TopToolStripPanel.Controls.Add(this.browserToolStrip);
+        this.toolStripContainer.TopToolStripPanel.Controls.Add(this.projectToolStrip);
         // 
         // primaryStore
         // 
@@ -645,7 +645,7 @@ public sealed partial class MainForm2: Form
         // secondaryStore
         // 
         this.secondaryStore.BackColor = System.Drawing.Color.Gray;
-        this.secondaryStore.ContextMenuStrip = this.pageContextMenu;
+        this.secondaryStore.ContextMenuStrip = this.indexContextMenu;
         this.secondaryStore.Dock = System.Windows.Forms.DockStyle.Fill;
         this.secondaryStore.Location = new System.Drawing.Point(0, 0);
         this.secondaryStore.Name = Strings.DecodeString(-90813204);
@@ -727,7 +727,7 @@ public sealed partial class MainForm2: Form
         // detailGroup
         // 
         this.detailGroup.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
-        this.detailGroup.Controls.Add(this.closeUrlButton);
+        this.detailGroup.Controls.Add(this.contentsPickEntryButton);
         this.detailGroup.Controls.Add(this.secondInputLabel);
         this.detailGroup.Controls.Add(this.secondInputTextBox);
         this.detailGroup.Controls.Add(this.inputLabel);
@@ -739,16 +739,16 @@ public sealed partial class MainForm2: Form
         this.detailGroup.TabStop = false;
         this.detailGroup.Text = Strings.DecodeString(-90813640);
         // 
-        // closeUrlButton
+        // contentsPickEntryButton
         // 
-        this.closeUrlButton.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
-        this.closeUrlButton.Location = new System.Drawing.Point(228, 82);
-        this.closeUrlButton.Name = Strings.DecodeString(-90813499);
-        this.closeUrlButton.Size = new System.Drawing.Size(116, 23);
-        this.closeUrlButton.TabIndex = 0;
-        this.closeUrlButton.Text = Strings.DecodeString(-90813460);
-        this.closeUrlButton.UseVisualStyleBackColor = true;
-        this.closeUrlButton.Click += new System.EventHandler(this.PickPageEntryForContentsNode);
+        this.contentsPickEntryButton.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
+        this.contentsPickEntryButton.Location = new System.Drawing.Point(228, 82);
+        this.contentsPickEntryButton.Name = Strings.DecodeString(-90813499);
+        this.contentsPickEntryButton.Size = new System.Drawing.Size(116, 23);
+        this.contentsPickEntryButton.TabIndex = 0;
+        this.contentsPickEntryButton.Text = Strings.DecodeString(-90813460);
+        this.contentsPickEntryButton.UseVisualStyleBackColor = true;
+        this.contentsPickEntryButton.Click += new System.EventHandler(this.PickPageEntryForContentsNode);
         // 
         // secondInputLabel
         // 
@@ -789,7 +789,7 @@ public sealed partial class MainForm2: Form
         // filterGroup
         // 
         this.filterGroup.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
-        this.filterGroup.Controls.Add(this.openUrlButton);
+        this.filterGroup.Controls.Add(this.indexPickEntryButton);
         this.filterGroup.Controls.Add(this.detailValueTextBox);
         this.filterGroup.Controls.Add(this.detailTextBox);
         this.filterGroup.Controls.Add(this.detailValueLabel);
@@ -801,16 +801,16 @@ public sealed partial class MainForm2: Form
         this.filterGroup.TabStop = false;
         this.filterGroup.Text = Strings.DecodeString(-90813513);
         // 
-        // openUrlButton
+        // indexPickEntryButton
         // 
-        this.openUrlButton.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
-        this.openUrlButton.Location = new System.Drawing.Point(228, 87);
-        this.openUrlButton.Name = Strings.DecodeString(-90813866);
-        this.openUrlButton.Size = new System.Drawing.Size(116, 23);
-        this.openUrlButton.TabIndex = 0;
-        this.openUrlButton.Text = Strings.DecodeString(-90813460);
-        this.openUrlButton.UseVisualStyleBackColor = true;
-        this.openUrlButton.Click += new System.EventHandler(this.PickPageEntryForIndexNode);
+        this.indexPickEntryButton.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
+        this.indexPickEntryButton.Location = new System.Drawing.Point(228, 87);
+        this.indexPickEntryButton.Name = Strings.DecodeString(-90813866);
+        this.indexPickEntryButton.Size = new System.Drawing.Size(116, 23);
+        this.indexPickEntryButton.TabIndex = 0;
+        this.indexPickEntryButton.Text = Strings.DecodeString(-90813460);
+        this.indexPickEntryButton.UseVisualStyleBackColor = true;
+        this.indexPickEntryButton.Click += new System.EventHandler(this.PickPageEntryForIndexNode);
         // 
         // detailValueTextBox
         // 
@@ -883,7 +883,7 @@ public sealed partial class MainForm2: Form
         this.FileList.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] {
         this.nameColumn,
         this.valueColumn});
-        this.FileList.ContextMenuStrip = this.browserContextMenu;
+        this.FileList.ContextMenuStrip = this.fileListContextMenu;
         this.FileList.Dock = System.Windows.Forms.DockStyle.Fill;
         this.FileList.FullRowSelect = true;
         this.FileList.GridLines = true;
@@ -971,15 +971,15 @@ public sealed partial class MainForm2: Form
         this.displayGroup.Controls.Add(this.processCountLabel);
         this.displayGroup.Controls.Add(this.PresetCombo);
         this.displayGroup.Controls.Add(this.processSearchLabel);
-        this.displayGroup.Controls.Add(this.ParamText);
+        this.displayGroup.Controls.Add(this.FontText);
         this.displayGroup.Controls.Add(this.LevelCombo);
-        this.displayGroup.Controls.Add(this.goButton);
+        this.displayGroup.Controls.Add(this.setHomePageButton);
         this.displayGroup.Controls.Add(this.processFilterLabel);
-        this.displayGroup.Controls.Add(this.IncludeNameText);
+        this.displayGroup.Controls.Add(this.HomePageText);
         this.displayGroup.Controls.Add(this.processNameLabel);
         this.displayGroup.Controls.Add(this.logLabel);
         this.displayGroup.Controls.Add(this.NameText);
-        this.displayGroup.Controls.Add(this.processKillButton);
+        this.displayGroup.Controls.Add(this.chooseFontButton);
         this.displayGroup.Location = new System.Drawing.Point(3, 4);
         this.displayGroup.Name = Strings.DecodeString(-90814001);
         this.displayGroup.Size = new System.Drawing.Size(366, 174);
@@ -1101,15 +1101,15 @@ public sealed partial class MainForm2: Form
         this.processSearchLabel.TabIndex = 2;
         this.processSearchLabel.Text = Strings.DecodeString(-90800313);
         // 
-        // ParamText
+        // FontText
         // 
-        this.ParamText.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
-        this.ParamText.Location = new System.Drawing.Point(93, 46);
-        this.ParamText.Name = Strings.DecodeString(-90800276);
-        this.ParamText.ReadOnly = true;
-        this.ParamText.Size = new System.Drawing.Size(215, 20);
-        this.ParamText.TabIndex = 1;
-        this.ParamText.TextChanged += new System.EventHandler(this.MarkChanged);
+        this.FontText.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
+        this.FontText.Location = new System.Drawing.Point(93, 46);
+        this.FontText.Name = Strings.DecodeString(-90800276);
+        this.FontText.ReadOnly = true;
+        this.FontText.Size = new System.Drawing.Size(215, 20);
+        this.FontText.TabIndex = 1;
+        this.FontText.TextChanged += new System.EventHandler(this.MarkChanged);
         // 
         // LevelCombo
         // 
@@ -1147,17 +1147,17 @@ public sealed partial class MainForm2: Form
         this.LevelCombo.TabIndex = 3;
         this.LevelCombo.SelectedIndexChanged += new System.EventHandler(this.MarkChanged);
         // 
-        // goButton
+        // setHomePageButton
         // 
-        this.goButton.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
-        this.goButton.FlatStyle = System.Windows.Forms.FlatStyle.Popup;
-        this.goButton.Location = new System.Drawing.Point(272, 125);
-        this.goButton.Name = Strings.DecodeString(-90800450);
-        this.goButton.Size = new System.Drawing.Size(80, 41);
-        this.goButton.TabIndex = 6;
-        this.goButton.Text = Strings.DecodeString(-90800832);
-        this.goButton.UseVisualStyleBackColor = true;
-        this.goButton.Click += new System.EventHandler(this.SetHomePage);
+        this.setHomePageButton.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
+        this.setHomePageButton.FlatStyle = System.Windows.Forms.FlatStyle.Popup;
+        this.setHomePageButton.Location = new System.Drawing.Point(272, 125);
+        this.setHomePageButton.Name = Strings.DecodeString(-90800450);
+        this.setHomePageButton.Size = new System.Drawing.Size(80, 41);
+        this.setHomePageButton.TabIndex = 6;
+        this.setHomePageButton.Text = Strings.DecodeString(-90800832);
+        this.setHomePageButton.UseVisualStyleBackColor = true;
+        this.setHomePageButton.Click += new System.EventHandler(this.SetHomePage);
         // 
         // processFilterLabel
         // 
@@ -1168,14 +1168,14 @@ public sealed partial class MainForm2: Form
         this.processFilterLabel.TabIndex = 5;
         this.processFilterLabel.Text = Strings.DecodeString(-90800795);
         // 
-        // IncludeNameText
+        // HomePageText
         // 
-        this.IncludeNameText.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
-        this.IncludeNameText.Location = new System.Drawing.Point(93, 125);
-        this.IncludeNameText.Name = Strings.DecodeString(-90800777);
-        this.IncludeNameText.ReadOnly = true;
-        this.IncludeNameText.Size = new System.Drawing.Size(173, 20);
-        this.IncludeNameText.TabIndex = 5;
+        this.HomePageText.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
+        this.HomePageText.Location = new System.Drawing.Point(93, 125);
+        this.HomePageText.Name = Strings.DecodeString(-90800777);
+        this.HomePageText.ReadOnly = true;
+        this.HomePageText.Size = new System.Drawing.Size(173, 20);
+        this.HomePageText.TabIndex = 5;
         // 
         // processNameLabel
         // 
@@ -1205,22 +1205,22 @@ public sealed partial class MainForm2: Form
         this.NameText.Text = Strings.DecodeString(-90800670);
         this.NameText.TextChanged += new System.EventHandler(this.MarkChanged);
         // 
-        // processKillButton
+        // chooseFontButton
         // 
-        this.processKillButton.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
-        this.processKillButton.FlatStyle = System.Windows.Forms.FlatStyle.Popup;
-        this.processKillButton.Location = new System.Drawing.Point(316, 46);
-        this.processKillButton.Name = Strings.DecodeString(-90808352);
-        this.processKillButton.Size = new System.Drawing.Size(36, 20);
-        this.processKillButton.TabIndex = 2;
-        this.processKillButton.Text = Strings.DecodeString(-90814155);
-        this.processKillButton.UseVisualStyleBackColor = true;
-        this.processKillButton.Click += new System.EventHandler(this.HandleChooseFont);
+        this.chooseFontButton.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
+        this.chooseFontButton.FlatStyle = System.Windows.Forms.FlatStyle.Popup;
+        this.chooseFontButton.Location = new System.Drawing.Point(316, 46);
+        this.chooseFontButton.Name = Strings.DecodeString(-90808352);
+        this.chooseFontButton.Size = new System.Drawing.Size(36, 20);
+        this.chooseFontButton.TabIndex = 2;
+        this.chooseFontButton.Text = Strings.DecodeString(-90814155);
+        this.chooseFontButton.UseVisualStyleBackColor = true;
+        this.chooseFontButton.Click += new System.EventHandler(this.HandleChooseFont);
         // 
         // generalGroup
         // 
         this.generalGroup.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
-        this.generalGroup.Controls.Add(this.filterApplyButton);
+        this.generalGroup.Controls.Add(this.flagOptionsButton);
         this.generalGroup.Controls.Add(this.LanguageCombo);
         this.generalGroup.Controls.Add(this.listFilterLabel);
         this.generalGroup.Controls.Add(this.listStatusLabel);
@@ -1234,17 +1234,17 @@ public sealed partial class MainForm2: Form
         this.generalGroup.TabStop = false;
         this.generalGroup.Text = Strings.DecodeString(-90800642);
         // 
-        // filterApplyButton
+        // flagOptionsButton
         // 
-        this.filterApplyButton.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
-        this.filterApplyButton.FlatStyle = System.Windows.Forms.FlatStyle.Popup;
-        this.filterApplyButton.Location = new System.Drawing.Point(271, 46);
-        this.filterApplyButton.Name = Strings.DecodeString(-90800760);
-        this.filterApplyButton.Size = new System.Drawing.Size(79, 23);
-        this.filterApplyButton.TabIndex = 3;
-        this.filterApplyButton.Text = Strings.DecodeString(-90800763);
-        this.filterApplyButton.UseVisualStyleBackColor = true;
-        this.filterApplyButton.Click += new System.EventHandler(this.ToggleFlagOptions);
+        this.flagOptionsButton.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
+        this.flagOptionsButton.FlatStyle = System.Windows.Forms.FlatStyle.Popup;
+        this.flagOptionsButton.Location = new System.Drawing.Point(271, 46);
+        this.flagOptionsButton.Name = Strings.DecodeString(-90800760);
+        this.flagOptionsButton.Size = new System.Drawing.Size(79, 23);
+        this.flagOptionsButton.TabIndex = 3;
+        this.flagOptionsButton.Text = Strings.DecodeString(-90800763);
+        this.flagOptionsButton.UseVisualStyleBackColor = true;
+        this.flagOptionsButton.Click += new System.EventHandler(this.ToggleFlagOptions);
         // 
         // LanguageCombo
         // 
@@ -1316,14 +1316,14 @@ public sealed partial class MainForm2: Form
         // 
         this.PathTab.Controls.Add(this.UseAltNameCheck);
         this.PathTab.Controls.Add(this.processStatusLabel);
-        this.PathTab.Controls.Add(this.processStartButton);
-        this.PathTab.Controls.Add(this.copyButton);
+        this.PathTab.Controls.Add(this.reloadProjectButton);
+        this.PathTab.Controls.Add(this.browseCompilerButton);
         this.PathTab.Controls.Add(this.ExecutablePathText);
         this.PathTab.Controls.Add(this.notesLabel);
-        this.PathTab.Controls.Add(this.runButton);
-        this.PathTab.Controls.Add(this.ExtraPathText);
+        this.PathTab.Controls.Add(this.browseContentsFileButton);
+        this.PathTab.Controls.Add(this.ContentsFileText);
         this.PathTab.Controls.Add(this.commandLabel);
-        this.PathTab.Controls.Add(this.clearButton);
+        this.PathTab.Controls.Add(this.browseThirdPathButton);
         this.PathTab.Controls.Add(this.IncludePathText);
         this.PathTab.Controls.Add(this.urlLabel);
         this.PathTab.Controls.Add(this.browsePathButton);
@@ -1334,8 +1334,8 @@ public sealed partial class MainForm2: Form
         this.PathTab.Controls.Add(this.EnableOptionBCheck);
         this.PathTab.Controls.Add(this.EnableOptionCCheck);
         this.PathTab.Controls.Add(this.EnableOptionDCheck);
-        this.PathTab.Controls.Add(this.applyOptionsButton);
-        this.PathTab.Controls.Add(this.OutputNameText);
+        this.PathTab.Controls.Add(this.browseIndexFileButton);
+        this.PathTab.Controls.Add(this.IndexFileText);
         this.PathTab.Controls.Add(this.optionsPathLabel);
         this.PathTab.Location = new System.Drawing.Point(4, 22);
         this.PathTab.Name = Strings.DecodeString(-90800932);
@@ -1366,27 +1366,27 @@ public sealed partial class MainForm2: Form
         this.processStatusLabel.TabIndex = 37;
         this.processStatusLabel.Text = Strings.DecodeString(-90800985);
         // 
-        // processStartButton
+        // reloadProjectButton
         // 
-        this.processStartButton.Location = new System.Drawing.Point(16, 320);
-        this.processStartButton.Name = Strings.DecodeString(-90801283);
-        this.processStartButton.Size = new System.Drawing.Size(312, 23);
-        this.processStartButton.TabIndex = 16;
-        this.processStartButton.Text = Strings.DecodeString(-90801393);
-        this.processStartButton.UseVisualStyleBackColor = true;
-        this.processStartButton.Click += new System.EventHandler(this.ConfirmAndReset);
+        this.reloadProjectButton.Location = new System.Drawing.Point(16, 320);
+        this.reloadProjectButton.Name = Strings.DecodeString(-90801283);
+        this.reloadProjectButton.Size = new System.Drawing.Size(312, 23);
+        this.reloadProjectButton.TabIndex = 16;
+        this.reloadProjectButton.Text = Strings.DecodeString(-90801393);
+        this.reloadProjectButton.UseVisualStyleBackColor = true;
+        this.reloadProjectButton.Click += new System.EventHandler(this.ConfirmAndReset);
         // 
-        // copyButton
+        // browseCompilerButton
         // 
-        this.copyButton.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
-        this.copyButton.FlatStyle = System.Windows.Forms.FlatStyle.Popup;
-        this.copyButton.Location = new System.Drawing.Point(333, 279);
-        this.copyButton.Name = Strings.DecodeString(-90801349);
-        this.copyButton.Size = new System.Drawing.Size(36, 20);
-        this.copyButton.TabIndex = 15;
-        this.copyButton.Text = Strings.DecodeString(-90814155);
-        this.copyButton.UseVisualStyleBackColor = true;
-        this.copyButton.Click += new System.EventHandler(this.BrowseCompilerPath);
+        this.browseCompilerButton.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
+        this.browseCompilerButton.FlatStyle = System.Windows.Forms.FlatStyle.Popup;
+        this.browseCompilerButton.Location = new System.Drawing.Point(333, 279);
+        this.browseCompilerButton.Name = Strings.DecodeString(-90801349);
+        this.browseCompilerButton.Size = new System.Drawing.Size(36, 20);
+        this.browseCompilerButton.TabIndex = 15;
+        this.browseCompilerButton.Text = Strings.DecodeString(-90814155);
+        this.browseCompilerButton.UseVisualStyleBackColor = true;
+        this.browseCompilerButton.Click += new System.EventHandler(this.BrowseCompilerPath);
         // 
         // ExecutablePathText
         // 
@@ -1407,26 +1407,26 @@ public sealed partial class MainForm2: Form
         this.notesLabel.TabIndex = 33;
         this.notesLabel.Text = Strings.DecodeString(-90801271);
         // 
-        // runButton
+        // browseContentsFileButton
         // 
-        this.runButton.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
-        this.runButton.FlatStyle = System.Windows.Forms.FlatStyle.Popup;
-        this.runButton.Location = new System.Drawing.Point(333, 253);
-        this.runButton.Name = Strings.DecodeString(-90801254);
-        this.runButton.Size = new System.Drawing.Size(36, 20);
-        this.runButton.TabIndex = 13;
-        this.runButton.Text = Strings.DecodeString(-90814155);
-        this.runButton.UseVisualStyleBackColor = true;
-        this.runButton.Click += new System.EventHandler(this.BrowseIntoFourthPath);
+        this.browseContentsFileButton.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
+        this.browseContentsFileButton.FlatStyle = System.Windows.Forms.FlatStyle.Popup;
+        this.browseContentsFileButton.Location = new System.Drawing.Point(333, 253);
+        this.browseContentsFileButton.Name = Strings.DecodeString(-90801254);
+        this.browseContentsFileButton.Size = new System.Drawing.Size(36, 20);
+        this.browseContentsFileButton.TabIndex = 13;
+        this.browseContentsFileButton.Text = Strings.DecodeString(-90814155);
+        this.browseContentsFileButton.UseVisualStyleBackColor = true;
+        this.browseContentsFileButton.Click += new System.EventHandler(this.BrowseIntoFourthPath);
         // 
-        // ExtraPathText
+        // ContentsFileText
         // 
-        this.ExtraPathText.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
-        this.ExtraPathText.Location = new System.Drawing.Point(94, 253);
-        this.ExtraPathText.Name = Strings.DecodeString(-90801240);
-        this.ExtraPathText.Size = new System.Drawing.Size(233, 20);
-        this.ExtraPathText.TabIndex = 12;
-        this.ExtraPathText.TextChanged += new System.EventHandler(this.MarkChanged);
+        this.ContentsFileText.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
+        this.ContentsFileText.Location = new System.Drawing.Point(94, 253);
+        this.ContentsFileText.Name = Strings.DecodeString(-90801240);
+        this.ContentsFileText.Size = new System.Drawing.Size(233, 20);
+        this.ContentsFileText.TabIndex = 12;
+        this.ContentsFileText.TextChanged += new System.EventHandler(this.MarkChanged);
         // 
         // commandLabel
         // 
@@ -1437,17 +1437,17 @@ public sealed partial class MainForm2: Form
         this.commandLabel.TabIndex = 30;
         this.commandLabel.Text = Strings.DecodeString(-90801226);
         // 
-        // clearButton
+        // browseThirdPathButton
         // 
-        this.clearButton.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
-        this.clearButton.FlatStyle = System.Windows.Forms.FlatStyle.Popup;
-        this.clearButton.Location = new System.Drawing.Point(333, 227);
-        this.clearButton.Name = Strings.DecodeString(-90801575);
-        this.clearButton.Size = new System.Drawing.Size(36, 20);
-        this.clearButton.TabIndex = 11;
-        this.clearButton.Text = Strings.DecodeString(-90814155);
-        this.clearButton.UseVisualStyleBackColor = true;
-        this.clearButton.Click += new System.EventHandler(this.BrowseIntoThirdPath);
+        this.browseThirdPathButton.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
+        this.browseThirdPathButton.FlatStyle = System.Windows.Forms.FlatStyle.Popup;
+        this.browseThirdPathButton.Location = new System.Drawing.Point(333, 227);
+        this.browseThirdPathButton.Name = Strings.DecodeString(-90801575);
+        this.browseThirdPathButton.Size = new System.Drawing.Size(36, 20);
+        this.browseThirdPathButton.TabIndex = 11;
+        this.browseThirdPathButton.Text = Strings.DecodeString(-90814155);
+        this.browseThirdPathButton.UseVisualStyleBackColor = true;
+        this.browseThirdPathButton.Click += new System.EventHandler(this.BrowseIntoThirdPath);
         // 
         // IncludePathText
         // 
@@ -1556,26 +1556,26 @@ public sealed partial class MainForm2: Form
         this.EnableOptionDCheck.UseVisualStyleBackColor = true;
         this.EnableOptionDCheck.CheckedChanged += new System.EventHandler(this.MarkChanged);
         // 
-        // applyOptionsButton
+        // browseIndexFileButton
         // 
-        this.applyOptionsButton.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
-        this.applyOptionsButton.FlatStyle = System.Windows.Forms.FlatStyle.Popup;
-        this.applyOptionsButton.Location = new System.Drawing.Point(333, 201);
-        this.applyOptionsButton.Name = Strings.DecodeString(-90808436);
-        this.applyOptionsButton.Size = new System.Drawing.Size(36, 20);
-        this.applyOptionsButton.TabIndex = 9;
-        this.applyOptionsButton.Text = Strings.DecodeString(-90814155);
-        this.applyOptionsButton.UseVisualStyleBackColor = true;
-        this.applyOptionsButton.Click += new System.EventHandler(this.BrowseIntoSecondaryPath);
+        this.browseIndexFileButton.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
+        this.browseIndexFileButton.FlatStyle = System.Windows.Forms.FlatStyle.Popup;
+        this.browseIndexFileButton.Location = new System.Drawing.Point(333, 201);
+        this.browseIndexFileButton.Name = Strings.DecodeString(-90808436);
+        this.browseIndexFileButton.Size = new System.Drawing.Size(36, 20);
+        this.browseIndexFileButton.TabIndex = 9;
+        this.browseIndexFileButton.Text = Strings.DecodeString(-90814155);
+        this.browseIndexFileButton.UseVisualStyleBackColor = true;
+        this.browseIndexFileButton.Click += new System.EventHandler(this.BrowseIntoSecondaryPath);
         // 
-        // OutputNameText
+        // IndexFileText
         // 
-        this.OutputNameText.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
-        this.OutputNameText.Location = new System.Drawing.Point(94, 201);
-        this.OutputNameText.Name = Strings.DecodeString(-90801725);
-        this.OutputNameText.Size = new System.Drawing.Size(233, 20);
-        this.OutputNameText.TabIndex = 8;
-        this.OutputNameText.TextChanged += new System.EventHandler(this.MarkChanged);
+        this.IndexFileText.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
+        this.IndexFileText.Location = new System.Drawing.Point(94, 201);
+        this.IndexFileText.Name = Strings.DecodeString(-90801725);
+        this.IndexFileText.Size = new System.Drawing.Size(233, 20);
+        this.IndexFileText.TabIndex = 8;
+        this.IndexFileText.TextChanged += new System.EventHandler(this.MarkChanged);
         // 
         // optionsPathLabel
         // 
@@ -1590,50 +1590,50 @@ public sealed partial class MainForm2: Form
         // 
         this.mainToolStrip.Dock = System.Windows.Forms.DockStyle.None;
         this.mainToolStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-        this.saveButton,
+        this.addListFilesButton,
         this.firstToolSeparator,
-        this.newButton,
-        this.quickStartButton,
+        this.addPagesButton,
+        this.addNodeButton,
         this.openButton});
         this.mainToolStrip.Location = new System.Drawing.Point(0, 3);
         this.mainToolStrip.Name = Strings.DecodeString(-90801674);
         this.mainToolStrip.Size = new System.Drawing.Size(24, 109);
         this.mainToolStrip.TabIndex = 0;
         // 
-        // saveButton
+        // addListFilesButton
         // 
-        this.saveButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-        this.saveButton.Image = ((System.Drawing.Image)(resources.GetObject(Strings.DecodeString(-90801767))));
-        this.saveButton.ImageTransparentColor = System.Drawing.Color.White;
-        this.saveButton.Name = Strings.DecodeString(-90801754);
-        this.saveButton.Size = new System.Drawing.Size(22, 20);
-        this.saveButton.Text = Strings.DecodeString(-90802099);
-        this.saveButton.Click += new System.EventHandler(this.AddFilesToList);
+        this.addListFilesButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+        this.addListFilesButton.Image = ((System.Drawing.Image)(resources.GetObject(Strings.DecodeString(-90801767))));
+        this.addListFilesButton.ImageTransparentColor = System.Drawing.Color.White;
+        this.addListFilesButton.Name = Strings.DecodeString(-90801754);
+        this.addListFilesButton.Size = new System.Drawing.Size(22, 20);
+        this.addListFilesButton.Text = Strings.DecodeString(-90802099);
+        this.addListFilesButton.Click += new System.EventHandler(this.AddFilesToList);
         // 
         // firstToolSeparator
         // 
         this.firstToolSeparator.Name = Strings.DecodeString(-90802069);
         this.firstToolSeparator.Size = new System.Drawing.Size(22, 6);
         // 
-        // newButton
+        // addPagesButton
         // 
-        this.newButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-        this.newButton.Image = ((System.Drawing.Image)(resources.GetObject(Strings.DecodeString(-90802059))));
-        this.newButton.ImageTransparentColor = System.Drawing.Color.Magenta;
-        this.newButton.Name = Strings.DecodeString(-90802150);
-        this.newButton.Size = new System.Drawing.Size(22, 20);
-        this.newButton.Text = Strings.DecodeString(-90802135);
-        this.newButton.Click += new System.EventHandler(this.AddFilesFromDialog);
+        this.addPagesButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+        this.addPagesButton.Image = ((System.Drawing.Image)(resources.GetObject(Strings.DecodeString(-90802059))));
+        this.addPagesButton.ImageTransparentColor = System.Drawing.Color.Magenta;
+        this.addPagesButton.Name = Strings.DecodeString(-90802150);
+        this.addPagesButton.Size = new System.Drawing.Size(22, 20);
+        this.addPagesButton.Text = Strings.DecodeString(-90802135);
+        this.addPagesButton.Click += new System.EventHandler(this.AddFilesFromDialog);
         // 
-        // quickStartButton
+        // addNodeButton
         // 
-        this.quickStartButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-        this.quickStartButton.Image = ((System.Drawing.Image)(resources.GetObject(Strings.DecodeString(-90801970))));
-        this.quickStartButton.ImageTransparentColor = System.Drawing.Color.Magenta;
-        this.quickStartButton.Name = Strings.DecodeString(-90801961);
-        this.quickStartButton.Size = new System.Drawing.Size(22, 20);
-        this.quickStartButton.Text = Strings.DecodeString(-90810413);
-        this.quickStartButton.Click += new System.EventHandler(this.AddNewNode);
+        this.addNodeButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+        this.addNodeButton.Image = ((System.Drawing.Image)(resources.GetObject(Strings.DecodeString(-90801970))));
+        this.addNodeButton.ImageTransparentColor = System.Drawing.Color.Magenta;
+        this.addNodeButton.Name = Strings.DecodeString(-90801961);
+        this.addNodeButton.Size = new System.Drawing.Size(22, 20);
+        this.addNodeButton.Text = Strings.DecodeString(-90810413);
+        this.addNodeButton.Click += new System.EventHandler(this.AddNewNode);
         // 
         // openButton
         // 
@@ -1666,91 +1666,91 @@ public sealed partial class MainForm2: Form
         // fileMenu
         // 
         this.fileMenu.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-        this.aboutMenuItem,
-        this.settingsMenuItem,
-        this.filterMenuItem,
+        this.newProjectMenuItem,
+        this.openProjectMenuItem,
+        this.saveMenuItem,
         this.debugSeparatorTwo,
-        this.debugStartMenuItem,
+        this.recentMenu,
         this.contextSeparatorTwo,
-        this.editMenu});
+        this.exitMenuItem});
         this.fileMenu.Name = Strings.DecodeString(-90802368);
         this.fileMenu.Size = new System.Drawing.Size(37, 20);
         this.fileMenu.Text = Strings.DecodeString(-90802324);
         // 
-        // aboutMenuItem
+        // newProjectMenuItem
         // 
-        this.aboutMenuItem.Image = ((System.Drawing.Image)(resources.GetObject(Strings.DecodeString(-90802312))));
-        this.aboutMenuItem.Name = Strings.DecodeString(-90802413);
-        this.aboutMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.N | System.Windows.Forms.Keys.Control)));
-        this.aboutMenuItem.Size = new System.Drawing.Size(221, 22);
-        this.aboutMenuItem.Text = Strings.DecodeString(-90802232);
-        this.aboutMenuItem.Click += new System.EventHandler(this.NewProjectFromMenu);
+        this.newProjectMenuItem.Image = ((System.Drawing.Image)(resources.GetObject(Strings.DecodeString(-90802312))));
+        this.newProjectMenuItem.Name = Strings.DecodeString(-90802413);
+        this.newProjectMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.N | System.Windows.Forms.Keys.Control)));
+        this.newProjectMenuItem.Size = new System.Drawing.Size(221, 22);
+        this.newProjectMenuItem.Text = Strings.DecodeString(-90802232);
+        this.newProjectMenuItem.Click += new System.EventHandler(this.NewProjectFromMenu);
         // 
-        // settingsMenuItem
+        // openProjectMenuItem
         // 
-        this.settingsMenuItem.Image = ((System.Drawing.Image)(resources.GetObject(Strings.DecodeString(-90802222))));
-        this.settingsMenuItem.Name = Strings.DecodeString(-90802293);
-        this.settingsMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.O | System.Windows.Forms.Keys.Control)));
-        this.settingsMenuItem.Size = new System.Drawing.Size(221, 22);
-        this.settingsMenuItem.Text = Strings.DecodeString(-90802258);
-        this.settingsMenuItem.Click += new System.EventHandler(this.OpenProjectFromMenu);
+        this.openProjectMenuItem.Image = ((System.Drawing.Image)(resources.GetObject(Strings.DecodeString(-90802222))));
+        this.openProjectMenuItem.Name = Strings.DecodeString(-90802293);
+        this.openProjectMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.O | System.Windows.Forms.Keys.Control)));
+        this.openProjectMenuItem.Size = new System.Drawing.Size(221, 22);
+        this.openProjectMenuItem.Text = Strings.DecodeString(-90802258);
+        this.openProjectMenuItem.Click += new System.EventHandler(this.OpenProjectFromMenu);
         // 
-        // filterMenuItem
+        // saveMenuItem
         // 
-        this.filterMenuItem.Image = ((System.Drawing.Image)(resources.GetObject(Strings.DecodeString(-90802251))));
-        this.filterMenuItem.Name = Strings.DecodeString(-90802578);
-        this.filterMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.S | System.Windows.Forms.Keys.Control)));
-        this.filterMenuItem.Size = new System.Drawing.Size(221, 22);
-        this.filterMenuItem.Text = Strings.DecodeString(-90802687);
-        this.filterMenuItem.Click += new System.EventHandler(this.SaveFromMenu);
+        this.saveMenuItem.Image = ((System.Drawing.Image)(resources.GetObject(Strings.DecodeString(-90802251))));
+        this.saveMenuItem.Name = Strings.DecodeString(-90802578);
+        this.saveMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.S | System.Windows.Forms.Keys.Control)));
+        this.saveMenuItem.Size = new System.Drawing.Size(221, 22);
+        this.saveMenuItem.Text = Strings.DecodeString(-90802687);
+        this.saveMenuItem.Click += new System.EventHandler(this.SaveFromMenu);
         // 
         // debugSeparatorTwo
         // 
         this.debugSeparatorTwo.Name = Strings.DecodeString(-90802667);
         this.debugSeparatorTwo.Size = new System.Drawing.Size(218, 6);
         // 
-        // debugStartMenuItem
+        // recentMenu
         // 
-        this.debugStartMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+        this.recentMenu.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
         this.debugSeparatorOne,
-        this.processMenuItem,
-        this.debugStopMenuItem});
-        this.debugStartMenuItem.Name = Strings.DecodeString(-90802640);
-        this.debugStartMenuItem.Size = new System.Drawing.Size(221, 22);
-        this.debugStartMenuItem.Text = Strings.DecodeString(-90802474);
-        this.debugStartMenuItem.DropDownOpening += new System.EventHandler(this.RefreshRecentMenu);
+        this.dropMissingRecentMenuItem,
+        this.clearRecentMenuItem});
+        this.recentMenu.Name = Strings.DecodeString(-90802640);
+        this.recentMenu.Size = new System.Drawing.Size(221, 22);
+        this.recentMenu.Text = Strings.DecodeString(-90802474);
+        this.recentMenu.DropDownOpening += new System.EventHandler(this.RefreshRecentMenu);
         // 
         // debugSeparatorOne
         // 
         this.debugSeparatorOne.Name = Strings.DecodeString(-90802435);
         this.debugSeparatorOne.Size = new System.Drawing.Size(203, 6);
         // 
-        // processMenuItem
+        // dropMissingRecentMenuItem
         // 
-        this.processMenuItem.Name = Strings.DecodeString(-90802536);
-        this.processMenuItem.Size = new System.Drawing.Size(206, 22);
-        this.processMenuItem.Text = Strings.DecodeString(-90802499);
-        this.processMenuItem.Click += new System.EventHandler(this.DropMissingRecentFiles);
+        this.dropMissingRecentMenuItem.Name = Strings.DecodeString(-90802536);
+        this.dropMissingRecentMenuItem.Size = new System.Drawing.Size(206, 22);
+        this.dropMissingRecentMenuItem.Text = Strings.DecodeString(-90802499);
+        this.dropMissingRecentMenuItem.Click += new System.EventHandler(this.DropMissingRecentFiles);
         // 
-        // debugStopMenuItem
+        // clearRecentMenuItem
         // 
-        this.debugStopMenuItem.Image = ((System.Drawing.Image)(resources.GetObject(Strings.DecodeString(-90802853))));
-        this.debugStopMenuItem.Name = Strings.DecodeString(-90802827);
-        this.debugStopMenuItem.Size = new System.Drawing.Size(206, 22);
-        this.debugStopMenuItem.Text = Strings.DecodeString(-90802903);
-        this.debugStopMenuItem.Click += new System.EventHandler(this.ConfirmClearRecentFiles);
+        this.clearRecentMenuItem.Image = ((System.Drawing.Image)(resources.GetObject(Strings.DecodeString(-90802853))));
+        this.clearRecentMenuItem.Name = Strings.DecodeString(-90802827);
+        this.clearRecentMenuItem.Size = new System.Drawing.Size(206, 22);
+        this.clearRecentMenuItem.Text = Strings.DecodeString(-90802903);
+        this.clearRecentMenuItem.Click += new System.EventHandler(this.ConfirmClearRecentFiles);
         // 
         // contextSeparatorTwo
         // 
         this.contextSeparatorTwo.Name = Strings.DecodeString(-90802891);
         this.contextSeparatorTwo.Size = new System.Drawing.Size(218, 6);
         // 
-        // editMenu
+        // exitMenuItem
         // 
-        this.editMenu.Name = Strings.DecodeString(-90802721);
-        this.editMenu.Size = new System.Drawing.Size(221, 22);
-        this.editMenu.Text = Strings.DecodeString(-90802693);
-        this.editMenu.Click += new System.EventHandler(this.ExitApplication);
+        this.exitMenuItem.Name = Strings.DecodeString(-90802721);
+        this.exitMenuItem.Size = new System.Drawing.Size(221, 22);
+        this.exitMenuItem.Text = Strings.DecodeString(-90802693);
+        this.exitMenuItem.Click += new System.EventHandler(this.ExitApplication);
         // 
         // viewMenu
         // 
@@ -1758,10 +1758,10 @@ public sealed partial class MainForm2: Form
         this.browserResetZoomMenuItem,
         this.browserHomeMenuItem,
         this.browserSeparatorTwo,
-        this.browserUndoMenuItem,
-        this.windowMenu,
+        this.contentsPanelMenuItem,
+        this.indexPanelMenuItem,
         this.browserSeparatorOne,
-        this.exportMenuItem});
+        this.logWindowMenuItem});
         this.viewMenu.Name = Strings.DecodeString(-90802697);
         this.viewMenu.Size = new System.Drawing.Size(44, 20);
         this.viewMenu.Text = Strings.DecodeString(-90802797);
@@ -1848,247 +1848,247 @@ public sealed partial class MainForm2: Form
         this.browserSeparatorTwo.Name = Strings.DecodeString(-90803316);
         this.browserSeparatorTwo.Size = new System.Drawing.Size(199, 6);
         // 
-        // browserUndoMenuItem
+        // contentsPanelMenuItem
         // 
-        this.browserUndoMenuItem.Checked = true;
-        this.browserUndoMenuItem.CheckOnClick = true;
-        this.browserUndoMenuItem.CheckState = System.Windows.Forms.CheckState.Checked;
-        this.browserUndoMenuItem.Name = Strings.DecodeString(-90803305);
-        this.browserUndoMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((((System.Windows.Forms.Keys.LButton | System.Windows.Forms.Keys.ShiftKey) 
+        this.contentsPanelMenuItem.Checked = true;
+        this.contentsPanelMenuItem.CheckOnClick = true;
+        this.contentsPanelMenuItem.CheckState = System.Windows.Forms.CheckState.Checked;
+        this.contentsPanelMenuItem.Name = Strings.DecodeString(-90803305);
+        this.contentsPanelMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((((System.Windows.Forms.Keys.LButton | System.Windows.Forms.Keys.ShiftKey) 
         | System.Windows.Forms.Keys.Space) 
         | System.Windows.Forms.Keys.Alt)));
-        this.browserUndoMenuItem.Size = new System.Drawing.Size(202, 22);
-        this.browserUndoMenuItem.Text = Strings.DecodeString(-90803640);
-        this.browserUndoMenuItem.Click += new System.EventHandler(this.ShowContentsPanelFromCheck);
+        this.contentsPanelMenuItem.Size = new System.Drawing.Size(202, 22);
+        this.contentsPanelMenuItem.Text = Strings.DecodeString(-90803640);
+        this.contentsPanelMenuItem.Click += new System.EventHandler(this.ShowContentsPanelFromCheck);
         // 
-        // windowMenu
+        // indexPanelMenuItem
         // 
-        this.windowMenu.Checked = true;
-        this.windowMenu.CheckOnClick = true;
-        this.windowMenu.CheckState = System.Windows.Forms.CheckState.Checked;
-        this.windowMenu.Name = Strings.DecodeString(-90803622);
-        this.windowMenu.ShortcutKeys = ((System.Windows.Forms.Keys)((((System.Windows.Forms.Keys.RButton | System.Windows.Forms.Keys.ShiftKey) 
+        this.indexPanelMenuItem.Checked = true;
+        this.indexPanelMenuItem.CheckOnClick = true;
+        this.indexPanelMenuItem.CheckState = System.Windows.Forms.CheckState.Checked;
+        this.indexPanelMenuItem.Name = Strings.DecodeString(-90803622);
+        this.indexPanelMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((((System.Windows.Forms.Keys.RButton | System.Windows.Forms.Keys.ShiftKey) 
         | System.Windows.Forms.Keys.Space) 
         | System.Windows.Forms.Keys.Alt)));
-        this.windowMenu.Size = new System.Drawing.Size(202, 22);
-        this.windowMenu.Text = Strings.DecodeString(-90803587);
-        this.windowMenu.Click += new System.EventHandler(this.ShowIndexPanelFromCheck);
+        this.indexPanelMenuItem.Size = new System.Drawing.Size(202, 22);
+        this.indexPanelMenuItem.Text = Strings.DecodeString(-90803587);
+        this.indexPanelMenuItem.Click += new System.EventHandler(this.ShowIndexPanelFromCheck);
         // 
         // browserSeparatorOne
         // 
         this.browserSeparatorOne.Name = Strings.DecodeString(-90803711);
         this.browserSeparatorOne.Size = new System.Drawing.Size(199, 6);
         // 
-        // exportMenuItem
+        // logWindowMenuItem
         // 
-        this.exportMenuItem.CheckOnClick = true;
-        this.exportMenuItem.Image = ((System.Drawing.Image)(resources.GetObject(Strings.DecodeString(-90803669))));
-        this.exportMenuItem.ImageTransparentColor = System.Drawing.Color.Fuchsia;
-        this.exportMenuItem.Name = Strings.DecodeString(-90803513);
-        this.exportMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.C | System.Windows.Forms.Keys.Alt)));
-        this.exportMenuItem.Size = new System.Drawing.Size(202, 22);
-        this.exportMenuItem.Text = Strings.DecodeString(-90803459);
-        this.exportMenuItem.Click += new System.EventHandler(this.ToggleLogWindow);
+        this.logWindowMenuItem.CheckOnClick = true;
+        this.logWindowMenuItem.Image = ((System.Drawing.Image)(resources.GetObject(Strings.DecodeString(-90803669))));
+        this.logWindowMenuItem.ImageTransparentColor = System.Drawing.Color.Fuchsia;
+        this.logWindowMenuItem.Name = Strings.DecodeString(-90803513);
+        this.logWindowMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.C | System.Windows.Forms.Keys.Alt)));
+        this.logWindowMenuItem.Size = new System.Drawing.Size(202, 22);
+        this.logWindowMenuItem.Text = Strings.DecodeString(-90803459);
+        this.logWindowMenuItem.Click += new System.EventHandler(this.ToggleLogWindow);
         // 
         // historyBackMenuItem
         // 
         this.historyBackMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-        this.historyForwardMenuItem,
-        this.bookmarksMenuItem});
+        this.compileMenuItem,
+        this.openChmMenuItem});
         this.historyBackMenuItem.Name = Strings.DecodeString(-90803580);
         this.historyBackMenuItem.Size = new System.Drawing.Size(59, 20);
         this.historyBackMenuItem.Text = Strings.DecodeString(-90803549);
         // 
-        // historyForwardMenuItem
+        // compileMenuItem
         // 
-        this.historyForwardMenuItem.Image = ((System.Drawing.Image)(resources.GetObject(Strings.DecodeString(-90803534))));
-        this.historyForwardMenuItem.ImageTransparentColor = System.Drawing.Color.Fuchsia;
-        this.historyForwardMenuItem.Name = Strings.DecodeString(-90803860);
-        this.historyForwardMenuItem.ShortcutKeys = System.Windows.Forms.Keys.F7;
-        this.historyForwardMenuItem.Size = new System.Drawing.Size(172, 22);
-        this.historyForwardMenuItem.Text = Strings.DecodeString(-90803968);
-        this.historyForwardMenuItem.Click += new System.EventHandler(this.CompileFromMenu);
+        this.compileMenuItem.Image = ((System.Drawing.Image)(resources.GetObject(Strings.DecodeString(-90803534))));
+        this.compileMenuItem.ImageTransparentColor = System.Drawing.Color.Fuchsia;
+        this.compileMenuItem.Name = Strings.DecodeString(-90803860);
+        this.compileMenuItem.ShortcutKeys = System.Windows.Forms.Keys.F7;
+        this.compileMenuItem.Size = new System.Drawing.Size(172, 22);
+        this.compileMenuItem.Text = Strings.DecodeString(-90803968);
+        this.compileMenuItem.Click += new System.EventHandler(this.CompileFromMenu);
         // 
-        // bookmarksMenuItem
+        // openChmMenuItem
         // 
-        this.bookmarksMenuItem.Image = ((System.Drawing.Image)(resources.GetObject(Strings.DecodeString(-90803946))));
-        this.bookmarksMenuItem.ImageTransparentColor = System.Drawing.Color.Fuchsia;
-        this.bookmarksMenuItem.Name = Strings.DecodeString(-90803761);
-        this.bookmarksMenuItem.ShortcutKeys = System.Windows.Forms.Keys.F5;
-        this.bookmarksMenuItem.Size = new System.Drawing.Size(172, 22);
-        this.bookmarksMenuItem.Text = Strings.DecodeString(-90803742);
-        this.bookmarksMenuItem.Click += new System.EventHandler(this.OpenCompiledFileFromMenu);
+        this.openChmMenuItem.Image = ((System.Drawing.Image)(resources.GetObject(Strings.DecodeString(-90803946))));
+        this.openChmMenuItem.ImageTransparentColor = System.Drawing.Color.Fuchsia;
+        this.openChmMenuItem.Name = Strings.DecodeString(-90803761);
+        this.openChmMenuItem.ShortcutKeys = System.Windows.Forms.Keys.F5;
+        this.openChmMenuItem.Size = new System.Drawing.Size(172, 22);
+        this.openChmMenuItem.Text = Strings.DecodeString(-90803742);
+        this.openChmMenuItem.Click += new System.EventHandler(this.OpenCompiledFileFromMenu);
         // 
         // addBookmarkMenuItem
         // 
         this.addBookmarkMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-        this.removeBookmarkMenuItem,
-        this.browserCutMenuItem,
-        this.processKillMenuItem});
+        this.runFolderProcessMenuItem,
+        this.cleanFolderIndexMenuItem,
+        this.addFolderMenuItem});
         this.addBookmarkMenuItem.Name = Strings.DecodeString(-90803721);
         this.addBookmarkMenuItem.Size = new System.Drawing.Size(48, 20);
         this.addBookmarkMenuItem.Text = Strings.DecodeString(-90803820);
         // 
-        // removeBookmarkMenuItem
+        // runFolderProcessMenuItem
         // 
-        this.removeBookmarkMenuItem.Name = Strings.DecodeString(-90803807);
-        this.removeBookmarkMenuItem.Size = new System.Drawing.Size(244, 22);
-        this.removeBookmarkMenuItem.Text = Strings.DecodeString(-90804155);
-        this.removeBookmarkMenuItem.Click += new System.EventHandler(this.RunFolderProcess);
+        this.runFolderProcessMenuItem.Name = Strings.DecodeString(-90803807);
+        this.runFolderProcessMenuItem.Size = new System.Drawing.Size(244, 22);
+        this.runFolderProcessMenuItem.Text = Strings.DecodeString(-90804155);
+        this.runFolderProcessMenuItem.Click += new System.EventHandler(this.RunFolderProcess);
         // 
-        // browserCutMenuItem
+        // cleanFolderIndexMenuItem
         // 
-        this.browserCutMenuItem.Image = ((System.Drawing.Image)(resources.GetObject(Strings.DecodeString(-90804115))));
-        this.browserCutMenuItem.Name = Strings.DecodeString(-90804206);
-        this.browserCutMenuItem.Size = new System.Drawing.Size(244, 22);
-        this.browserCutMenuItem.Text = Strings.DecodeString(-90804031);
-        this.browserCutMenuItem.Click += new System.EventHandler(this.CleanIndexFilesOfFolder);
+        this.cleanFolderIndexMenuItem.Image = ((System.Drawing.Image)(resources.GetObject(Strings.DecodeString(-90804115))));
+        this.cleanFolderIndexMenuItem.Name = Strings.DecodeString(-90804206);
+        this.cleanFolderIndexMenuItem.Size = new System.Drawing.Size(244, 22);
+        this.cleanFolderIndexMenuItem.Text = Strings.DecodeString(-90804031);
+        this.cleanFolderIndexMenuItem.Click += new System.EventHandler(this.CleanIndexFilesOfFolder);
         // 
-        // processKillMenuItem
+        // addFolderMenuItem
         // 
-        this.processKillMenuItem.Name = Strings.DecodeString(-90803990);
-        this.processKillMenuItem.Size = new System.Drawing.Size(244, 22);
-        this.processKillMenuItem.Text = Strings.DecodeString(-90804072);
-        this.processKillMenuItem.Click += new System.EventHandler(this.AddFilesFromFolder);
+        this.addFolderMenuItem.Name = Strings.DecodeString(-90803990);
+        this.addFolderMenuItem.Size = new System.Drawing.Size(244, 22);
+        this.addFolderMenuItem.Text = Strings.DecodeString(-90804072);
+        this.addFolderMenuItem.Click += new System.EventHandler(this.AddFilesFromFolder);
         // 
         // toolsMenu
         // 
         this.toolsMenu.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-        this.moveUpMenuItem,
-        this.printMenuItem,
-        this.processSuspendMenuItem,
-        this.importMenuItem,
-        this.helpMenu});
+        this.consoleToolMenuItem,
+        this.consoleToolCommandMenuItem,
+        this.documentationMenuItem,
+        this.helpUrlMenuItem,
+        this.aboutMenuItem});
         this.toolsMenu.Name = Strings.DecodeString(-90804033);
         this.toolsMenu.Size = new System.Drawing.Size(44, 20);
         this.toolsMenu.Text = Strings.DecodeString(-90804389);
         // 
-        // moveUpMenuItem
+        // consoleToolMenuItem
         // 
-        this.moveUpMenuItem.Image = ((System.Drawing.Image)(resources.GetObject(Strings.DecodeString(-90804393))));
-        this.moveUpMenuItem.Name = Strings.DecodeString(-90804470);
-        this.moveUpMenuItem.ShortcutKeys = System.Windows.Forms.Keys.F1;
-        this.moveUpMenuItem.Size = new System.Drawing.Size(189, 22);
-        this.moveUpMenuItem.Text = Strings.DecodeString(-90804389);
-        this.moveUpMenuItem.Click += new System.EventHandler(this.StartConsoleToolFromMenu);
+        this.consoleToolMenuItem.Image = ((System.Drawing.Image)(resources.GetObject(Strings.DecodeString(-90804393))));
+        this.consoleToolMenuItem.Name = Strings.DecodeString(-90804470);
+        this.consoleToolMenuItem.ShortcutKeys = System.Windows.Forms.Keys.F1;
+        this.consoleToolMenuItem.Size = new System.Drawing.Size(189, 22);
+        this.consoleToolMenuItem.Text = Strings.DecodeString(-90804389);
+        this.consoleToolMenuItem.Click += new System.EventHandler(this.StartConsoleToolFromMenu);
         // 
-        // printMenuItem
+        // consoleToolCommandMenuItem
         // 
-        this.printMenuItem.Name = Strings.DecodeString(-90804457);
-        this.printMenuItem.Size = new System.Drawing.Size(189, 22);
-        this.printMenuItem.Text = Strings.DecodeString(-90804426);
-        this.printMenuItem.Click += new System.EventHandler(this.RunConsoleToolCommand);
+        this.consoleToolCommandMenuItem.Name = Strings.DecodeString(-90804457);
+        this.consoleToolCommandMenuItem.Size = new System.Drawing.Size(189, 22);
+        this.consoleToolCommandMenuItem.Text = Strings.DecodeString(-90804426);
+        this.consoleToolCommandMenuItem.Click += new System.EventHandler(this.RunConsoleToolCommand);
         // 
-        // processSuspendMenuItem
+        // documentationMenuItem
         // 
-        this.processSuspendMenuItem.Name = Strings.DecodeString(-90804283);
-        this.processSuspendMenuItem.Size = new System.Drawing.Size(189, 22);
-        this.processSuspendMenuItem.Text = Strings.DecodeString(-90804226);
-        this.processSuspendMenuItem.Click += new System.EventHandler(this.LaunchDocumentation);
+        this.documentationMenuItem.Name = Strings.DecodeString(-90804283);
+        this.documentationMenuItem.Size = new System.Drawing.Size(189, 22);
+        this.documentationMenuItem.Text = Strings.DecodeString(-90804226);
+        this.documentationMenuItem.Click += new System.EventHandler(this.LaunchDocumentation);
         // 
-        // importMenuItem
+        // helpUrlMenuItem
         // 
-        this.importMenuItem.Image = ((System.Drawing.Image)(resources.GetObject(Strings.DecodeString(-90804326))));
-        this.importMenuItem.ImageTransparentColor = System.Drawing.Color.Black;
-        this.importMenuItem.Name = Strings.DecodeString(-90804304);
-        this.importMenuItem.Size = new System.Drawing.Size(189, 22);
-        this.importMenuItem.Text = Strings.DecodeString(-90804656);
-        this.importMenuItem.Click += new System.EventHandler(this.OpenHelpUrl);
+        this.helpUrlMenuItem.Image = ((System.Drawing.Image)(resources.GetObject(Strings.DecodeString(-90804326))));
+        this.helpUrlMenuItem.ImageTransparentColor = System.Drawing.Color.Black;
+        this.helpUrlMenuItem.Name = Strings.DecodeString(-90804304);
+        this.helpUrlMenuItem.Size = new System.Drawing.Size(189, 22);
+        this.helpUrlMenuItem.Text = Strings.DecodeString(-90804656);
+        this.helpUrlMenuItem.Click += new System.EventHandler(this.OpenHelpUrl);
         // 
-        // helpMenu
+        // aboutMenuItem
         // 
-        this.helpMenu.Image = ((System.Drawing.Image)(resources.GetObject(Strings.DecodeString(-90804633))));
-        this.helpMenu.ImageTransparentColor = System.Drawing.Color.Fuchsia;
-        this.helpMenu.Name = Strings.DecodeString(-90804710);
-        this.helpMenu.Size = new System.Drawing.Size(189, 22);
-        this.helpMenu.Text = Strings.DecodeString(-90804697);
-        this.helpMenu.Click += new System.EventHandler(this.ShowAboutWindow);
+        this.aboutMenuItem.Image = ((System.Drawing.Image)(resources.GetObject(Strings.DecodeString(-90804633))));
+        this.aboutMenuItem.ImageTransparentColor = System.Drawing.Color.Fuchsia;
+        this.aboutMenuItem.Name = Strings.DecodeString(-90804710);
+        this.aboutMenuItem.Size = new System.Drawing.Size(189, 22);
+        this.aboutMenuItem.Text = Strings.DecodeString(-90804697);
+        this.aboutMenuItem.Click += new System.EventHandler(this.ShowAboutWindow);
         // 
-        // browserToolStrip
+        // projectToolStrip
         // 
-        this.browserToolStrip.Dock = System.Windows.Forms.DockStyle.None;
-        this.browserToolStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-        this.refreshButton,
-        this.browserBackButton,
-        this.browserForwardButton,
+        this.projectToolStrip.Dock = System.Windows.Forms.DockStyle.None;
+        this.projectToolStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+        this.newProjectButton,
+        this.openProjectButton,
+        this.saveProjectButton,
         this.secondToolSeparator,
-        this.stopButton,
-        this.logButton,
-        this.exportButton,
+        this.compileButton,
+        this.consoleToolButton,
+        this.openChmButton,
         this.thirdToolSeparator,
         this.toolStripZoomLabel,
         this.toolStripZoomCombo});
-        this.browserToolStrip.Location = new System.Drawing.Point(0, 24);
-        this.browserToolStrip.Name = Strings.DecodeString(-90804684);
-        this.browserToolStrip.Size = new System.Drawing.Size(661, 25);
-        this.browserToolStrip.Stretch = true;
-        this.browserToolStrip.TabIndex = 0;
+        this.projectToolStrip.Location = new System.Drawing.Point(0, 24);
+        this.projectToolStrip.Name = Strings.DecodeString(-90804684);
+        this.projectToolStrip.Size = new System.Drawing.Size(661, 25);
+        this.projectToolStrip.Stretch = true;
+        this.projectToolStrip.TabIndex = 0;
         // 
-        // refreshButton
+        // newProjectButton
         // 
-        this.refreshButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-        this.refreshButton.Image = ((System.Drawing.Image)(resources.GetObject(Strings.DecodeString(-90804520))));
-        this.refreshButton.ImageTransparentColor = System.Drawing.Color.Magenta;
-        this.refreshButton.Name = Strings.DecodeString(-90804504);
-        this.refreshButton.Size = new System.Drawing.Size(23, 22);
-        this.refreshButton.Text = Strings.DecodeString(-90804510);
-        this.refreshButton.Click += new System.EventHandler(this.NewProject);
+        this.newProjectButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+        this.newProjectButton.Image = ((System.Drawing.Image)(resources.GetObject(Strings.DecodeString(-90804520))));
+        this.newProjectButton.ImageTransparentColor = System.Drawing.Color.Magenta;
+        this.newProjectButton.Name = Strings.DecodeString(-90804504);
+        this.newProjectButton.Size = new System.Drawing.Size(23, 22);
+        this.newProjectButton.Text = Strings.DecodeString(-90804510);
+        this.newProjectButton.Click += new System.EventHandler(this.NewProject);
         // 
-        // browserBackButton
+        // openProjectButton
         // 
-        this.browserBackButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-        this.browserBackButton.Image = ((System.Drawing.Image)(resources.GetObject(Strings.DecodeString(-90804492))));
-        this.browserBackButton.ImageTransparentColor = System.Drawing.Color.Magenta;
-        this.browserBackButton.Name = Strings.DecodeString(-90804603);
-        this.browserBackButton.Size = new System.Drawing.Size(23, 22);
-        this.browserBackButton.Text = Strings.DecodeString(-90804592);
-        this.browserBackButton.Click += new System.EventHandler(this.OpenProject);
+        this.openProjectButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+        this.openProjectButton.Image = ((System.Drawing.Image)(resources.GetObject(Strings.DecodeString(-90804492))));
+        this.openProjectButton.ImageTransparentColor = System.Drawing.Color.Magenta;
+        this.openProjectButton.Name = Strings.DecodeString(-90804603);
+        this.openProjectButton.Size = new System.Drawing.Size(23, 22);
+        this.openProjectButton.Text = Strings.DecodeString(-90804592);
+        this.openProjectButton.Click += new System.EventHandler(this.OpenProject);
         // 
-        // browserForwardButton
+        // saveProjectButton
         // 
-        this.browserForwardButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-        this.browserForwardButton.Image = ((System.Drawing.Image)(resources.GetObject(Strings.DecodeString(-90804573))));
-        this.browserForwardButton.ImageTransparentColor = System.Drawing.Color.Magenta;
-        this.browserForwardButton.Name = Strings.DecodeString(-90804556);
-        this.browserForwardButton.Size = new System.Drawing.Size(23, 22);
-        this.browserForwardButton.Text = Strings.DecodeString(-90804913);
-        this.browserForwardButton.Click += new System.EventHandler(this.HandleSave);
+        this.saveProjectButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+        this.saveProjectButton.Image = ((System.Drawing.Image)(resources.GetObject(Strings.DecodeString(-90804573))));
+        this.saveProjectButton.ImageTransparentColor = System.Drawing.Color.Magenta;
+        this.saveProjectButton.Name = Strings.DecodeString(-90804556);
+        this.saveProjectButton.Size = new System.Drawing.Size(23, 22);
+        this.saveProjectButton.Text = Strings.DecodeString(-90804913);
+        this.saveProjectButton.Click += new System.EventHandler(this.HandleSave);
         // 
         // secondToolSeparator
         // 
         this.secondToolSeparator.Name = Strings.DecodeString(-90804910);
         this.secondToolSeparator.Size = new System.Drawing.Size(6, 25);
         // 
-        // stopButton
+        // compileButton
         // 
-        this.stopButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-        this.stopButton.Image = ((System.Drawing.Image)(resources.GetObject(Strings.DecodeString(-90804868))));
-        this.stopButton.ImageTransparentColor = System.Drawing.Color.Magenta;
-        this.stopButton.Name = Strings.DecodeString(-90804978);
-        this.stopButton.Size = new System.Drawing.Size(23, 22);
-        this.stopButton.Text = Strings.DecodeString(-90804966);
-        this.stopButton.Click += new System.EventHandler(this.CompileProject);
+        this.compileButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+        this.compileButton.Image = ((System.Drawing.Image)(resources.GetObject(Strings.DecodeString(-90804868))));
+        this.compileButton.ImageTransparentColor = System.Drawing.Color.Magenta;
+        this.compileButton.Name = Strings.DecodeString(-90804978);
+        this.compileButton.Size = new System.Drawing.Size(23, 22);
+        this.compileButton.Text = Strings.DecodeString(-90804966);
+        this.compileButton.Click += new System.EventHandler(this.CompileProject);
         // 
-        // logButton
+        // consoleToolButton
         // 
-        this.logButton.Alignment = System.Windows.Forms.ToolStripItemAlignment.Right;
-        this.logButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-        this.logButton.Image = ((System.Drawing.Image)(resources.GetObject(Strings.DecodeString(-90804945))));
-        this.logButton.ImageTransparentColor = System.Drawing.Color.Magenta;
-        this.logButton.Name = Strings.DecodeString(-90804788);
-        this.logButton.Size = new System.Drawing.Size(23, 22);
-        this.logButton.Text = Strings.DecodeString(-90804781);
-        this.logButton.Click += new System.EventHandler(this.StartConsoleTool);
+        this.consoleToolButton.Alignment = System.Windows.Forms.ToolStripItemAlignment.Right;
+        this.consoleToolButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+        this.consoleToolButton.Image = ((System.Drawing.Image)(resources.GetObject(Strings.DecodeString(-90804945))));
+        this.consoleToolButton.ImageTransparentColor = System.Drawing.Color.Magenta;
+        this.consoleToolButton.Name = Strings.DecodeString(-90804788);
+        this.consoleToolButton.Size = new System.Drawing.Size(23, 22);
+        this.consoleToolButton.Text = Strings.DecodeString(-90804781);
+        this.consoleToolButton.Click += new System.EventHandler(this.StartConsoleTool);
         // 
-        // exportButton
+        // openChmButton
         // 
-        this.exportButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-        this.exportButton.Image = ((System.Drawing.Image)(resources.GetObject(Strings.DecodeString(-90804754))));
-        this.exportButton.ImageTransparentColor = System.Drawing.Color.Magenta;
-        this.exportButton.Name = Strings.DecodeString(-90804750);
-        this.exportButton.Size = new System.Drawing.Size(23, 22);
-        this.exportButton.Text = Strings.DecodeString(-90804864);
-        this.exportButton.Click += new System.EventHandler(this.OpenCompiledFile);
+        this.openChmButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+        this.openChmButton.Image = ((System.Drawing.Image)(resources.GetObject(Strings.DecodeString(-90804754))));
+        this.openChmButton.ImageTransparentColor = System.Drawing.Color.Magenta;
+        this.openChmButton.Name = Strings.DecodeString(-90804750);
+        this.openChmButton.Size = new System.Drawing.Size(23, 22);
+        this.openChmButton.Text = Strings.DecodeString(-90804864);
+        this.openChmButton.Click += new System.EventHandler(this.OpenCompiledFile);
         // 
         // thirdToolSeparator
         // 
@@ -2127,8 +2127,8 @@ public sealed partial class MainForm2: Form
         this.statusStrip.ResumeLayout(false);
         this.statusStrip.PerformLayout();
         this.entryContextMenu.ResumeLayout(false);
-        this.pageContextMenu.ResumeLayout(false);
-        this.browserContextMenu.ResumeLayout(false);
+        this.indexContextMenu.ResumeLayout(false);
+        this.fileListContextMenu.ResumeLayout(false);
         this.toolStripContainer.ContentPanel.ResumeLayout(false);
         this.toolStripContainer.LeftToolStripPanel.ResumeLayout(false);
         this.toolStripContainer.LeftToolStripPanel.PerformLayout();
@@ -2163,8 +2163,8 @@ public sealed partial class MainForm2: Form
         this.mainToolStrip.PerformLayout();
         this.mainMenu.ResumeLayout(false);
         this.mainMenu.PerformLayout();
-        this.browserToolStrip.ResumeLayout(false);
-        this.browserToolStrip.PerformLayout();
+        this.projectToolStrip.ResumeLayout(false);
+        this.projectToolStrip.PerformLayout();
         this.ResumeLayout(false);
         this.PerformLayout();
     }

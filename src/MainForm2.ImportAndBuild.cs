@@ -25,7 +25,7 @@ public sealed partial class MainForm2 : Form
                 // already known anywhere is scanned.
                 StringCollection sc = CollectCheckedPaths(true, true, true);
 
-                string basedir = Path.GetDirectoryName(InitialDirectory);
+                string basedir = Path.GetDirectoryName(ProjectFilePath);
                 // The capacity of 400 only avoids early rehashing. The map may grow past it.
                 Dictionary<string, StringCollection> linkmap = new Dictionary<string, StringCollection>(400);
                 var dict = HtmlLinkUtil.BuildTopicIndexWithMap(sc, basedir, ref linkmap);
@@ -110,7 +110,7 @@ public sealed partial class MainForm2 : Form
                         }
                         else
                         {
-                            string dir = System.IO.Path.GetDirectoryName(InitialDirectory);
+                            string dir = System.IO.Path.GetDirectoryName(ProjectFilePath);
                             foreach (string s in strc)
                             {
                                 string filepath = Path.Combine(dir, s);
@@ -168,7 +168,7 @@ public sealed partial class MainForm2 : Form
 
     /// <summary>
     /// Gathers distinct relative paths from the chosen sources, with anchors stripped from
-    /// file-list entries. Empty strings are dropped. The include-file name from IncludeNameText is
+    /// file-list entries. Empty strings are dropped. The include-file name from HomePageText is
     /// always appended if it is not already present. Tree nodes are walked by CollectNodeNames,
     /// which receives the same collection.
     /// </summary>
@@ -218,7 +218,7 @@ public sealed partial class MainForm2 : Form
         // duplicates, but tree-walk results are not deduplicated here.
         if (sc.Contains(string.Empty)) sc.Remove(string.Empty);
 
-        string trimmedfilename = IncludeNameText.Text;
+        string trimmedfilename = HomePageText.Text;
         if(!sc.Contains(trimmedfilename))
         {
             sc.Add(trimmedfilename);
@@ -240,7 +240,7 @@ public sealed partial class MainForm2 : Form
             OutlineTree.BeginUpdate();
 
             List<TreeNode> referringAVcastmembers = ProjectTree.GetSelectedNodes();
-            string castbasedir = Path.GetDirectoryName(InitialDirectory);
+            string castbasedir = Path.GetDirectoryName(ProjectFilePath);
 
             foreach (TreeNode potentialAVcastmember in referringAVcastmembers)
             {
@@ -360,7 +360,7 @@ public sealed partial class MainForm2 : Form
 
             List<TreeNode> referringAVcastmembers = ProjectTree.GetSelectedNodes();
 
-            string castbasedir = Path.GetDirectoryName(InitialDirectory);
+            string castbasedir = Path.GetDirectoryName(ProjectFilePath);
 
             foreach (TreeNode potentialAVcastmember in referringAVcastmembers)
             {
@@ -463,7 +463,7 @@ public sealed partial class MainForm2 : Form
 
             List<TreeNode> referringAVcastmembers = ProjectTree.GetSelectedNodes();
 
-            string castbasedir = Path.GetDirectoryName(InitialDirectory);
+            string castbasedir = Path.GetDirectoryName(ProjectFilePath);
 
             foreach (TreeNode referring in referringAVcastmembers)
             {
@@ -548,7 +548,7 @@ public sealed partial class MainForm2 : Form
 
             List<TreeNode> referringAVcastmembers = ProjectTree.GetSelectedNodes();
 
-            string castbasedir = Path.GetDirectoryName(InitialDirectory);
+            string castbasedir = Path.GetDirectoryName(ProjectFilePath);
 
             foreach (TreeNode referring in referringAVcastmembers)
             {
@@ -739,20 +739,20 @@ public sealed partial class MainForm2 : Form
         PopulateRecentFiles();
         // Switching AutoSize off and on forces the dropdown to re-measure after the recent-file
         // items change.
-        debugStartMenuItem.DropDown.AutoSize = false;
-        debugStartMenuItem.DropDown.AutoSize = true;
+        recentMenu.DropDown.AutoSize = false;
+        recentMenu.DropDown.AutoSize = true;
     }
 
     /// <summary>
     /// After a Yes, it saves first, then resets and reloads the same file. The path is copied
-    /// before ResetDocument because the reset may clear InitialDirectory.
+    /// before ResetDocument because the reset may clear ProjectFilePath.
     /// </summary>
     private void ConfirmAndReset(object sender, EventArgs e)
     {
         if (System.Windows.Forms.MessageBox.Show("M3filepath should end with" + "\"" + ".cst" + "\"" + "\"" + ", please also choose the metabase again in the Tools menu to include all new CTfiles and Castmembers, else scanning for these will throw an error. If you are alright, you can double check for this in the Filetypes tab after pressing" + "\"" + "Confirm" + "\"" + ".", "Usage notice", MessageBoxButtons.YesNo, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button2) == System.Windows.Forms.DialogResult.Yes)
         {
             SaveDocument(true);
-            string filenamebeforenew = InitialDirectory;
+            string filenamebeforenew = ProjectFilePath;
             ResetDocument();
             LoadTextFile(filenamebeforenew);
         }
@@ -822,9 +822,9 @@ public sealed partial class MainForm2 : Form
     private void AddFilesFromFolder(object sender, EventArgs e)
     {
         OptionsForm addf = new OptionsForm();
-        if (!String.IsNullOrEmpty(InitialDirectory))
+        if (!String.IsNullOrEmpty(ProjectFilePath))
         {
-            addf.initialPath = Path.GetDirectoryName(InitialDirectory);
+            addf.initialPath = Path.GetDirectoryName(ProjectFilePath);
         }
         if (addf.ShowDialog() == DialogResult.OK)
         {
@@ -934,7 +934,7 @@ public sealed partial class MainForm2 : Form
 
     private void LaunchDocumentation(object sender, EventArgs e)
     {
-        WindowStatePersistence.LaunchWithArguments(Strings.DecodeString(-90827716));
+        ConsoleTool.LaunchWithArguments(Strings.DecodeString(-90827716));
     }
 
     /// <summary>
@@ -1000,7 +1000,7 @@ public sealed partial class MainForm2 : Form
                         }
                         else
                         {
-                            string dir = Path.GetDirectoryName(InitialDirectory);
+                            string dir = Path.GetDirectoryName(ProjectFilePath);
                             foreach (string s in strc)
                             {
                                 string filepath = Path.Combine(dir, s);

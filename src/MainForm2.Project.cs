@@ -9,16 +9,16 @@ using System.Collections.Specialized;
 
 public sealed partial class MainForm2 : Form
 {
-    public string FilePath(){ return InitialDirectory; }
+    public string FilePath(){ return ProjectFilePath; }
     public void SetFilePath( string e )
     {
-    	InitialDirectory = e;
+    	ProjectFilePath = e;
     	UpdateControlStates();
     }
     /// <summary>
     /// A project without a path is never reported as modified.
     /// </summary>
-    private bool HasUnsavedChanges(){ if(  isDirty && InitialDirectory != string.Empty ) return true; return false; }
+    private bool HasUnsavedChanges(){ if(  isDirty && ProjectFilePath != string.Empty ) return true; return false; }
     private void SetDirty( bool e )
     {
         // Updates the title only when the state actually changes.
@@ -31,26 +31,26 @@ public sealed partial class MainForm2 : Form
     {
     	// Every control here depends on having a project path, and all are enabled or disabled
     	// together.
-    	bool state = ( InitialDirectory == string.Empty ) ? false : true ;
-    	browserForwardButton.Enabled = state;
-    	filterMenuItem.Enabled = state;
-    	newButton.Enabled = state;
-    	quickStartButton.Enabled = state;
+    	bool state = ( ProjectFilePath == string.Empty ) ? false : true ;
+    	saveProjectButton.Enabled = state;
+    	saveMenuItem.Enabled = state;
+    	addPagesButton.Enabled = state;
+    	addNodeButton.Enabled = state;
     	bookmarkListMenuItem.Enabled = state;
     	browserRedoMenuItem.Enabled = state;
     	processRefreshMenuItem.Enabled = state;
-    	saveButton.Enabled = state;
-    	processKillMenuItem.Enabled = state;
-    	stopButton.Enabled = state;
-    	exportButton.Enabled = state;
-    	historyForwardMenuItem.Enabled = state;
-    	bookmarksMenuItem.Enabled = state;
-    	processStartButton.Enabled = state;
+    	addListFilesButton.Enabled = state;
+    	addFolderMenuItem.Enabled = state;
+    	compileButton.Enabled = state;
+    	openChmButton.Enabled = state;
+    	compileMenuItem.Enabled = state;
+    	openChmMenuItem.Enabled = state;
+    	reloadProjectButton.Enabled = state;
     	UpdateTitle();
     }
     protected void UpdateTitle()
     {
-    	this.Text = @"CHM Creator " + this.ProductVersion.ToString() + (( InitialDirectory == string.Empty ) ? string.Empty : " - " + Path.GetFileName( InitialDirectory )) + ( InitialDirectory != string.Empty && isDirty ? @" (editado*)" : string.Empty );
+    	this.Text = @"CHM Creator " + this.ProductVersion.ToString() + (( ProjectFilePath == string.Empty ) ? string.Empty : " - " + Path.GetFileName( ProjectFilePath )) + ( ProjectFilePath != string.Empty && isDirty ? @" (editado*)" : string.Empty );
     }
     private void HandleFormLoad( object sender, EventArgs e )
     {
@@ -67,7 +67,7 @@ public sealed partial class MainForm2 : Form
         OutlineTree.RootText = "[Índice]";
 
         // Preparo el foco y control de cambios
-        ParamText.Text = "Tahoma";
+        FontText.Text = "Tahoma";
         PresetCombo.SelectedIndex = 23;
         LevelCombo.SelectedIndex = 0;
         LanguageCombo.SelectedIndex = 0;
@@ -88,9 +88,9 @@ public sealed partial class MainForm2 : Form
     	toolStripZoomCombo.SelectedIndex = 0;
 
     	// instanciación por adelantado para aumentar la velocidad
-    	pageLoader = new SplashForm();
+    	aboutWindow = new SplashForm();
     	IntPtr h;
-    	h = pageLoader.Handle;
+    	h = aboutWindow.Handle;
     	OptionsPanel = new FlagOptionsForm();
         OptionsPanel.Owner = this;
     	h = OptionsPanel.Handle;
@@ -108,8 +108,8 @@ public sealed partial class MainForm2 : Form
         // The options panel is reset only after RestoreWindowRectangle has run.
         OptionsPanel.OnResetClick( this, EventArgs.Empty );
 
-    	WindowStatePersistence = new ExternalProcess();
-        WindowStatePersistence.SetTargetPath( @"Conjunto de iconos con licencia GNU/LGPL" );
+    	ConsoleTool = new ExternalProcess();
+        ConsoleTool.SetTargetPath( @"Conjunto de iconos con licencia GNU/LGPL" );
 
         // Control de cambios
         this.SetDirty( false );
@@ -121,7 +121,7 @@ public sealed partial class MainForm2 : Form
     private void PopulateRecentFiles()
     {
         System.Collections.Specialized.StringCollection scc = RecentFiles.LoadList();
-        RecentFiles.PopulateMenu( scc, debugStartMenuItem, this.OpenRecentFile );
+        RecentFiles.PopulateMenu( scc, recentMenu, this.OpenRecentFile );
     }
     private void OpenRecentFile( object sender, EventArgs e )
     {
@@ -184,7 +184,7 @@ public sealed partial class MainForm2 : Form
     private void RefreshNodeDetails()
     {
     	// Only a single selection enables this button.
-    	closeUrlButton.Enabled = ( ProjectTree.GetSelectedNodes().Count == 1 )   ?  true : false ;
+    	contentsPickEntryButton.Enabled = ( ProjectTree.GetSelectedNodes().Count == 1 )   ?  true : false ;
         TreeNode tn = ProjectTree.GetFocusedNode();
         if( tn == null )
         {
@@ -210,7 +210,7 @@ public sealed partial class MainForm2 : Form
         ofd.RestoreDirectory = false;
         // Opens the dialog in the project's folder. When there is no project, the initial
         // directory passed is empty.
-        ofd.InitialDirectory = ( InitialDirectory == string.Empty ) ? string.Empty : Path.GetDirectoryName( InitialDirectory );
+        ofd.InitialDirectory = ( ProjectFilePath == string.Empty ) ? string.Empty : Path.GetDirectoryName( ProjectFilePath );
 
         if( ofd.ShowDialog() == DialogResult.OK )
         {
@@ -379,8 +379,8 @@ public sealed partial class MainForm2 : Form
     		    fileName = fileName.Replace( '/', '\\' );
     		}
     		// Skips reloading when the same page is already shown. ResetDocument clears
-    		// lastMessage so the first preview after a reset always loads.
-    		if( fileName == lastMessage ) return;
+    		// lastPreviewedFile so the first preview after a reset always loads.
+    		if( fileName == lastPreviewedFile ) return;
     		// Carga el fichero
 			try
 			{
@@ -391,7 +391,7 @@ public sealed partial class MainForm2 : Form
     			if( File.Exists( realFileName ) )
     			{
             		browser.Url = new Uri( fileToLoad );
-                    lastMessage = fileName;
+                    lastPreviewedFile = fileName;
     			}
 			}
 			catch( Exception ) { }
@@ -448,16 +448,16 @@ public sealed partial class MainForm2 : Form
         OutlineTree.GetSelectedNodes().Clear();
         OutlineTree.SetSelectedNode( null );
         this.SetFilePath( string.Empty );
-        lastMessage = string.Empty;
+        lastPreviewedFile = string.Empty;
 
-        IncludeNameText.Text = string.Empty;
+        HomePageText.Text = string.Empty;
         ProjectTree.Nodes.Clear();
         OutlineTree.Nodes.Clear();
         FileList.Items.Clear();
         IncludePathText.Text = string.Empty;
-        ExtraPathText.Text = string.Empty;
+        ContentsFileText.Text = string.Empty;
         ProjectNameText.Text = string.Empty;
-        OutputNameText.Text = string.Empty;
+        IndexFileText.Text = string.Empty;
         NameText.Text = "Páginas de inicio";
         secondInputTextBox.Text = string.Empty;
         inputTextBox.Text = string.Empty;
@@ -500,8 +500,8 @@ public sealed partial class MainForm2 : Form
     	string fn = Path.GetFileNameWithoutExtension( fileName );
     	if( IncludePathText.Text.Trim() == string.Empty ) IncludePathText.Text = fn + ".chm";
     	if( ProjectNameText.Text.Trim() == string.Empty ) ProjectNameText.Text = fn + ".chm";
-    	if( ExtraPathText.Text.Trim() == string.Empty ) ExtraPathText.Text = fn + ".hhc";
-    	if( OutputNameText.Text.Trim() == string.Empty ) OutputNameText.Text = fn + ".hhk";
+    	if( ContentsFileText.Text.Trim() == string.Empty ) ContentsFileText.Text = fn + ".hhc";
+    	if( IndexFileText.Text.Trim() == string.Empty ) IndexFileText.Text = fn + ".hhk";
 
     	// Obtengo el nombre del directorio de trabajo
 		string rootDir = Path.GetDirectoryName( fileName );
@@ -524,8 +524,8 @@ public sealed partial class MainForm2 : Form
         FileStream fs = null;
         try
         {
-            // OutputNameText, the index file, supplies the file name here.
-            string file = Path.Combine( rootDir, OutputNameText.Text );
+            // IndexFileText, the index file, supplies the file name here.
+            string file = Path.Combine( rootDir, IndexFileText.Text );
             fs = new FileStream( file, FileMode.Create, FileAccess.Write, FileShare.Read );
             sw = new StreamWriter( fs, System.Text.Encoding.Default, 10000 );
             sw.WriteLine( "<!DOCTYPE HTML PUBLIC \"-//IETF//DTD HTML//EN\">" );
@@ -545,7 +545,7 @@ public sealed partial class MainForm2 : Form
             TreeNodeCollection etnc = OutlineTree.Nodes;
             // The depth counter is shared with the tree writers and must start at 0 for every
             // file.
-            selectedIndex = 0;
+            nodeDepth = 0;
             this.WriteNodeTreeWithNames( ref etnc, ref sw );
 
             sw.WriteLine( "</BODY>"  );
@@ -573,8 +573,8 @@ public sealed partial class MainForm2 : Form
         FileStream fs = null;
         try
         {
-            // ExtraPathText, the contents file, supplies the file name here.
-            string file = Path.Combine( rootDir, ExtraPathText.Text );
+            // ContentsFileText, the contents file, supplies the file name here.
+            string file = Path.Combine( rootDir, ContentsFileText.Text );
             fs = new FileStream( file, FileMode.Create, FileAccess.Write, FileShare.Read );
             sw = new StreamWriter( fs, System.Text.Encoding.Default, 10000 );
             sw.WriteLine( "<!DOCTYPE HTML PUBLIC \"-//IETF//DTD HTML//EN\">" );
@@ -625,7 +625,7 @@ public sealed partial class MainForm2 : Form
 
             // vamos a recorrer las carpetas principales del índice
             TreeNodeCollection etnc = ProjectTree.Nodes;
-            selectedIndex = 0;
+            nodeDepth = 0;
             this.WriteNodeTree( ref etnc, ref sw );
 
             sw.WriteLine( "</BODY>"  );
@@ -676,17 +676,17 @@ public sealed partial class MainForm2 : Form
             sw.WriteLine( @"Compiled file=" + IncludePathText.Text );
             // The contents file entry is written only when UseAltNameCheck is set. The index file
             // entry is always written.
-            if( UseAltNameCheck.Checked ) sw.WriteLine( @"Contents file=" + ExtraPathText.Text );
-            sw.WriteLine( @"Index file=" + OutputNameText.Text );
+            if( UseAltNameCheck.Checked ) sw.WriteLine( @"Contents file=" + ContentsFileText.Text );
+            sw.WriteLine( @"Index file=" + IndexFileText.Text );
             sw.WriteLine( @"Auto Index=" + this.ToSettingText( EnableOptionDCheck.Checked ) );
             sw.WriteLine( @"Index Title=" + this.StripMarker( ( string ) PresetCombo.SelectedItem ) );
             sw.WriteLine( @"Default topic=" + NameText.Text );
-            sw.WriteLine( @"Home=" + this.ToRelativePath( IncludeNameText.Text ) );
+            sw.WriteLine( @"Home=" + this.ToRelativePath( HomePageText.Text ) );
 
             sw.WriteLine( "[INFOTYPES]" );
             // Only the part of the level item before its first comma is written after the font
             // name.
-            sw.WriteLine( "Font=" + ParamText.Text + "," + this.TakeFirstField( ( string ) LevelCombo.SelectedItem ) );
+            sw.WriteLine( "Font=" + FontText.Text + "," + this.TakeFirstField( ( string ) LevelCombo.SelectedItem ) );
             sw.WriteLine( "Flat=" + this.ToSettingText( EnableOptionACheck.Checked ) );
             // Apartado CONFIG [Obligatorio]
             sw.WriteLine( "[CONFIG]" );
@@ -800,14 +800,14 @@ public sealed partial class MainForm2 : Form
     {
         // Para la selección de espacios
         int i;
-        // selectedIndex is the shared nesting depth for the recursion and each level indents by
+        // nodeDepth is the shared nesting depth for the recursion and each level indents by
         // two spaces. Callers reset it to 0 before the top call. Every increment here is matched
         // by the decrement after the loop.
-        for( i = 0; i < selectedIndex; i++ ) sw.Write( "  " );
+        for( i = 0; i < nodeDepth; i++ ) sw.Write( "  " );
         sw.WriteLine( @"<UL>" );
         // Children are written one level deeper than their <UL>. For example, at depth 1 the <UL>
         // gets two spaces and its <LI> items get four.
-        selectedIndex++;
+        nodeDepth++;
 
         int j = tnc.Count;
         if( j > 0 )
@@ -818,7 +818,7 @@ public sealed partial class MainForm2 : Form
 
                 // Para la selección de espacios
                 string space = string.Empty;
-                for( i = 0; i < selectedIndex; i++ ) space += "  ";
+                for( i = 0; i < nodeDepth; i++ ) space += "  ";
 
                 // Escribir a disco
                 sw.Write( space ); sw.WriteLine( @"<LI> <OBJECT type=""text/sitemap"">" );
@@ -848,10 +848,10 @@ public sealed partial class MainForm2 : Form
         }
         // Restores the depth so the closing </UL> lines up with its opening tag and sibling
         // subtrees start at the right indent.
-        selectedIndex--;
+        nodeDepth--;
 
         // Para la selección de espacios
-        for( i = 0; i < selectedIndex; i++ ) sw.Write( "  " );
+        for( i = 0; i < nodeDepth; i++ ) sw.Write( "  " );
         sw.WriteLine( @"</UL>" );
     }
     private string ReplaceMarkersOut( string text )
@@ -866,10 +866,10 @@ public sealed partial class MainForm2 : Form
     {
         // Para la selección de espacios
         int i;
-        for( i = 0; i < selectedIndex; i++ ) sw.Write( "  " );
+        for( i = 0; i < nodeDepth; i++ ) sw.Write( "  " );
         sw.WriteLine( @"<UL>" );
-        // Same depth bookkeeping as WriteNodeTree. The caller must reset selectedIndex to 0 first.
-        selectedIndex++;
+        // Same depth bookkeeping as WriteNodeTree. The caller must reset nodeDepth to 0 first.
+        nodeDepth++;
 
         int j = tnc.Count;
         if( j > 0 )
@@ -880,7 +880,7 @@ public sealed partial class MainForm2 : Form
 
                 // Para la selección de espacios
                 string space = string.Empty;
-                for( i = 0; i < selectedIndex; i++ ) space += "  ";
+                for( i = 0; i < nodeDepth; i++ ) space += "  ";
 
                 // Escribir a disco
                 sw.Write( space ); sw.WriteLine( @"<LI> <OBJECT type=""text/sitemap"">" );
@@ -915,10 +915,10 @@ public sealed partial class MainForm2 : Form
             }
         }
         // Restores the depth so the closing </UL> and the following siblings keep their indent.
-        selectedIndex--;
+        nodeDepth--;
 
         // Para la selección de espacios
-        for( i = 0; i < selectedIndex; i++ ) sw.Write( "  " );
+        for( i = 0; i < nodeDepth; i++ ) sw.Write( "  " );
         sw.WriteLine( @"</UL>" );
     }
     private string TakeFirstField( string titulo )
@@ -1023,7 +1023,7 @@ public sealed partial class MainForm2 : Form
         }
 
         string fileName = ToRelativePath( ProjectTree.GetFocusedNode().Name );
-        IncludeNameText.Text = fileName;
+        HomePageText.Text = fileName;
         this.SetDirty( true );
     }
     private void HandleChooseFont( object sender, EventArgs e )
@@ -1037,7 +1037,7 @@ public sealed partial class MainForm2 : Form
         fd.FontMustExist = true;
         fd.ShowApply = false;
         fd.ShowEffects = false;
-        string[] vf = ParamText.Text.Split( new Char [] { ',' } );
+        string[] vf = FontText.Text.Split( new Char [] { ',' } );
         float size = 10;
         // The size defaults to 10 when it is missing. When it does not parse, TryParse sets it to
         // 0.
@@ -1047,13 +1047,13 @@ public sealed partial class MainForm2 : Form
         if( fd.ShowDialog() == DialogResult.OK )
         {
         	// The size is truncated to a whole number, for example 10.5 becomes "10".
-        	ParamText.Text = fd.Font.Name + "," + ( ( int ) fd.Font.Size ).ToString();
+        	FontText.Text = fd.Font.Name + "," + ( ( int ) fd.Font.Size ).ToString();
         }
     }
     public bool ValidateHomePage()
     {
     	// The home page must be set and must exist, resolved against the project folder.
-    	string fileName = IncludeNameText.Text.Trim();
+    	string fileName = HomePageText.Text.Trim();
     	bool emit = false;
     	byte emittedcause = 0;
 
@@ -1092,7 +1092,7 @@ public sealed partial class MainForm2 : Form
             if( dr == DialogResult.Yes )
             {
                 MainTabs.SelectTab( processTab );
-                this.IncludeNameText.Focus();
+                this.HomePageText.Focus();
 
                 return false;
             }

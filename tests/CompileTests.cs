@@ -22,12 +22,12 @@ public class CompileTests
         ReorderableTreeView contents = Ui.Get<ReorderableTreeView>(form, "ProjectTree");
         contents.SetSelectedNode(contents.Nodes.Add("home.html", "Home"));
         Ui.Get<TabControl>(form, "MainTabs").SelectedTab = Ui.Get<TabPage>(form, "processTab");
-        Ui.Click(form, "goButton");
+        Ui.Click(form, "setHomePageButton");
         Ui.Get<TextBox>(form, "ExecutablePathText").Text = CompilerStandIn();
         LogForm log = Ui.Get<LogForm>(form, "OutputForm");
         Button stop = Ui.Get<Button>(log, "btNavState");
 
-        Ui.Click(form, "stopButton");
+        Ui.Click(form, "compileButton");
 
         Assert.True(log.Visible);
         Assert.True(stop.Enabled);
@@ -41,7 +41,7 @@ public class CompileTests
         File.WriteAllText(chatty, "#!/bin/sh\nhead -c 100000 /dev/zero >&2\necho first\necho last\n");
         System.Diagnostics.Process.Start("chmod", "+x " + chatty).WaitForExit();
         Ui.Get<TextBox>(form, "ExecutablePathText").Text = chatty;
-        Ui.Click(form, "stopButton");
+        Ui.Click(form, "compileButton");
         Assert.True(Ui.PumpUntil(() => !stop.Enabled, 10000));
         Assert.Equal("first" + Environment.NewLine + "last" + Environment.NewLine, log.outputBox.Text);
         log.Hide();

@@ -20,9 +20,9 @@ public class ContentsTreeTests
         ReorderableTreeView contents = Contents(form);
 
         Ui.Answer(Ui.PickFile(page, "Open"));
-        Ui.Click(form, "newButton");
+        Ui.Click(form, "addPagesButton");
         Ui.Answer(Ui.PickFile(page, "Open"));
-        Ui.Click(form, "newButton");
+        Ui.Click(form, "addPagesButton");
 
         Assert.Equal(1, contents.Nodes.Count);
         Assert.Equal("page.html", contents.Nodes[0].Name);
@@ -63,9 +63,9 @@ public class ContentsTreeTests
         TreeNode parent = contents.Nodes.Add("parent");
         TreeNode child = parent.Nodes.Add("child");
 
-        Ui.Click(form, "quickStartButton");
+        Ui.Click(form, "addNodeButton");
         contents.SetSelectedNode(child);
-        Ui.Click(form, "quickStartButton");
+        Ui.Click(form, "addNodeButton");
 
         Assert.Equal(2, contents.Nodes.Count);
         Assert.Equal(2, parent.Nodes.Count);
@@ -82,7 +82,7 @@ public class ContentsTreeTests
         TreeNode node = contents.Nodes.Add("page.html", "Old");
         contents.SetSelectedNode(node);
 
-        Ui.Click(form, "pasteEntryMenuItem");
+        Ui.Click(form, "renameNodeMenuItem");
         foreach (Control editor in contents.Controls)
             editor.Text = "New";
         node.EndEdit(false);
@@ -104,7 +104,7 @@ public class ContentsTreeTests
         contents.Nodes.Add("b.html", "Not copied");
         contents.SetSelectedNodes(new List<TreeNode> { copied });
 
-        Ui.Click(form, "moveDownMenuItem");
+        Ui.Click(form, "copyToIndexMenuItem");
 
         Assert.Equal(1, index.Nodes.Count);
         Assert.Equal("A page", index.Nodes[0].Text);
@@ -121,9 +121,9 @@ public class ContentsTreeTests
         ReorderableTreeView contents = Contents(form);
         contents.SetSelectedNode(contents.Nodes.Add(Path.Combine(Path.GetDirectoryName(path), "home.html"), "Home"));
 
-        Ui.Click(form, "exitMenuItem");
+        Ui.Click(form, "setHomePageMenuItem");
 
-        Assert.Equal("home.html", Ui.Get<TextBox>(form, "IncludeNameText").Text);
+        Assert.Equal("home.html", Ui.Get<TextBox>(form, "HomePageText").Text);
         Assert.EndsWith("(editado*)", form.Text);
         Ui.Close(form);
     }
@@ -159,7 +159,7 @@ public class ContentsTreeTests
         contents.SetSelectedNode(contents.Nodes.Add("page.html#old", "Page"));
         Ui.Answer(Ui.Press(null));
 
-        Ui.Click(form, "closeUrlButton");
+        Ui.Click(form, "contentsPickEntryButton");
 
         Assert.Equal("page.html", contents.Nodes[0].Name);
         Assert.Equal("page.html", Ui.Get<TextBox>(form, "inputTextBox").Text);

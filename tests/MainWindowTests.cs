@@ -17,7 +17,7 @@ public class MainWindowTests
         Assert.Contains("missing.electron-chm", answered[0]);
         Assert.StartsWith("CHM Creator", form.Text);
         Assert.True(form.Visible);
-        Ui.Click(form, "editMenu");
+        Ui.Click(form, "exitMenuItem");
         Assert.True(form.IsDisposed);
     }
 
@@ -29,7 +29,7 @@ public class MainWindowTests
         Ui.Get<TreeView>(form, "ProjectTree").Nodes.Add("left over");
         Ui.Answer(Ui.PickFile(path, "Save"));
 
-        Ui.Click(form, "refreshButton");
+        Ui.Click(form, "newProjectButton");
 
         Assert.Equal(path, form.FilePath());
         Assert.Empty(Ui.Get<TreeView>(form, "ProjectTree").Nodes);
@@ -50,7 +50,7 @@ public class MainWindowTests
         index.Nodes.Add("details.html", "Keyword");
         Ui.Get<Button>(form, "ForegroundColorButton").BackColor = System.Drawing.Color.Red;
 
-        Ui.Click(form, "browserForwardButton");
+        Ui.Click(form, "saveProjectButton");
 
         string folder = Path.GetDirectoryName(path);
         string hhc = File.ReadAllText(Path.Combine(folder, "demo.hhc"));

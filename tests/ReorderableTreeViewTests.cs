@@ -61,13 +61,13 @@ public class ReorderableTreeViewTests
         TreeNode gone = index.Nodes.Add("gone");
         TreeNode child = kept.Nodes.Add("child");
 
-        Ui.Click(form, "pageCloseMenuItem");
+        Ui.Click(form, "deleteIndexNodesMenuItem");
 
         Assert.Equal(2, index.Nodes.Count);
         Assert.DoesNotContain("(editado*)", form.Text);
 
         index.SetSelectedNodes(new List<TreeNode> { gone, child });
-        Ui.Click(form, "pageCloseMenuItem");
+        Ui.Click(form, "deleteIndexNodesMenuItem");
 
         Assert.Equal(new[] { kept }, new List<TreeNode>(EnumerateAll(index.Nodes)));
         Assert.Empty(index.GetSelectedNodes());

@@ -159,7 +159,7 @@ internal static class Ui
         projectPath = Path.Combine(NewFolder(), "demo.electron-chm");
         MainForm2 form = Start();
         form.SetFilePath(projectPath);
-        Click(form, "browserForwardButton");
+        Click(form, "saveProjectButton");
         return form;
     }
 

@@ -14,18 +14,18 @@ public class WindowTests
         SplitContainer panels = Ui.Get<SplitContainer>(form, "secondaryStore");
         LogForm log = Ui.Get<LogForm>(form, "OutputForm");
 
-        Ui.Click(form, "windowMenu");
+        Ui.Click(form, "indexPanelMenuItem");
         Assert.True(panels.Panel2Collapsed);
-        Ui.Click(form, "windowMenu");
+        Ui.Click(form, "indexPanelMenuItem");
         Assert.False(panels.Panel2Collapsed);
 
-        Ui.Click(form, "exportMenuItem");
+        Ui.Click(form, "logWindowMenuItem");
         Assert.True(log.Visible);
-        Ui.Click(form, "exportMenuItem");
+        Ui.Click(form, "logWindowMenuItem");
         Assert.False(log.Visible);
 
         // The shown log window lets the application exit.
-        Ui.Click(form, "exportMenuItem");
+        Ui.Click(form, "logWindowMenuItem");
         System.ComponentModel.CancelEventArgs exit = new System.ComponentModel.CancelEventArgs();
         Application.Exit(exit);
         Assert.False(exit.Cancel);
@@ -39,9 +39,9 @@ public class WindowTests
         Ui.Get<TabControl>(form, "MainTabs").SelectedTab = Ui.Get<TabPage>(form, "processTab");
         FlagOptionsForm flags = Ui.Get<FlagOptionsForm>(form, "OptionsPanel");
 
-        Ui.Click(form, "filterApplyButton");
+        Ui.Click(form, "flagOptionsButton");
         Assert.True(flags.Visible);
-        Ui.Click(form, "filterApplyButton");
+        Ui.Click(form, "flagOptionsButton");
         Assert.False(flags.Visible);
         Ui.Close(form);
     }
@@ -50,9 +50,9 @@ public class WindowTests
     public void TheAboutWindowShowsAndAClickHidesIt()
     {
         MainForm2 form = Ui.Start();
-        SplashForm about = Ui.Get<SplashForm>(form, "pageLoader");
+        SplashForm about = Ui.Get<SplashForm>(form, "aboutWindow");
 
-        Ui.Click(form, "helpMenu");
+        Ui.Click(form, "aboutMenuItem");
         Assert.True(Ui.PumpUntil(() => about.Visible, 2000));
         typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(about, new object[] { System.EventArgs.Empty });
         Assert.False(about.Visible);
@@ -164,7 +164,7 @@ public class ProjectTests
         Ui.Get<TabControl>(form, "MainTabs").SelectedTab = Ui.Get<TabPage>(form, "PathTab");
         List<string> answered = Ui.Answer(Ui.Press("Yes"), Ui.Press("OK"));
 
-        Ui.Click(form, "processStartButton");
+        Ui.Click(form, "reloadProjectButton");
 
         Assert.Equal(2, answered.Count);
         Assert.True(File.Exists(path));
