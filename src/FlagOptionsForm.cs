@@ -42,12 +42,12 @@ public sealed class FlagOptionsForm : Form
     }
     #endregion
 
-    private void CastMemberStatistics_Load(object sender, EventArgs e)
+    private void FlagOptionsForm_Load(object sender, EventArgs e)
     {
 
     }
 
-    private void CastMemberStatistics_FormClosing(object sender, FormClosingEventArgs e)
+    private void FlagOptionsForm_FormClosing(object sender, FormClosingEventArgs e)
     {
         // Only a user close is turned into a hide. Closes for other reasons, such as shutdown,
         // still dispose the form.
@@ -58,7 +58,7 @@ public sealed class FlagOptionsForm : Form
         }
     }
 
-    private void Cancel_Click(object sender, EventArgs e)
+    private void CloseButton_Click(object sender, EventArgs e)
     {
         this.Hide();
     }
@@ -96,20 +96,20 @@ public sealed class FlagOptionsForm : Form
         }
     }
 
-    private void Bitmap_ItemCheck(object sender, ItemCheckEventArgs e)
+    private void AttributeList_ItemCheck(object sender, ItemCheckEventArgs e)
     {
         // A cast that throws if the owner is some other form type. A missing owner is simply
         // skipped.
-        MainForm2 parent = (MainForm2)this.Owner;
+        MainForm parent = (MainForm)this.Owner;
         if (parent != null)
         {
             parent.MarkChanged(this, EventArgs.Empty);
         }
     }
 
-    private void ControlStrip_ItemCheck(object sender, ItemCheckEventArgs e)
+    private void ExtraFlagList_ItemCheck(object sender, ItemCheckEventArgs e)
     {
-        MainForm2 parent = (MainForm2)this.Owner;
+        MainForm parent = (MainForm)this.Owner;
         if (parent != null)
         {
             parent.MarkChanged(this, EventArgs.Empty);
@@ -144,7 +144,7 @@ public sealed class FlagOptionsForm : Form
         attributeList.Size = new Size(213, 184);
         attributeList.TabIndex = 22;
         attributeList.ThreeDCheckBoxes = true;
-        attributeList.ItemCheck += new ItemCheckEventHandler(Bitmap_ItemCheck);
+        attributeList.ItemCheck += new ItemCheckEventHandler(AttributeList_ItemCheck);
         extraFlagList.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
         extraFlagList.FormattingEnabled = true;
         extraFlagList.Location = new Point(251, 25);
@@ -152,7 +152,7 @@ public sealed class FlagOptionsForm : Form
         extraFlagList.Size = new Size(213, 184);
         extraFlagList.TabIndex = 23;
         extraFlagList.ThreeDCheckBoxes = true;
-        extraFlagList.ItemCheck += new ItemCheckEventHandler(ControlStrip_ItemCheck);
+        extraFlagList.ItemCheck += new ItemCheckEventHandler(ExtraFlagList_ItemCheck);
         attributeLabel.AutoSize = true;
         attributeLabel.Location = new Point(12, 9);
         attributeLabel.Name = Strings.DecodeString(-90808398);
@@ -171,7 +171,7 @@ public sealed class FlagOptionsForm : Form
         closeButton.TabIndex = 26;
         closeButton.Text = Strings.DecodeString(-90827607);
         closeButton.UseVisualStyleBackColor = true;
-        closeButton.Click += new EventHandler(Cancel_Click);
+        closeButton.Click += new EventHandler(CloseButton_Click);
         recommendedButton.Location = new Point(251, 215);
         recommendedButton.Name = Strings.DecodeString(-90830745);
         recommendedButton.Size = new Size(122, 23);
@@ -194,8 +194,8 @@ public sealed class FlagOptionsForm : Form
         this.Name = Strings.DecodeString(-90830831);
         this.Text = Strings.DecodeString(-90830811);
         this.TopMost = true;
-        this.Load += new EventHandler(CastMemberStatistics_Load);
-        this.FormClosing += new FormClosingEventHandler(CastMemberStatistics_FormClosing);
+        this.Load += new EventHandler(FlagOptionsForm_Load);
+        this.FormClosing += new FormClosingEventHandler(FlagOptionsForm_FormClosing);
         this.ResumeLayout(false);
         this.PerformLayout();
     }

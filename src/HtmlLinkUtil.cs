@@ -63,7 +63,7 @@ internal sealed class HtmlLinkUtil
     /// <param name="file_path">対象のhhcファイルのパス</param>
     /// <param name="root">置き換え対象ルートディレクトリ(hhcファイルと同じ値の場合、相対パス化される)</param>
     /// <returns>エラーだったファイル数</returns>
-    public static int RewriteHyperlinks(string file_path, string root)
+    public static int RewriteImageLinks(string file_path, string root)
     {
         FileStream fs = null;
         StreamReader sr = null;
@@ -415,7 +415,7 @@ internal sealed class HtmlLinkUtil
                 wfs.Close();
             }
 
-            // The swap happens only after a run with no exception, as in RewriteHyperlinks.
+            // The swap happens only after a run with no exception, as in RewriteImageLinks.
             if ((result == true) && (wfile_name != string.Empty))
             {
                 File.Delete(file_path);
@@ -722,7 +722,7 @@ internal sealed class HtmlLinkUtil
         IEnumerable<FileInfo> hhk_files = dic.GetMatchingFiles();
         foreach (FileInfo fi in hhk_files)
         {
-            FilterHtmlFile(fi.FullName, true);
+            CleanIndexTags(fi.FullName, true);
         }
 
         if (is_root_search)//サブディレクトリを検索
@@ -740,7 +740,7 @@ internal sealed class HtmlLinkUtil
     /// HHKファイルのタグを整形
     /// </summary>
     /// <param name="hhk_path">対象のHHKファイルパス</param>
-    public static void FilterHtmlFile(string hhk_path, bool add_file_flag)
+    public static void CleanIndexTags(string hhk_path, bool add_file_flag)
     {
         if (string.IsNullOrEmpty(hhk_path))
         {
@@ -1166,7 +1166,7 @@ internal sealed class HtmlLinkUtil
     /// </summary>
     /// <param name="html_path"></param>
     /// <returns></returns>
-    public static StringCollection ExtractNamedLinks(string html_path)
+    public static StringCollection ExtractHeadings(string html_path)
     {
         StringCollection temp_list = new StringCollection();
         try
@@ -1208,7 +1208,7 @@ internal sealed class HtmlLinkUtil
     /// </summary>
     /// <param name="html_path"></param>
     /// <returns></returns>
-    public static StringCollection ExtractAlternateLinks(string html_path)
+    public static StringCollection ExtractNamedAnchors(string html_path)
     {
         StringCollection temp_list = new StringCollection();
         try

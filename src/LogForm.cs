@@ -186,8 +186,8 @@ public sealed class LogForm : Form
     {
         try
         {
-            // The cast throws if the owner is not MainForm2; a missing owner just returns.
-            MainForm2 own = (MainForm2)Owner;
+            // The cast throws if the owner is not MainForm; a missing owner just returns.
+            MainForm own = (MainForm)Owner;
             if (own == null)
                 return;
             Process proc = new Process();      // запускаем сам chm

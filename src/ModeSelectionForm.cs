@@ -20,13 +20,13 @@ public sealed class ModeSelectionForm : Form
     /// <summary>Mode group box.</summary>
     private GroupBox modeGroupBox;
 
-    private RadioButton selectionRadioButton;
+    private RadioButton upperCaseRadioButton;
 
-    private RadioButton allFilesRadioButton;
+    private RadioButton firstWordRadioButton;
 
-    private RadioButton openFilesRadioButton;
+    private RadioButton eachWordRadioButton;
 
-    private RadioButton currentFileRadioButton;
+    private RadioButton lowerCaseRadioButton;
 
     /// <summary>The Cancel button.</summary>
     private Button cancelButton;
@@ -43,7 +43,7 @@ public sealed class ModeSelectionForm : Form
     private void ModeSelectionForm_Load(Object sender, System.EventArgs e)
     {
         // Open files is the default on every load, whatever was chosen before.
-        openFilesRadioButton.Checked = true;
+        eachWordRadioButton.Checked = true;
     }
 
     /// <summary>Sets checked behavior accordingly.</summary>
@@ -51,25 +51,25 @@ public sealed class ModeSelectionForm : Form
     {
         // The first checked button wins. If none is checked, SelectedMode keeps its previous
         // value.
-        if (selectionRadioButton.Checked)
+        if (upperCaseRadioButton.Checked)
         {
             SelectedMode = SearchMode.UpperCase;
             return;
         }
 
-        if (currentFileRadioButton.Checked)
+        if (lowerCaseRadioButton.Checked)
         {
             SelectedMode = SearchMode.LowerCase;
             return;
         }
 
-        if (openFilesRadioButton.Checked)
+        if (eachWordRadioButton.Checked)
         {
             SelectedMode = SearchMode.EachWord;
             return;
         }
 
-        if (allFilesRadioButton.Checked)
+        if (firstWordRadioButton.Checked)
         {
             SelectedMode = SearchMode.FirstWord;
             return;
@@ -98,10 +98,10 @@ public sealed class ModeSelectionForm : Form
     private void InitializeComponent()
     {
         modeGroupBox = new GroupBox();
-        allFilesRadioButton = new RadioButton();
-        openFilesRadioButton = new RadioButton();
-        currentFileRadioButton = new RadioButton();
-        selectionRadioButton = new RadioButton();
+        firstWordRadioButton = new RadioButton();
+        eachWordRadioButton = new RadioButton();
+        lowerCaseRadioButton = new RadioButton();
+        upperCaseRadioButton = new RadioButton();
         cancelButton = new Button();
         okButton = new Button();
         modeGroupBox.SuspendLayout();
@@ -110,10 +110,10 @@ public sealed class ModeSelectionForm : Form
         // 
         // groupbox1
         // 
-        modeGroupBox.Controls.Add(allFilesRadioButton);
-        modeGroupBox.Controls.Add(openFilesRadioButton);
-        modeGroupBox.Controls.Add(currentFileRadioButton);
-        modeGroupBox.Controls.Add(selectionRadioButton);
+        modeGroupBox.Controls.Add(firstWordRadioButton);
+        modeGroupBox.Controls.Add(eachWordRadioButton);
+        modeGroupBox.Controls.Add(lowerCaseRadioButton);
+        modeGroupBox.Controls.Add(upperCaseRadioButton);
         modeGroupBox.Location = new Point(12, 12);
         modeGroupBox.Name = Strings.DecodeString(-90808640);
         modeGroupBox.Size = new Size(227, 135);
@@ -124,50 +124,50 @@ public sealed class ModeSelectionForm : Form
         // 
         // radiobutton4
         // 
-        allFilesRadioButton.AutoSize = true;
-        allFilesRadioButton.Location = new Point(23, 92);
-        allFilesRadioButton.Name = Strings.DecodeString(-90809572);
-        allFilesRadioButton.Size = new Size(163, 17);
-        allFilesRadioButton.TabIndex = 3;
-        allFilesRadioButton.TabStop = true;
-        allFilesRadioButton.Text = Strings.DecodeString(-90809562);
-        allFilesRadioButton.UseVisualStyleBackColor = true;
+        firstWordRadioButton.AutoSize = true;
+        firstWordRadioButton.Location = new Point(23, 92);
+        firstWordRadioButton.Name = Strings.DecodeString(-90809572);
+        firstWordRadioButton.Size = new Size(163, 17);
+        firstWordRadioButton.TabIndex = 3;
+        firstWordRadioButton.TabStop = true;
+        firstWordRadioButton.Text = Strings.DecodeString(-90809562);
+        firstWordRadioButton.UseVisualStyleBackColor = true;
 
         // 
         // radiobutton3
         // 
-        openFilesRadioButton.AutoSize = true;
-        openFilesRadioButton.Location = new Point(23, 70);
-        openFilesRadioButton.Name = Strings.DecodeString(-90809378);
-        openFilesRadioButton.Size = new Size(127, 17);
-        openFilesRadioButton.TabIndex = 2;
-        openFilesRadioButton.TabStop = true;
-        openFilesRadioButton.Text = Strings.DecodeString(-90809372);
-        openFilesRadioButton.UseVisualStyleBackColor = true;
+        eachWordRadioButton.AutoSize = true;
+        eachWordRadioButton.Location = new Point(23, 70);
+        eachWordRadioButton.Name = Strings.DecodeString(-90809378);
+        eachWordRadioButton.Size = new Size(127, 17);
+        eachWordRadioButton.TabIndex = 2;
+        eachWordRadioButton.TabStop = true;
+        eachWordRadioButton.Text = Strings.DecodeString(-90809372);
+        eachWordRadioButton.UseVisualStyleBackColor = true;
 
         // 
         // radiobutton2
         // 
-        currentFileRadioButton.AutoSize = true;
-        currentFileRadioButton.Location = new Point(23, 47);
-        currentFileRadioButton.Name = Strings.DecodeString(-90809469);
-        currentFileRadioButton.Size = new Size(73, 17);
-        currentFileRadioButton.TabIndex = 1;
-        currentFileRadioButton.TabStop = true;
-        currentFileRadioButton.Text = Strings.DecodeString(-90809449);
-        currentFileRadioButton.UseVisualStyleBackColor = true;
+        lowerCaseRadioButton.AutoSize = true;
+        lowerCaseRadioButton.Location = new Point(23, 47);
+        lowerCaseRadioButton.Name = Strings.DecodeString(-90809469);
+        lowerCaseRadioButton.Size = new Size(73, 17);
+        lowerCaseRadioButton.TabIndex = 1;
+        lowerCaseRadioButton.TabStop = true;
+        lowerCaseRadioButton.Text = Strings.DecodeString(-90809449);
+        lowerCaseRadioButton.UseVisualStyleBackColor = true;
 
         // 
         // radiobutton1
         // 
-        selectionRadioButton.AutoSize = true;
-        selectionRadioButton.Location = new Point(23, 24);
-        selectionRadioButton.Name = Strings.DecodeString(-90809433);
-        selectionRadioButton.Size = new Size(90, 17);
-        selectionRadioButton.TabIndex = 0;
-        selectionRadioButton.TabStop = true;
-        selectionRadioButton.Text = Strings.DecodeString(-90809781);
-        selectionRadioButton.UseVisualStyleBackColor = true;
+        upperCaseRadioButton.AutoSize = true;
+        upperCaseRadioButton.Location = new Point(23, 24);
+        upperCaseRadioButton.Name = Strings.DecodeString(-90809433);
+        upperCaseRadioButton.Size = new Size(90, 17);
+        upperCaseRadioButton.TabIndex = 0;
+        upperCaseRadioButton.TabStop = true;
+        upperCaseRadioButton.Text = Strings.DecodeString(-90809781);
+        upperCaseRadioButton.UseVisualStyleBackColor = true;
 
         // 
         // cancelbutton

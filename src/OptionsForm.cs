@@ -95,7 +95,7 @@ public sealed class OptionsForm : Form
         this.pathBox.Name = "textBoxOutPath";
         this.pathBox.Size = new System.Drawing.Size(331, 20);
         this.pathBox.TabIndex = 0;
-        this.pathBox.TextChanged += new System.EventHandler(this.textBoxOutPath_TextChanged);
+        this.pathBox.TextChanged += new System.EventHandler(this.pathBox_TextChanged);
         // 
         // useFilterCheck
         // 
@@ -108,7 +108,7 @@ public sealed class OptionsForm : Form
         this.useFilterCheck.TabIndex = 3;
         this.useFilterCheck.Text = "Exclude hidden folders";
         this.useFilterCheck.UseVisualStyleBackColor = true;
-        this.useFilterCheck.CheckedChanged += new System.EventHandler(this.chbExcludeDirizd_CheckedChanged);
+        this.useFilterCheck.CheckedChanged += new System.EventHandler(this.useFilterCheck_CheckedChanged);
         // 
         // filterBox
         // 
@@ -117,7 +117,7 @@ public sealed class OptionsForm : Form
         this.filterBox.Size = new System.Drawing.Size(331, 20);
         this.filterBox.TabIndex = 2;
         this.filterBox.Text = ".svn;";
-        this.filterBox.Leave += new System.EventHandler(this.textBoxExcludePaths_Leave);
+        this.filterBox.Leave += new System.EventHandler(this.filterBox_Leave);
         // 
         // labelSourcePath
         // 
@@ -199,7 +199,7 @@ public sealed class OptionsForm : Form
         pathBox.Text = initialPath;
     }
 
-    private void textBoxExcludePaths_Leave(object sender, EventArgs e)
+    private void filterBox_Leave(object sender, EventArgs e)
     {
         string sor = filterBox.Text;
         // Filters are ';'-separated; empty items are dropped, and every kept item is followed by
@@ -230,7 +230,7 @@ public sealed class OptionsForm : Form
         fbDlg.Dispose();
     }
 
-    private void textBoxOutPath_TextChanged(object sender, EventArgs e)
+    private void pathBox_TextChanged(object sender, EventArgs e)
     {
         string dir = pathBox.Text;
         // A path is accepted only if it exists and is initialPath or a folder inside it; the check
@@ -249,7 +249,7 @@ public sealed class OptionsForm : Form
         }
     }
 
-    private void chbExcludeDirizd_CheckedChanged(object sender, EventArgs e)
+    private void useFilterCheck_CheckedChanged(object sender, EventArgs e)
     {
         // The $htmlNav_off$ option is editable only while hidden folders are excluded.
         filterOptionCheck.Enabled = useFilterCheck.Checked;

@@ -17,7 +17,7 @@ public class CompileTests
     public void CompilingShowsTheCompilerOutputInTheLogWindowAndEndsTheRun()
     {
         string path;
-        MainForm2 form = Ui.StartWithProject(out path);
+        MainForm form = Ui.StartWithProject(out path);
         File.WriteAllText(Path.Combine(Path.GetDirectoryName(path), "home.html"), "<html></html>");
         ReorderableTreeView contents = Ui.Get<ReorderableTreeView>(form, "ProjectTree");
         contents.SetSelectedNode(contents.Nodes.Add("home.html", "Home"));

@@ -5,7 +5,7 @@ using Xunit;
 
 public class ContentsTreeTests
 {
-    private static ReorderableTreeView Contents(MainForm2 form)
+    private static ReorderableTreeView Contents(MainForm form)
     {
         return Ui.Get<ReorderableTreeView>(form, "ProjectTree");
     }
@@ -14,7 +14,7 @@ public class ContentsTreeTests
     public void PagesFromTheDialogGoUnderTheFocusedNodeOrToTheTop()
     {
         string path;
-        MainForm2 form = Ui.StartWithProject(out path);
+        MainForm form = Ui.StartWithProject(out path);
         string page = Path.Combine(Path.GetDirectoryName(path), "page.html");
         File.WriteAllText(page, "<html></html>");
         ReorderableTreeView contents = Contents(form);
@@ -35,7 +35,7 @@ public class ContentsTreeTests
     public void NamesComeFromTheFileNameWithoutExtensionOrAsPlainAscii()
     {
         string path;
-        MainForm2 form = Ui.StartWithProject(out path);
+        MainForm form = Ui.StartWithProject(out path);
         ReorderableTreeView contents = Contents(form);
         TreeNode page = contents.Nodes.Add(Path.Combine("docs", "intro.html"), "Page");
         TreeNode heading = contents.Nodes.Add(string.Empty, "Café über");
@@ -58,7 +58,7 @@ public class ContentsTreeTests
     public void AddingANodeAddsASiblingOfTheSelectedNodeOrATopNode()
     {
         string path;
-        MainForm2 form = Ui.StartWithProject(out path);
+        MainForm form = Ui.StartWithProject(out path);
         ReorderableTreeView contents = Contents(form);
         TreeNode parent = contents.Nodes.Add("parent");
         TreeNode child = parent.Nodes.Add("child");
@@ -77,7 +77,7 @@ public class ContentsTreeTests
     public void RenamingInPlaceChangesTheLabelAndTheDetailBox()
     {
         string path;
-        MainForm2 form = Ui.StartWithProject(out path);
+        MainForm form = Ui.StartWithProject(out path);
         ReorderableTreeView contents = Contents(form);
         TreeNode node = contents.Nodes.Add("page.html", "Old");
         contents.SetSelectedNode(node);
@@ -97,7 +97,7 @@ public class ContentsTreeTests
     public void CopyingSelectedNodesAddsThemToTheIndexTree()
     {
         string path;
-        MainForm2 form = Ui.StartWithProject(out path);
+        MainForm form = Ui.StartWithProject(out path);
         ReorderableTreeView contents = Contents(form);
         ReorderableTreeView index = Ui.Get<ReorderableTreeView>(form, "OutlineTree");
         TreeNode copied = contents.Nodes.Add(Path.Combine(Path.GetDirectoryName(path), "a.html"), "A page");
@@ -117,7 +117,7 @@ public class ContentsTreeTests
     public void TheFocusedPageBecomesTheHomePage()
     {
         string path;
-        MainForm2 form = Ui.StartWithProject(out path);
+        MainForm form = Ui.StartWithProject(out path);
         ReorderableTreeView contents = Contents(form);
         contents.SetSelectedNode(contents.Nodes.Add(Path.Combine(Path.GetDirectoryName(path), "home.html"), "Home"));
 
@@ -132,7 +132,7 @@ public class ContentsTreeTests
     public void ExpandingCollapsingAndSortingTheContents()
     {
         string path;
-        MainForm2 form = Ui.StartWithProject(out path);
+        MainForm form = Ui.StartWithProject(out path);
         ReorderableTreeView contents = Contents(form);
         TreeNode second = contents.Nodes.Add("b");
         second.Nodes.Add("child");
@@ -152,7 +152,7 @@ public class ContentsTreeTests
     public void PickingAnEntryWithNoneChosenDropsTheNodesSection()
     {
         string path;
-        MainForm2 form = Ui.StartWithProject(out path);
+        MainForm form = Ui.StartWithProject(out path);
         ReorderableTreeView contents = Contents(form);
         string page = Path.Combine(Path.GetDirectoryName(path), "page.html");
         File.WriteAllText(page, "<html></html>");

@@ -8,7 +8,7 @@ public class IndexTreeTests
     public void ImportingTheKeywordIndexAddsOneIndexNodePerKeyword()
     {
         string path;
-        MainForm2 form = Ui.StartWithProject(out path);
+        MainForm form = Ui.StartWithProject(out path);
         File.WriteAllText(Path.Combine(Path.GetDirectoryName(path), "topics.hhk"), "<OBJECT><PARAM value=\"alpha, beta\"></OBJECT>");
         Ui.Get<ReorderableTreeView>(form, "ProjectTree").Nodes.Add("topics.hhk", "Topics");
         ReorderableTreeView index = Ui.Get<ReorderableTreeView>(form, "OutlineTree");

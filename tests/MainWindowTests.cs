@@ -11,7 +11,7 @@ public class MainWindowTests
         string missing = Path.Combine(Ui.NewFolder(), "missing.electron-chm");
         List<string> answered = Ui.Answer(Ui.Press("OK"));
 
-        MainForm2 form = Ui.Start(missing);
+        MainForm form = Ui.Start(missing);
 
         Assert.True(Ui.PumpUntil(() => answered.Count == 1, 5000));
         Assert.Contains("missing.electron-chm", answered[0]);
@@ -25,7 +25,7 @@ public class MainWindowTests
     public void ANewProjectIsPickedResetAndSaved()
     {
         string path = Path.Combine(Ui.NewFolder(), "fresh.electron-chm");
-        MainForm2 form = Ui.Start();
+        MainForm form = Ui.Start();
         Ui.Get<TreeView>(form, "ProjectTree").Nodes.Add("left over");
         Ui.Answer(Ui.PickFile(path, "Save"));
 
@@ -43,7 +43,7 @@ public class MainWindowTests
     public void SavingWritesTheContentsTreeToTheHhcAndTheIndexTreeToTheHhk()
     {
         string path;
-        MainForm2 form = Ui.StartWithProject(out path);
+        MainForm form = Ui.StartWithProject(out path);
         TreeView contents = Ui.Get<TreeView>(form, "ProjectTree");
         TreeView index = Ui.Get<TreeView>(form, "OutlineTree");
         contents.Nodes.Add("intro.html", "Intro").Nodes.Add("details.html", "Details");
@@ -76,7 +76,7 @@ public class MainWindowTests
     public void ChangingTheCaseTouchesOnlyTheSelectedContentsNodes()
     {
         string path;
-        MainForm2 form = Ui.StartWithProject(out path);
+        MainForm form = Ui.StartWithProject(out path);
         ReorderableTreeView contents = Ui.Get<ReorderableTreeView>(form, "ProjectTree");
         TreeNode selected = contents.Nodes.Add("hello wORLD");
         TreeNode other = contents.Nodes.Add("other node");
@@ -95,7 +95,7 @@ public class MainWindowTests
     public void RenamingWithACounterRefusesAnEmptyFindText()
     {
         string path;
-        MainForm2 form = Ui.StartWithProject(out path);
+        MainForm form = Ui.StartWithProject(out path);
         ReorderableTreeView contents = Ui.Get<ReorderableTreeView>(form, "ProjectTree");
         TreeNode node = contents.Nodes.Add("page");
         contents.SetSelectedNodes(new List<TreeNode> { node });
@@ -114,7 +114,7 @@ public class MainWindowTests
     public void ClosingWithUnsavedChangesAsksAndCancelKeepsTheWindow()
     {
         string path;
-        MainForm2 form = Ui.StartWithProject(out path);
+        MainForm form = Ui.StartWithProject(out path);
         form.MarkChanged(form, System.EventArgs.Empty);
         List<string> answered = Ui.Answer(Ui.Press("Cancel"));
 
@@ -132,7 +132,7 @@ public class MainWindowTests
     {
         string compiler = Path.Combine(Ui.NewFolder(), "hhc.exe");
         File.WriteAllText(compiler, string.Empty);
-        MainForm2 form = Ui.Start();
+        MainForm form = Ui.Start();
         Ui.Get<TextBox>(form, "ExecutablePathText").Text = compiler;
         Ui.Close(form);
 
@@ -145,7 +145,7 @@ public class MainWindowTests
     [Fact]
     public void TheWindowPlacementIsKeptBetweenStarts()
     {
-        MainForm2 form = Ui.Start();
+        MainForm form = Ui.Start();
         System.Drawing.Rectangle placement = new System.Drawing.Rectangle(31, 47, 811, 613);
         form.Bounds = placement;
         Application.DoEvents();

@@ -14,7 +14,7 @@ public class PageReadingTests
             + "<object type=\"x\"><param name=\"Keyword\" value=\"install\"></object>\n<p>one\ntwo</p></body></html>");
 
         Assert.Equal("Getting started", HtmlLinkUtil.ExtractSection(page, "title"));
-        Assert.Equal(new[] { "h2: id=\"s\":Setup" }, AsArray(HtmlLinkUtil.ExtractNamedLinks(page)));
+        Assert.Equal(new[] { "h2: id=\"s\":Setup" }, AsArray(HtmlLinkUtil.ExtractHeadings(page)));
         Assert.Equal(new[] { "install:install" }, AsArray(HtmlLinkUtil.ExtractParamEntries(page)));
         Assert.Equal(new[] { "install:install" }, AsArray(HtmlLinkUtil.ExtractObjectEntries(page)));
 

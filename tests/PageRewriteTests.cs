@@ -9,7 +9,7 @@ public class PageRewriteTests
     public void RewritingImageLinksRenamesObjectImagesAndPointsTheLinkAtTheNewName()
     {
         string path;
-        MainForm2 form = Ui.StartWithProject(out path);
+        MainForm form = Ui.StartWithProject(out path);
         string folder = Path.GetDirectoryName(path);
         File.WriteAllText(Path.Combine(folder, "pic.jpg"), "image");
         File.WriteAllText(Path.Combine(folder, "page.html"), "<html><OBJECT data=\"pic.jpg\"></OBJECT><img src=\"gone.jpg\"></html>");
@@ -32,7 +32,7 @@ public class PageRewriteTests
     public void RewritingCrossReferencesPointsFoundPagesAtTheirPathAndKeepsMissingOnes()
     {
         string path;
-        MainForm2 form = Ui.StartWithProject(out path);
+        MainForm form = Ui.StartWithProject(out path);
         string folder = Path.GetDirectoryName(path);
         string page = Path.Combine(folder, "links.html");
         string links = "<html><body><a href=\"target.html#tes:x.c\">x</a><a href=\"missing.html#tes:y.c\">y</a></body></html>";
@@ -55,7 +55,7 @@ public class PageRewriteTests
     public void CleaningIndexTagsDropsEventPartsAndTheSectionBetweenTheMarkers()
     {
         string path;
-        MainForm2 form = Ui.StartWithProject(out path);
+        MainForm form = Ui.StartWithProject(out path);
         string page = Path.Combine(Path.GetDirectoryName(path), "index.html");
         File.WriteAllText(page, "<ul><li f:'event:7'>shown</li></ALINK><li>hidden</li><!--/ALINK><li>back</li></ul>");
         ReorderableTreeView contents = Ui.Get<ReorderableTreeView>(form, "ProjectTree");

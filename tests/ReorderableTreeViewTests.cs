@@ -23,7 +23,7 @@ public class ReorderableTreeViewTests
     public void DroppedNodesMoveUnderTheNodeOrToTheTopButNeverIntoTheirOwnSubtree()
     {
         string path;
-        MainForm2 form = Ui.StartWithProject(out path);
+        MainForm form = Ui.StartWithProject(out path);
         ReorderableTreeView contents = Ui.Get<ReorderableTreeView>(form, "ProjectTree");
         TreeNode first = contents.Nodes.Add("first");
         TreeNode second = contents.Nodes.Add("second");
@@ -55,7 +55,7 @@ public class ReorderableTreeViewTests
     public void TheIndexDeleteRemovesTheSelectedNodesAndMarksTheProjectOnlyWhenItRemovedAny()
     {
         string path;
-        MainForm2 form = Ui.StartWithProject(out path);
+        MainForm form = Ui.StartWithProject(out path);
         ReorderableTreeView index = Ui.Get<ReorderableTreeView>(form, "OutlineTree");
         TreeNode kept = index.Nodes.Add("kept");
         TreeNode gone = index.Nodes.Add("gone");

@@ -11,7 +11,7 @@ using Xunit;
 /// <summary>Drives the program's forms the way a user does: shows them, clicks, answers dialogs.</summary>
 internal static class Ui
 {
-    public static MainForm2 Start(params string[] args)
+    public static MainForm Start(params string[] args)
     {
         // Closes a dialog that no test answers, so a broken job fails its test instead of hanging.
         Timer watchdog = new Timer { Interval = 3000 };
@@ -27,7 +27,7 @@ internal static class Ui
             }
         };
         watchdog.Start();
-        MainForm2 form = new MainForm2(args);
+        MainForm form = new MainForm(args);
         form.Disposed += delegate { watchdog.Dispose(); };
         form.Show();
         Application.DoEvents();
@@ -154,17 +154,17 @@ internal static class Ui
     }
 
     /// <summary>A saved, empty project in a new folder, opened in the main window.</summary>
-    public static MainForm2 StartWithProject(out string projectPath)
+    public static MainForm StartWithProject(out string projectPath)
     {
         projectPath = Path.Combine(NewFolder(), "demo.electron-chm");
-        MainForm2 form = Start();
+        MainForm form = Start();
         form.SetFilePath(projectPath);
         Click(form, "saveProjectButton");
         return form;
     }
 
     /// <summary>Closes the main window without the question about unsaved changes.</summary>
-    public static void Close(MainForm2 form)
+    public static void Close(MainForm form)
     {
         form.SetFilePath(string.Empty);
         form.Close();

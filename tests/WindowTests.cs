@@ -10,7 +10,7 @@ public class WindowTests
     [Fact]
     public void TheViewMenuShowsAndHidesThePanelAndTheLogWindow()
     {
-        MainForm2 form = Ui.Start();
+        MainForm form = Ui.Start();
         SplitContainer panels = Ui.Get<SplitContainer>(form, "secondaryStore");
         LogForm log = Ui.Get<LogForm>(form, "OutputForm");
 
@@ -35,7 +35,7 @@ public class WindowTests
     [Fact]
     public void TheOptionsButtonShowsAndHidesTheFlagsWindow()
     {
-        MainForm2 form = Ui.Start();
+        MainForm form = Ui.Start();
         Ui.Get<TabControl>(form, "MainTabs").SelectedTab = Ui.Get<TabPage>(form, "processTab");
         FlagOptionsForm flags = Ui.Get<FlagOptionsForm>(form, "OptionsPanel");
 
@@ -49,7 +49,7 @@ public class WindowTests
     [Fact]
     public void TheAboutWindowShowsAndAClickHidesIt()
     {
-        MainForm2 form = Ui.Start();
+        MainForm form = Ui.Start();
         SplashForm about = Ui.Get<SplashForm>(form, "aboutWindow");
 
         Ui.Click(form, "aboutMenuItem");
@@ -63,7 +63,7 @@ public class WindowTests
     public void ExpandingCollapsingAndSortingTheIndex()
     {
         string path;
-        MainForm2 form = Ui.StartWithProject(out path);
+        MainForm form = Ui.StartWithProject(out path);
         ReorderableTreeView index = Ui.Get<ReorderableTreeView>(form, "OutlineTree");
         TreeNode second = index.Nodes.Add("b");
         second.Nodes.Add("child");
@@ -82,7 +82,7 @@ public class WindowTests
     [Fact]
     public void SelectAllPicksEveryTopNodeAndHomeGoesBackToTheFirstAlone()
     {
-        MainForm2 form = Ui.Start();
+        MainForm form = Ui.Start();
         ReorderableTreeView contents = Ui.Get<ReorderableTreeView>(form, "ProjectTree");
         TreeNode first = contents.Nodes.Add("first");
         first.Nodes.Add("child");
@@ -101,7 +101,7 @@ public class WindowTests
     [Fact]
     public void ATypedLetterPicksTheNextNodeInEitherCaseAndOtherKeysReachSubscribersOnce()
     {
-        MainForm2 form = Ui.Start();
+        MainForm form = Ui.Start();
         ReorderableTreeView contents = Ui.Get<ReorderableTreeView>(form, "ProjectTree");
         contents.Nodes.Add("alpha");
         TreeNode beta = contents.Nodes.Add("beta");
@@ -125,7 +125,7 @@ public class FileListTests
     public void RebuildingTheListColoursMissingFilesAndRemovingRowsMarksTheProject()
     {
         string path;
-        MainForm2 form = Ui.StartWithProject(out path);
+        MainForm form = Ui.StartWithProject(out path);
         File.WriteAllText(Path.Combine(Path.GetDirectoryName(path), "there.html"), string.Empty);
         Ui.Get<ReorderableTreeView>(form, "ProjectTree").Nodes.Add("there.html", "There");
         Ui.Get<ReorderableTreeView>(form, "OutlineTree").Nodes.Add("missing.html", "Missing");
@@ -158,7 +158,7 @@ public class ProjectTests
     public void ReloadingAfterTheNoticeSavesTheProjectAndReadsItAgain()
     {
         string path;
-        MainForm2 form = Ui.StartWithProject(out path);
+        MainForm form = Ui.StartWithProject(out path);
         Ui.Get<ReorderableTreeView>(form, "ProjectTree").Nodes.Add("page.html", "Page");
         File.Delete(path);
         Ui.Get<TabControl>(form, "MainTabs").SelectedTab = Ui.Get<TabPage>(form, "PathTab");
@@ -176,7 +176,7 @@ public class ProjectTests
     public void AChosenColourMarksTheProjectChanged()
     {
         string path;
-        MainForm2 form = Ui.StartWithProject(out path);
+        MainForm form = Ui.StartWithProject(out path);
         Ui.Get<TabControl>(form, "MainTabs").SelectedTab = Ui.Get<TabPage>(form, "processTab");
         Ui.Answer(Ui.Press("OK"));
 

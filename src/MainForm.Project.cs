@@ -7,7 +7,7 @@ using System.Linq;
 using System.Media;
 using System.Collections.Specialized;
 
-public sealed partial class MainForm2 : Form
+public sealed partial class MainForm : Form
 {
     public string FilePath(){ return ProjectFilePath; }
     public void SetFilePath( string e )

@@ -10,7 +10,7 @@ using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
 
-public sealed partial class MainForm2 : Form {
+public sealed partial class MainForm : Form {
   private void PickBackgroundColor(object sender, EventArgs e) {
     ColorDialog colorDialog = new ColorDialog();
     colorDialog.Color = BackgroundColorButton.BackColor;
@@ -541,7 +541,7 @@ public sealed partial class MainForm2 : Form {
         if (!Path.IsPathRooted(fileName)) {
           fileName = Path.Combine(projectDir, fileName);
         }
-        HtmlLinkUtil.FilterHtmlFile(fileName, true);
+        HtmlLinkUtil.CleanIndexTags(fileName, true);
       }
     }
   }
@@ -552,7 +552,7 @@ public sealed partial class MainForm2 : Form {
   /// swapped for the formatted counter.
   /// </summary>
   private void RenameWithSequence(object sender, EventArgs e) {
-    MainForm renameDialog = new MainForm();
+    SequenceRenameForm renameDialog = new SequenceRenameForm();
     if (renameDialog.ShowDialog() == DialogResult.OK) {
       string search = renameDialog.GetFindText();
       string replace = renameDialog.GetReplaceText();
@@ -646,7 +646,7 @@ public sealed partial class MainForm2 : Form {
       fileName = HtmlLinkUtil.StripAnchor(node.Name);
       // Each selected node's file is rewritten with the project directory passed as the base.
       projectDir = Path.GetDirectoryName(ProjectFilePath);
-      HtmlLinkUtil.RewriteHyperlinks(fileName, projectDir);
+      HtmlLinkUtil.RewriteImageLinks(fileName, projectDir);
     }
   }
 

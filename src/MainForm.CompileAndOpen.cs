@@ -9,7 +9,7 @@ using System.Text.RegularExpressions;
 using System.Collections.Specialized;
 using System.Collections.Generic;
 
-public sealed partial class MainForm2 : Form
+public sealed partial class MainForm : Form
 {
     private void CompileProject(object sender, EventArgs e)
     {

@@ -5,7 +5,7 @@ using System.IO;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 
-public sealed partial class MainForm2 : Form
+public sealed partial class MainForm : Form
 {
     /// <summary>
     /// Shows the settings dialog and, on OK, turns the topic index of every path the project knows
@@ -258,7 +258,7 @@ public sealed partial class MainForm2 : Form
                     cmpath = Path.Combine(castbasedir, cmpath);
                 }
 
-                StringCollection foundlinks = HtmlLinkUtil.ExtractNamedLinks(cmpath);
+                StringCollection foundlinks = HtmlLinkUtil.ExtractHeadings(cmpath);
                 // Depth starts at 1. The first link is always attached directly to the selected
                 // node, because previousmemory is still null.
                 uint prevdepth = 1;
@@ -377,7 +377,7 @@ public sealed partial class MainForm2 : Form
                     cmpath = Path.Combine(castbasedir, cmpath);
                 }
 
-                StringCollection foundctfilepaths = HtmlLinkUtil.ExtractAlternateLinks(cmpath);
+                StringCollection foundctfilepaths = HtmlLinkUtil.ExtractNamedAnchors(cmpath);
                 uint prevdepth = 1;
                 TreeNode previousmemory = null;
 
