@@ -62,7 +62,7 @@ internal sealed class ExternalProcess
             {
                 // Flags 0x0001|0x0002|0x0040 are SWP_NOSIZE, SWP_NOMOVE and SWP_SHOWWINDOW, so the
                 // size and position arguments are ignored and the window is only shown.
-                NativeMethods2.SetWindowPos(_Proc.MainWindowHandle, NativeMethods2.ZeroHandle, 1, 1, 1, 1, 0x0001 | 0x0002 | 0x0040);
+                UnsafeNativeMethods.SetWindowPos(_Proc.MainWindowHandle, UnsafeNativeMethods.ZeroHandle, 1, 1, 1, 1, 0x0001 | 0x0002 | 0x0040);
             }
             else
             {

@@ -834,11 +834,11 @@ public sealed partial class MainForm : Form {
           // Short 8.3 path names avoid spaces in the command-line arguments. The buffer is reused
           // for the second path, which is why its length is reset to zero in between.
           StringBuilder shortPath = new StringBuilder(1000);
-          NativeMethods2.GetShortPathName(folderDialog.SelectedPath, shortPath,
+          UnsafeNativeMethods.GetShortPathName(folderDialog.SelectedPath, shortPath,
                                           shortPath.Capacity);
           string arguments = Strings.DecodeString(-90826925) + shortPath.ToString();
           shortPath.Length = 0;
-          NativeMethods2.GetShortPathName(openFileDialog.FileName, shortPath,
+          UnsafeNativeMethods.GetShortPathName(openFileDialog.FileName, shortPath,
                                           shortPath.Capacity);
           arguments = arguments + " " + shortPath.ToString();
 

@@ -20,7 +20,7 @@ public sealed partial class MainForm : Form
 
         // Saves first so the compiler reads the current settings. An empty FilePath afterwards
         // means no file was written, and nothing is run.
-        HandleSave((object)this, EventArgs.Empty);
+        HandleSave(this, EventArgs.Empty);
         if (FilePath() == string.Empty)
         {
             return;
@@ -138,7 +138,7 @@ public sealed partial class MainForm : Form
             // and released with IntPtr.Zero afterwards, so the whole text does not visibly repaint
             // for every flush.
             this.OutputForm.outputBox.Invoke(
-                new NativeMethods2.IntPtrCallback(NativeMethods2.LockWindowUpdate),
+                new UnsafeNativeMethods.IntPtrCallback(UnsafeNativeMethods.LockWindowUpdate),
                 new object[] { this.OutputForm.outputBox.Handle });
             this.OutputText = OutputBuilder.ToString();
             consoleTextBox.Invoke(new MethodInvoker(delegate { consoleTextBox.Text = this.OutputText; }));
@@ -146,14 +146,14 @@ public sealed partial class MainForm : Form
             // The caret is moved to the end of the new text while redraw is still frozen, so the
             // box is already scrolled down when painting resumes.
             this.OutputForm.outputBox.Invoke(
-                new NativeMethods2.IntPtrCallback(MoveOutputCaret),
+                new UnsafeNativeMethods.IntPtrCallback(MoveOutputCaret),
                 new object[] { (IntPtr)this.OutputText.Length });
             this.OutputForm.outputBox.Invoke(
-                new NativeMethods2.IntPtrCallback(NativeMethods2.LockWindowUpdate),
+                new UnsafeNativeMethods.IntPtrCallback(UnsafeNativeMethods.LockWindowUpdate),
                 new object[] { IntPtr.Zero });
             // Runs after the unlock and scrolls to the end again, now that the box repaints.
             this.OutputForm.outputBox.Invoke(
-                new NativeMethods2.IntPtrCallback(MoveOutputCaret),
+                new UnsafeNativeMethods.IntPtrCallback(MoveOutputCaret),
                 new object[] { (IntPtr)this.OutputText.Length });
         }
     }
@@ -164,9 +164,8 @@ public sealed partial class MainForm : Form
     /// </summary>
     private int MoveOutputCaret(IntPtr position)
     {
-        TextBox tmpTextBox = this.OutputForm.outputBox;
-        tmpTextBox.Select((int) position, 0);
-        tmpTextBox.ScrollToCaret();
+        this.OutputForm.outputBox.Select((int) position, 0);
+        this.OutputForm.outputBox.ScrollToCaret();
         return 0;
     }
 
@@ -211,7 +210,7 @@ public sealed partial class MainForm : Form
 
             if (result == DialogResult.Yes)
             {
-                HandleSave((object)this, EventArgs.Empty);
+                HandleSave(this, EventArgs.Empty);
             }
             else if (result == DialogResult.Cancel)
             {
@@ -1268,7 +1267,7 @@ public sealed partial class MainForm : Form
 
             if (result == DialogResult.Yes)
             {
-                HandleSave((object)this, EventArgs.Empty);
+                HandleSave(this, EventArgs.Empty);
                 // A save that failed leaves the changes unsaved, and the window open.
                 e.Cancel = HasUnsavedChanges();
                 if (e.Cancel) return;

@@ -50,7 +50,7 @@ public sealed partial class MainForm : Form
     }
     protected void UpdateTitle()
     {
-    	this.Text = @"CHM Creator " + this.ProductVersion.ToString() + (( ProjectFilePath == string.Empty ) ? string.Empty : " - " + Path.GetFileName( ProjectFilePath )) + ( ProjectFilePath != string.Empty && isDirty ? @" (editado*)" : string.Empty );
+    	this.Text = @"CHM Creator " + this.ProductVersion + (( ProjectFilePath == string.Empty ) ? string.Empty : " - " + Path.GetFileName( ProjectFilePath )) + ( ProjectFilePath != string.Empty && isDirty ? @" (editado*)" : string.Empty );
     }
     private void HandleFormLoad( object sender, EventArgs e )
     {

@@ -3,7 +3,7 @@ using System.Runtime.InteropServices;
 using System.Text;
 
 /// <summary>Unmanaged Win API Dll Imports.</summary>
-internal sealed class NativeMethods2
+internal sealed class UnsafeNativeMethods
 {
     /// <summary>Win API function which converts a file path to short format.</summary>
     [DllImport("kernel32.dll", CharSet = CharSet.Auto)]
