@@ -28,7 +28,7 @@ public sealed class SettingsForm : Form
     public SettingsForm()
     {
         InitializeComponent();
-        typeBox.SelectedValueChanged += InitializeComponent;
+        typeBox.SelectedValueChanged += TypeBox_SelectedValueChanged;
         typeBox.Enabled = false;
         displayBox.Enabled = false;
     }
@@ -128,7 +128,7 @@ public sealed class SettingsForm : Form
         this.okButton.TabIndex = 2;
         this.okButton.Text = "&OK";
         this.okButton.UseVisualStyleBackColor = true;
-        this.okButton.Click += new System.EventHandler(this.applyButton);
+        this.okButton.Click += new System.EventHandler(this.OkButton_Click);
 
         // EnabledCheck
         this.EnabledCheck.AutoSize = true;
@@ -164,7 +164,7 @@ public sealed class SettingsForm : Form
         this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
         this.Text = "File Listings";
         this.TopMost = true;
-        this.Load += new System.EventHandler(this.GridOptions_Load);
+        this.Load += new System.EventHandler(this.SettingsForm_Load);
         ((System.ComponentModel.ISupportInitialize)(this.memoryBox)).EndInit();
         this.ResumeLayout(false);
         this.PerformLayout();
@@ -173,7 +173,7 @@ public sealed class SettingsForm : Form
 
     // combobox value changed.
     // Enable or disable the memory size box.
-    private void InitializeComponent(object sender, EventArgs e)
+    private void TypeBox_SelectedValueChanged(object sender, EventArgs e)
     {
         if (typeBox.SelectedIndex == 0) // Page
         {
@@ -186,16 +186,16 @@ public sealed class SettingsForm : Form
     }
 
     // Set the initial values.
-    private void GridOptions_Load(object sender, EventArgs e)
+    private void SettingsForm_Load(object sender, EventArgs e)
     {
         memoryBox.Value = inputValue;
         typeBox.SelectedIndex = typeValue;
         displayBox.SelectedIndex = listValue;
-        InitializeComponent(this, EventArgs.Empty);
+        TypeBox_SelectedValueChanged(this, EventArgs.Empty);
     }
 
     // OK button click.
-    private void applyButton(object sender, EventArgs e)
+    private void OkButton_Click(object sender, EventArgs e)
     {
         typeValue = typeBox.SelectedIndex;
         if (typeValue == 0)
