@@ -38,8 +38,8 @@ public sealed partial class SequenceRenameForm
     {
         Pattern = patternTextBox.Text;
         Replacement = replacementTextBox.Text;
-        int.TryParse(startTextBox.Text, NumberStyles.Integer, CultureInfo.InvariantCulture, out StartNumber);
-        int.TryParse(lengthTextBox.Text, NumberStyles.Integer, CultureInfo.InvariantCulture, out Digits);
+        int.TryParse(startNumberTextBox.Text, NumberStyles.Integer, CultureInfo.InvariantCulture, out StartNumber);
+        int.TryParse(digitsTextBox.Text, NumberStyles.Integer, CultureInfo.InvariantCulture, out Digits);
 
         if (appendRadioButton.Checked)
             Options = SearchOptions.Append;
@@ -62,17 +62,17 @@ public sealed partial class SequenceRenameForm
         replacementTextBox = new TextBox();
         patternLabel = new Label();
         replacementLabel = new Label();
-        scopeGroupBox = new GroupBox();
+        optionGroupBox = new GroupBox();
         replaceRadioButton = new RadioButton();
         appendRadioButton = new RadioButton();
         prependRadioButton = new RadioButton();
         overwriteRadioButton = new RadioButton();
-        startLabel = new Label();
-        lengthLabel = new Label();
-        startTextBox = new TextBox();
-        lengthTextBox = new TextBox();
+        startNumberLabel = new Label();
+        digitsLabel = new Label();
+        startNumberTextBox = new TextBox();
+        digitsTextBox = new TextBox();
         infoLabel = new Label();
-        scopeGroupBox.SuspendLayout();
+        optionGroupBox.SuspendLayout();
         SuspendLayout();
 
         patternLabel.AutoSize = true;
@@ -97,40 +97,40 @@ public sealed partial class SequenceRenameForm
         replacementTextBox.Size = new Size(250, 20);
         replacementTextBox.TabIndex = 3;
 
-        startLabel.AutoSize = true;
-        startLabel.Location = new Point(12, 67);
-        startLabel.Name = "startLabel";
-        startLabel.TabIndex = 4;
-        startLabel.Text = "Start at:";
+        startNumberLabel.AutoSize = true;
+        startNumberLabel.Location = new Point(12, 67);
+        startNumberLabel.Name = "startNumberLabel";
+        startNumberLabel.TabIndex = 4;
+        startNumberLabel.Text = "Start at:";
 
-        startTextBox.Location = new Point(90, 64);
-        startTextBox.Name = "startTextBox";
-        startTextBox.Size = new Size(60, 20);
-        startTextBox.TabIndex = 5;
-        startTextBox.Text = "1";
+        startNumberTextBox.Location = new Point(90, 64);
+        startNumberTextBox.Name = "startNumberTextBox";
+        startNumberTextBox.Size = new Size(60, 20);
+        startNumberTextBox.TabIndex = 5;
+        startNumberTextBox.Text = "1";
 
-        lengthLabel.AutoSize = true;
-        lengthLabel.Location = new Point(170, 67);
-        lengthLabel.Name = "lengthLabel";
-        lengthLabel.TabIndex = 6;
-        lengthLabel.Text = "Digits:";
+        digitsLabel.AutoSize = true;
+        digitsLabel.Location = new Point(170, 67);
+        digitsLabel.Name = "digitsLabel";
+        digitsLabel.TabIndex = 6;
+        digitsLabel.Text = "Digits:";
 
-        lengthTextBox.Location = new Point(280, 64);
-        lengthTextBox.Name = "lengthTextBox";
-        lengthTextBox.Size = new Size(60, 20);
-        lengthTextBox.TabIndex = 7;
-        lengthTextBox.Text = "1";
+        digitsTextBox.Location = new Point(280, 64);
+        digitsTextBox.Name = "digitsTextBox";
+        digitsTextBox.Size = new Size(60, 20);
+        digitsTextBox.TabIndex = 7;
+        digitsTextBox.Text = "1";
 
-        scopeGroupBox.Controls.Add(replaceRadioButton);
-        scopeGroupBox.Controls.Add(appendRadioButton);
-        scopeGroupBox.Controls.Add(prependRadioButton);
-        scopeGroupBox.Controls.Add(overwriteRadioButton);
-        scopeGroupBox.Location = new Point(12, 92);
-        scopeGroupBox.Name = "scopeGroupBox";
-        scopeGroupBox.Size = new Size(328, 70);
-        scopeGroupBox.TabIndex = 8;
-        scopeGroupBox.TabStop = false;
-        scopeGroupBox.Text = "Counter";
+        optionGroupBox.Controls.Add(replaceRadioButton);
+        optionGroupBox.Controls.Add(appendRadioButton);
+        optionGroupBox.Controls.Add(prependRadioButton);
+        optionGroupBox.Controls.Add(overwriteRadioButton);
+        optionGroupBox.Location = new Point(12, 92);
+        optionGroupBox.Name = "optionGroupBox";
+        optionGroupBox.Size = new Size(328, 70);
+        optionGroupBox.TabIndex = 8;
+        optionGroupBox.TabStop = false;
+        optionGroupBox.Text = "Counter";
 
         replaceRadioButton.AutoSize = true;
         replaceRadioButton.Location = new Point(15, 20);
@@ -188,11 +188,11 @@ public sealed partial class SequenceRenameForm
         Controls.Add(patternTextBox);
         Controls.Add(replacementLabel);
         Controls.Add(replacementTextBox);
-        Controls.Add(startLabel);
-        Controls.Add(startTextBox);
-        Controls.Add(lengthLabel);
-        Controls.Add(lengthTextBox);
-        Controls.Add(scopeGroupBox);
+        Controls.Add(startNumberLabel);
+        Controls.Add(startNumberTextBox);
+        Controls.Add(digitsLabel);
+        Controls.Add(digitsTextBox);
+        Controls.Add(optionGroupBox);
         Controls.Add(infoLabel);
         Controls.Add(okButton);
         Controls.Add(cancelButton);
@@ -203,8 +203,8 @@ public sealed partial class SequenceRenameForm
         StartPosition = FormStartPosition.CenterScreen;
         Text = "Rename with counter";
 
-        scopeGroupBox.ResumeLayout(false);
-        scopeGroupBox.PerformLayout();
+        optionGroupBox.ResumeLayout(false);
+        optionGroupBox.PerformLayout();
         ResumeLayout(false);
         PerformLayout();
     }

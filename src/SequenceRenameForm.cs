@@ -21,13 +21,13 @@ public sealed partial class SequenceRenameForm : Form
     private Label replacementLabel;
     private RadioButton replaceRadioButton;
     private RadioButton appendRadioButton;
-    private GroupBox scopeGroupBox;
+    private GroupBox optionGroupBox;
     private RadioButton prependRadioButton;
     private RadioButton overwriteRadioButton;
-    private Label startLabel;
-    private Label lengthLabel;
-    private TextBox startTextBox;
-    private TextBox lengthTextBox;
+    private Label startNumberLabel;
+    private Label digitsLabel;
+    private TextBox startNumberTextBox;
+    private TextBox digitsTextBox;
     private Label infoLabel;
 
     /// <summary>
@@ -65,8 +65,8 @@ public sealed partial class SequenceRenameForm : Form
     /// <param name="e">Arguments to show operation.</param>
     protected override void OnShown(EventArgs e)
     {
-        // Focusing and selecting the whole pattern lets typing replace the previous one. The scope
-        // resets to single on every showing, so a global choice never carries over.
+        // Focusing and selecting the whole pattern lets typing replace the previous one. The option
+        // resets to Replace on every showing, so another choice never carries over.
         patternTextBox.Focus();
         patternTextBox.Select(0, patternTextBox.Text.Length);
         replaceRadioButton.Checked = true;
